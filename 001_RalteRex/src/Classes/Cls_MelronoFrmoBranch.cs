@@ -1,0 +1,21 @@
+namespace RalteRex.Classes
+{
+    internal class Cls_MelronoFrmoBranch
+    {
+        System.Data.DataTable DBInfo_Melrono = new System.Data.DataTable();
+        public DBManager.Cloud_SqlServer Cloud = new DBManager.Cloud_SqlServer();
+        public Cls_MelronoFrmoBranch() {
+            Cloud.ConnectionSqlServer();
+        }
+
+
+        public System.Data.DataTable Get_Info_Melrono() {
+            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\CYNODOR\\ZalnoZo", true);
+            object value1 = key.GetValue("vBranchNo");
+
+            DBInfo_Melrono = Cloud.Fill_DataTable("select * from Barnsh_Melrono_TAble where branch_no="+value1?.ToString());
+            return DBInfo_Melrono;
+        
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace DBManager
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class XmlManager
+    {
+    }
+}
