@@ -7,6 +7,19 @@ namespace Framework.Data
     public class Database
     {
         /// <summary>
+        /// The default instance of the configuration, with its own connection string: SQL Server
+        /// for the type "MSSQL", OLE DB for any other.
+        /// </summary>
+        public static IDatabase GetDatabase()
+        {
+            Framework.Configuration.DatabaseInstance database = Framework.Configuration.FrameworkSettings.Settings.Database.GetDatabase(Framework.Configuration.FrameworkSettings.Settings.Database.DefaultInstance);
+            if (database.Type == "MSSQL")
+            {
+                return new SqlDb(database);
+            }
+            return new OleDb(database);
+        }
+        /// <summary>
         /// The argument is used directly as the connection string, not looked up in configuration.
         /// </summary>
         public static IDatabase GetDatabase(string ConnectionName)

@@ -1,9 +1,7 @@
 using System;
 using Framework.Data;
-using Framework.Exceptions;
 using System.Data;
 using Framework.SortableCollection;
-using Framework.Resources;
 
 namespace Framework.Security.Library
 {    
@@ -184,7 +182,7 @@ namespace Framework.Security.Library
             try
 			{
                 database.AddParameter("PERMISSION_ID", DbType.Int32, _permissionid);
-                businessobjecpermissionroleList.Remove();
+                businessobjecpermissionroleList?.Remove();
 				database.ExecuteNonQuery(true, "S_T_PERMISSION_DELETE");
 			}	
 			catch( Exception ex )
@@ -214,7 +212,7 @@ namespace Framework.Security.Library
                     Modify();
                     _isdirty = false;
                 }
-                businessobjecpermissionroleList.Save();            
+                businessobjecpermissionroleList?.Save();            
 			}
 		}
 		#endregion

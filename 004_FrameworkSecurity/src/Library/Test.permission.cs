@@ -1,9 +1,7 @@
 using System;
 using Framework.Data;
-using Framework.Exceptions;
 using System.Data;
 using Framework.SortableCollection;
-using Framework.Resources;
 
 namespace Framework.Security.Library
 {
@@ -184,7 +182,7 @@ namespace Framework.Security.Library
             try
 			{
                 database.AddParameter("BUSINESS_OBJECT_ID", DbType.Int32, _businessobjectid);
-                businessobjecpermissionroleList.Remove();
+                businessobjecpermissionroleList?.Remove();
 				database.ExecuteNonQuery(true, "S_T_BUSINESS_OBJECT_DELETE");
 			}	
 			catch( Exception ex )
@@ -214,7 +212,7 @@ namespace Framework.Security.Library
                     Modify();
                     _isdirty = false;
                 }
-                businessobjecpermissionroleList.Save();            
+                businessobjecpermissionroleList?.Save();            
 			}
 		}
 		#endregion

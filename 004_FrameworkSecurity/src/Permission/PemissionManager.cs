@@ -8,7 +8,8 @@ namespace Framework.Security.Permission
 {
     public class PemissionManager
     {
-        public enum Permissions : int { Get = 1, Add, Modify, Delete };
+        // Read is Get under the name that AuthorizeUser takes from CanRead.
+        public enum Permissions : int { Get = 1, Add, Modify, Delete, Read = Get };
 
         private static string[] GetBusinessObjectRolesFromDb(Type ObjectType, Permissions Permission)
         {
