@@ -23,9 +23,6 @@ namespace PharmacyIntegrationTrack.WebServices
             try
             {
                 using RsdIntegration.PharmacySaleServiceClient phClient = new RsdIntegration.PharmacySaleServiceClient();
-                // Only some clients set UseIdentityConfiguration. The others authenticate with
-                // user name and password alone.
-                phClient.ClientCredentials.UseIdentityConfiguration = true;
                 phClient.ClientCredentials.UserName.UserName = UserName;
                 phClient.ClientCredentials.UserName.Password = Password;
                 phClient.Open();
@@ -737,7 +734,6 @@ namespace PharmacyIntegrationTrack.WebServices
             try
             {
                 using RsdIntegrationExport.ExportServiceClient phClient = new RsdIntegrationExport.ExportServiceClient();
-                phClient.ClientCredentials.UseIdentityConfiguration = true;
                 phClient.ClientCredentials.UserName.UserName = UserName;
                 phClient.ClientCredentials.UserName.Password = Password;
                 phClient.Open();
@@ -782,7 +778,6 @@ namespace PharmacyIntegrationTrack.WebServices
             try
             {
                 using RsdIntegrationExportCancel.ExportCancelServiceClient phClient = new RsdIntegrationExportCancel.ExportCancelServiceClient();
-                phClient.ClientCredentials.UseIdentityConfiguration = true;
                 phClient.ClientCredentials.UserName.UserName = UserName;
                 phClient.ClientCredentials.UserName.Password = Password;
                 phClient.Open();
@@ -827,7 +822,6 @@ namespace PharmacyIntegrationTrack.WebServices
             try
             {
                 using RsdIntegrationDispatch.DispatchServiceClient phClient = new RsdIntegrationDispatch.DispatchServiceClient();
-                phClient.ClientCredentials.UseIdentityConfiguration = true;
                 phClient.ClientCredentials.UserName.UserName = UserName;
                 phClient.ClientCredentials.UserName.Password = Password;
                 phClient.Open();
@@ -872,7 +866,6 @@ namespace PharmacyIntegrationTrack.WebServices
             try
             {
                 using RsdIntegrationDispatchCancel.DispatchCancelServiceClient phClient = new RsdIntegrationDispatchCancel.DispatchCancelServiceClient();
-                phClient.ClientCredentials.UseIdentityConfiguration = true;
                 phClient.ClientCredentials.UserName.UserName = UserName;
                 phClient.ClientCredentials.UserName.Password = Password;
                 phClient.Open();
@@ -917,7 +910,6 @@ namespace PharmacyIntegrationTrack.WebServices
             try
             {
                 using RsdIntegrationImport.ImportServiceClient phClient = new RsdIntegrationImport.ImportServiceClient();
-                phClient.ClientCredentials.UseIdentityConfiguration = true;
                 phClient.ClientCredentials.UserName.UserName = UserName;
                 phClient.ClientCredentials.UserName.Password = Password;
                 phClient.Open();
@@ -956,7 +948,6 @@ namespace PharmacyIntegrationTrack.WebServices
             try
             {
                 using RsdIntegrationImportCancel.ImportCancelServiceClient phClient = new RsdIntegrationImportCancel.ImportCancelServiceClient();
-                phClient.ClientCredentials.UseIdentityConfiguration = true;
                 phClient.ClientCredentials.UserName.UserName = UserName;
                 phClient.ClientCredentials.UserName.Password = Password;
                 phClient.Open();
@@ -1001,7 +992,6 @@ namespace PharmacyIntegrationTrack.WebServices
             try
             {
                 using RsdIntegrationSupply.SupplyServiceClient phClient = new RsdIntegrationSupply.SupplyServiceClient();
-                phClient.ClientCredentials.UseIdentityConfiguration = true;
                 phClient.ClientCredentials.UserName.UserName = UserName;
                 phClient.ClientCredentials.UserName.Password = Password;
                 phClient.Open();
@@ -1038,7 +1028,6 @@ namespace PharmacyIntegrationTrack.WebServices
             try
             {
                 using RsdIntegrationSupplyCancel.SupplyCancelServiceClient phClient = new RsdIntegrationSupplyCancel.SupplyCancelServiceClient();
-                phClient.ClientCredentials.UseIdentityConfiguration = true;
                 phClient.ClientCredentials.UserName.UserName = UserName;
                 phClient.ClientCredentials.UserName.Password = Password;
                 phClient.Open();
@@ -1082,7 +1071,6 @@ namespace PharmacyIntegrationTrack.WebServices
             try
             {
                 using RsdIntegrationConsume.ConsumeServiceClient phClient = new RsdIntegrationConsume.ConsumeServiceClient();
-                phClient.ClientCredentials.UseIdentityConfiguration = true;
                 phClient.ClientCredentials.UserName.UserName = UserName;
                 phClient.ClientCredentials.UserName.Password = Password;
                 phClient.Open();
@@ -1126,7 +1114,6 @@ namespace PharmacyIntegrationTrack.WebServices
             try
             {
                 using RsdIntegrationConsumeCancel.ConsumeCancelServiceClient phClient = new RsdIntegrationConsumeCancel.ConsumeCancelServiceClient();
-                phClient.ClientCredentials.UseIdentityConfiguration = true;
                 phClient.ClientCredentials.UserName.UserName = UserName;
                 phClient.ClientCredentials.UserName.Password = Password;
                 phClient.Open();

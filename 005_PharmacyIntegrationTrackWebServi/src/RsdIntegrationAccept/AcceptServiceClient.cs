@@ -38,7 +38,8 @@ namespace PharmacyIntegrationTrack.WebServices.RsdIntegrationAccept {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<PharmacyIntegrationTrack.WebServices.RsdIntegrationAccept.notifyAcceptResponse> PharmacyIntegrationTrack.WebServices.RsdIntegrationAccept.AcceptService.notifyAcceptAsync(PharmacyIntegrationTrack.WebServices.RsdIntegrationAccept.notifyAcceptRequest request) {
-            return base.Channel.notifyAcceptAsync(request);
+            // Mono's channel cannot run the Task operation of the contract: the sync one runs on a task.
+            return System.Threading.Tasks.Task.Run(() => base.Channel.notifyAccept(request));
         }
         
         public System.Threading.Tasks.Task<PharmacyIntegrationTrack.WebServices.RsdIntegrationAccept.notifyAcceptResponse> notifyAcceptAsync(PharmacyIntegrationTrack.WebServices.RsdIntegrationAccept.acceptServiceRequest AcceptServiceRequest) {

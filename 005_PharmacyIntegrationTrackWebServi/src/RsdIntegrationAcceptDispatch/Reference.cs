@@ -236,7 +236,8 @@ namespace PharmacyIntegrationTrack.WebServices.RsdIntegrationAcceptDispatch {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<PharmacyIntegrationTrack.WebServices.RsdIntegrationAcceptDispatch.notifyAcceptResponse> PharmacyIntegrationTrack.WebServices.RsdIntegrationAcceptDispatch.AcceptDispatchService.notifyAcceptAsync(PharmacyIntegrationTrack.WebServices.RsdIntegrationAcceptDispatch.notifyAcceptRequest request) {
-            return base.Channel.notifyAcceptAsync(request);
+            // Mono's channel cannot run the Task operation of the contract: the sync one runs on a task.
+            return System.Threading.Tasks.Task.Run(() => base.Channel.notifyAccept(request));
         }
 
         public System.Threading.Tasks.Task<PharmacyIntegrationTrack.WebServices.RsdIntegrationAcceptDispatch.notifyAcceptResponse> notifyAcceptAsync(PharmacyIntegrationTrack.WebServices.RsdIntegrationAcceptDispatch.acceptDispatchServiceRequest AcceptDispatchServiceRequest) {
@@ -244,5 +245,25 @@ namespace PharmacyIntegrationTrack.WebServices.RsdIntegrationAcceptDispatch {
             inValue.AcceptDispatchServiceRequest = AcceptDispatchServiceRequest;
             return ((PharmacyIntegrationTrack.WebServices.RsdIntegrationAcceptDispatch.AcceptDispatchService)(this)).notifyAcceptAsync(inValue);
         }
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class notifyAcceptRequest {
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://dtts.sfda.gov.sa/AcceptDispatchService", Order=0)]
+        public PharmacyIntegrationTrack.WebServices.RsdIntegrationAcceptDispatch.acceptDispatchServiceRequest AcceptDispatchServiceRequest;
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class notifyAcceptResponse {
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://dtts.sfda.gov.sa/AcceptDispatchService", Order=0)]
+        public PharmacyIntegrationTrack.WebServices.RsdIntegrationAcceptDispatch.acceptDispatchServiceResponse AcceptDispatchServiceResponse;
     }
 }

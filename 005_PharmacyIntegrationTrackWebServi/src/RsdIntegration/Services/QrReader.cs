@@ -1,4 +1,3 @@
-using RsdIntegration.ClassesForXsdGenerated;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
@@ -41,6 +40,9 @@ namespace RsdIntegration.Services
         public static Dictionary<string, string> GetCodeSpec(string code)
         {
             Dictionary<string, string> dictResult = new Dictionary<string, string>();
+            // The GS1 group separator (0x1D) that ends a batch or serial read before another field
+            // would stay in that field; the fields are found by their identifiers, so it is dropped.
+            code = code.Replace("\u001d", "");
 
             //first 
             int n = code.IndexOf("01");

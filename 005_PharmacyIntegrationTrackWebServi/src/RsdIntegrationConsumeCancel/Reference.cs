@@ -1,0 +1,277 @@
+namespace PharmacyIntegrationTrack.WebServices.RsdIntegrationConsumeCancel {
+
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dtts.sfda.gov.sa/ConsumeCancelService")]
+    public class faultBean : object, System.ComponentModel.INotifyPropertyChanged {
+
+        private string fCField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
+        public string FC {
+            get {
+                return this.fCField;
+            }
+            set {
+                this.fCField = value;
+                this.RaisePropertyChanged("FC");
+            }
+        }
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dtts.sfda.gov.sa/ConsumeCancelService")]
+    public class product : object, System.ComponentModel.INotifyPropertyChanged {
+
+        private string gTINField;
+
+        private string sNField;
+
+        private string bNField;
+
+        private System.DateTime xDField;
+
+        private bool xDFieldSpecified;
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
+        public string GTIN {
+            get {
+                return this.gTINField;
+            }
+            set {
+                this.gTINField = value;
+                this.RaisePropertyChanged("GTIN");
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
+        public string SN {
+            get {
+                return this.sNField;
+            }
+            set {
+                this.sNField = value;
+                this.RaisePropertyChanged("SN");
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=2)]
+        public string BN {
+            get {
+                return this.bNField;
+            }
+            set {
+                this.bNField = value;
+                this.RaisePropertyChanged("BN");
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="date", Order=3)]
+        public System.DateTime XD {
+            get {
+                return this.xDField;
+            }
+            set {
+                this.xDField = value;
+                this.RaisePropertyChanged("XD");
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool XDSpecified {
+            get {
+                return this.xDFieldSpecified;
+            }
+            set {
+                this.xDFieldSpecified = value;
+                this.RaisePropertyChanged("XDSpecified");
+            }
+        }
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dtts.sfda.gov.sa/ConsumeCancelService")]
+    public class productResponse : object, System.ComponentModel.INotifyPropertyChanged {
+
+        private string sNField;
+
+        private string rCField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
+        public string SN {
+            get {
+                return this.sNField;
+            }
+            set {
+                this.sNField = value;
+                this.RaisePropertyChanged("SN");
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
+        public string RC {
+            get {
+                return this.rCField;
+            }
+            set {
+                this.rCField = value;
+                this.RaisePropertyChanged("RC");
+            }
+        }
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dtts.sfda.gov.sa/ConsumeCancelService")]
+    public class consumeCancelServiceResponse : object, System.ComponentModel.INotifyPropertyChanged {
+
+        private string nOTIFICATIONIDField;
+
+        private productResponse[] pRODUCTLISTField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
+        public string NOTIFICATIONID {
+            get {
+                return this.nOTIFICATIONIDField;
+            }
+            set {
+                this.nOTIFICATIONIDField = value;
+                this.RaisePropertyChanged("NOTIFICATIONID");
+            }
+        }
+
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("PRODUCT", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
+        public productResponse[] PRODUCTLIST {
+            get {
+                return this.pRODUCTLISTField;
+            }
+            set {
+                this.pRODUCTLISTField = value;
+                this.RaisePropertyChanged("PRODUCTLIST");
+            }
+        }
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://dtts.sfda.gov.sa/ConsumeCancelService")]
+    public class consumeCancelServiceRequest : object, System.ComponentModel.INotifyPropertyChanged {
+
+        private product[] pRODUCTLISTField;
+
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("PRODUCT", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
+        public product[] PRODUCTLIST {
+            get {
+                return this.pRODUCTLISTField;
+            }
+            set {
+                this.pRODUCTLISTField = value;
+                this.RaisePropertyChanged("PRODUCTLIST");
+            }
+        }
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class notifyConsumeCancelRequest {
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://dtts.sfda.gov.sa/ConsumeCancelService", Order=0)]
+        public PharmacyIntegrationTrack.WebServices.RsdIntegrationConsumeCancel.consumeCancelServiceRequest ConsumeCancelServiceRequest;
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class notifyConsumeCancelResponse {
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://dtts.sfda.gov.sa/ConsumeCancelService", Order=0)]
+        public PharmacyIntegrationTrack.WebServices.RsdIntegrationConsumeCancel.consumeCancelServiceResponse ConsumeCancelServiceResponse;
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    public class ConsumeCancelServiceClient : System.ServiceModel.ClientBase<PharmacyIntegrationTrack.WebServices.RsdIntegrationConsumeCancel.ConsumeCancelService>, PharmacyIntegrationTrack.WebServices.RsdIntegrationConsumeCancel.ConsumeCancelService {
+
+        public ConsumeCancelServiceClient() {
+        }
+
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        PharmacyIntegrationTrack.WebServices.RsdIntegrationConsumeCancel.notifyConsumeCancelResponse PharmacyIntegrationTrack.WebServices.RsdIntegrationConsumeCancel.ConsumeCancelService.notifyConsumeCancel(PharmacyIntegrationTrack.WebServices.RsdIntegrationConsumeCancel.notifyConsumeCancelRequest request) {
+            return base.Channel.notifyConsumeCancel(request);
+        }
+
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        System.Threading.Tasks.Task<PharmacyIntegrationTrack.WebServices.RsdIntegrationConsumeCancel.notifyConsumeCancelResponse> PharmacyIntegrationTrack.WebServices.RsdIntegrationConsumeCancel.ConsumeCancelService.notifyConsumeCancelAsync(PharmacyIntegrationTrack.WebServices.RsdIntegrationConsumeCancel.notifyConsumeCancelRequest request) {
+            // Mono's channel cannot run the Task operation of the contract: the sync one runs on a task.
+            return System.Threading.Tasks.Task.Run(() => base.Channel.notifyConsumeCancel(request));
+        }
+
+        public System.Threading.Tasks.Task<PharmacyIntegrationTrack.WebServices.RsdIntegrationConsumeCancel.notifyConsumeCancelResponse> notifyConsumeCancelAsync(PharmacyIntegrationTrack.WebServices.RsdIntegrationConsumeCancel.consumeCancelServiceRequest ConsumeCancelServiceRequest) {
+            PharmacyIntegrationTrack.WebServices.RsdIntegrationConsumeCancel.notifyConsumeCancelRequest inValue = new PharmacyIntegrationTrack.WebServices.RsdIntegrationConsumeCancel.notifyConsumeCancelRequest();
+            inValue.ConsumeCancelServiceRequest = ConsumeCancelServiceRequest;
+            return ((PharmacyIntegrationTrack.WebServices.RsdIntegrationConsumeCancel.ConsumeCancelService)(this)).notifyConsumeCancelAsync(inValue);
+        }
+    }
+}
