@@ -1,14 +1,42 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Linq;
 using DBManager;
+using DBManager.melrono;
 using Xunit;
 
 namespace DBManager.Tests
 {
-    /// <summary>D1 and D2 against the SQL Server stand-in started by stubs/start.sh
-    /// (databases from 002_DBManager/db/002_DBManager.sql).</summary>
+    /// <summary>D1 to D6 against the SQL Server stand-in started by stubs/start.sh
+    /// (databases from 002_DBManager/db/002_DBManager.sql). One class, so the key jobs never overlap.</summary>
     public class SqlServerTests
     {
         static string Name(DataTable dt) => dt.Rows[0]["DB_Name"].ToString();
+
+        /// <summary>Connects to 002's DBManager_Keys with the server and login of LocalSqlPath.xml.</summary>
+        static void OnKeysDb(Action<string, string, string, string, string> connect)
+        {
+            var xml = new Local_Main_SqlServer();
+            xml.ConnectionSqlServer();
+            connect(xml.PC_IP, xml.Server_Name, "DBManager_Keys", xml.Username, xml.Password);
+        }
+
+        /// <summary>The given columns of each row, rows sorted.</summary>
+        static string Lines(DataTable dt, params int[] cols) =>
+            string.Join("; ", dt.Rows.Cast<DataRow>().Select(r => string.Join(" ", cols.Select(c => r[c]))).OrderBy(l => l, StringComparer.Ordinal));
+
+        static string Columns(DataTable dt) => string.Join(" ", dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+
+        /// <summary>A list shaped like Cls_Constanrt_Setting's: string columns A, B, C...</summary>
+        static DataTable List(params string[] rows)
+        {
+            var dt = new DataTable();
+            foreach (var _ in rows[0].Split(' ')) dt.Columns.Add(((char)('A' + dt.Columns.Count)).ToString());
+            foreach (var r in rows) dt.Rows.Add(r.Split(' '));
+            return dt;
+        }
 
         [Fact]
         public void EachClassOpensTheDatabaseNamedByItsXmlFile()
@@ -41,6 +69,7 @@ namespace DBManager.Tests
             Assert.Equal(2, main.OprationDB("insert into T_DBInfo (DB_Name, Is_Open) values (N'D2 one', 1), (N'D2 two', 0)"));
             Assert.Equal(2, main.OprationDB("update T_DBInfo set Is_Open = 'true' where DB_Name like 'D2%'"));
             Assert.Equal(0, main.OprationDB("insert into T_No_Such_Table values (1)"));
+            Assert.Empty(main.Fill_DataTable("select * from T_No_Such_Table").Columns);
             var rows = main.Fill_DataTable("select top 1 DB_Name, Is_Open from dbo.T_DBInfo where DB_Name like 'D2%' order by Id desc");
             Assert.Equal("D2 two", Name(rows));
             Assert.Equal(true, rows.Rows[0]["Is_Open"]);
@@ -62,6 +91,91 @@ namespace DBManager.Tests
             Assert.Equal("1", cloud1.Get_One_VAlData("select count(*) from T_DBInfo"));
             Assert.Equal("", cloud1.Get_One_VAlData("select count(*) from T_DBInfo where Id = -1"));
             Assert.Equal(0, cloud1.dbExcutNunQury("delete T_No_Such_Table"));
+        }
+    
+        [Fact]
+        public void KeysAreDroppedAndRebuiltFromSnapshotsAndLists()
+        {
+            Assert.False(new Local_Main_SqlServer().Creat_PK_CONSTRAINT()); // no snapshot yet
+            var main = new Local_Main_SqlServer();
+            var cloud = new Cloud_SqlServer();
+            var cloud1 = new Cloud_SqlServer_1();
+            OnKeysDb(main.ConnectionSqlServer);
+            OnKeysDb(cloud.ConnectionSqlServer);
+            OnKeysDb(cloud1.ConnectionSqlServer);
+            string keys() => Lines(main.GET_PK_CONSTRAINT(), 0, 1, 2) + " | " + Lines(main.Get_FK_CONSTRAINT(), 0, 1, 2, 3, 4, 5);
+            string all = keys();
+            Assert.Equal("T_CATEGORY CAT_ID PK_T_CATEGORY; T_Items ItmCat FK_T_Items_T_CATERY; T_Items Itm_No PK_T_Items; " +
+                "T_Items Unit1 FK_T_Items_T_Unit; T_Items Unit2 FK_T_Items_T_Unit1; T_Unit Unit_ID PK_T_Unit | " +
+                "T_Items ItmCat FK_T_Items_T_CATERY PK_T_CATEGORY CAT_ID T_CATEGORY; T_Items Unit1 FK_T_Items_T_Unit PK_T_Unit Unit_ID T_Unit; " +
+                "T_Items Unit2 FK_T_Items_T_Unit1 PK_T_Unit Unit_ID T_Unit", all);
+            Assert.Contains("row['F'] = 'T_CATEGORY';", File.ReadAllText("Sample.txt"));
+            Assert.Contains("row['C'] = 'PK_T_Unit';", File.ReadAllText("Sample1.txt"));
+
+            void Cycle(Func<bool> remove, Func<bool> create)
+            {
+                Assert.True(remove());
+                Assert.Equal(" | ", keys());
+                Assert.True(create());
+                Assert.Equal(all, keys());
+            }
+            Cycle(() => main.Remov_FK_CONSTRAINT() & main.Remov_PK_CONSTRAINT(), () => main.Creat_PK_CONSTRAINT() & main.Creat_FK_CONSTRAINT());
+            Cycle(() => cloud.Remov_FK_CONSTRAINT() & cloud.Remov_PK_CONSTRAINT(), () => cloud.Creat_PK_CONSTRAINT() & cloud.Creat_FK_CONSTRAINT());
+            Cycle(() => cloud1.Remov_FK_CONSTRAINT() & cloud1.Remov_PK_CONSTRAINT(), () => cloud1.Creat_PK_CONSTRAINT() & cloud1.Creat_FK_CONSTRAINT());
+            Cycle(() => main.Remov_FK_CONSTRAINT() & main.Remov_PK_CONSTRAINT(), () =>
+                main.Creat_PK_CONSTRAINT_Temp(List("T_Unit Unit_ID PK_T_Unit", "T_CATEGORY CAT_ID PK_T_CATERY", "T_Items Itm_No PK_T_Items")) &
+                main.Creat_FK_CONSTRAINT_Temp(List("T_Items ItmCat FK_T_Items_T_CATERY PK_T_CATERY CAT_ID T_CATEGORY",
+                    "T_Items Unit1 FK_T_Items_T_Unit PK_T_Unit Unit_ID T_Unit", "T_Items Unit2 FK_T_Items_T_Unit1 PK_T_Unit Unit_ID T_Unit")));
+            // the identity columns kept their identity through the cycles
+            Assert.Equal(1, main.OprationDB("insert into T_Unit (Arb_Des) values ('crate')"));
+            Assert.Equal(1, main.OprationDB("delete T_Unit where Arb_Des = 'crate' and Unit_ID > 2"));
+        }
+
+        [Fact]
+        public void IdentityInsertIsSwitchedForEveryKeyedTable()
+        {
+            Assert.False(new Cloud_SqlServer().ADD_PK_intty()); // no snapshot yet
+            var cloud = new Cloud_SqlServer();
+            var cloud1 = new Cloud_SqlServer_1();
+            OnKeysDb(cloud.ConnectionSqlServer);
+            OnKeysDb(cloud1.ConnectionSqlServer);
+            Assert.True(cloud.Remov_PK_intty());
+            Assert.Equal("T_CATEGORY; T_Items; T_Items; T_Items; T_Items; T_Unit", Lines(cloud.dt_PK_intty, 0));
+            Assert.True(cloud.ADD_PK_intty());
+            Assert.True(cloud1.Remov_PK_intty() & cloud1.ADD_PK_intty());
+            Assert.Equal(6, cloud1.dt_PK_intty.Rows.Count);
+        }
+
+        [Fact]
+        public void CloudTablesAreCreatedAndTheServerFlagReadsBack()
+        {
+            var cloud = new Cloud_SqlServer();
+            var cloud1 = new Cloud_SqlServer_1();
+            cloud.ConnectionSqlServer();
+            cloud1.ConnectionSqlServer();
+            Assert.True(cloud.Create_Tables());
+            Assert.True(cloud1.Create_Tables());
+            Assert.Equal("Table_Name Id_PK_1 Branch_No IS_ALL", Columns(cloud.Fill_DataTable("select * from Barnsh_Melrono_TAble")));
+            Assert.Equal("Table_Name Id_PK_1 Branch_No IS_ALL", Columns(cloud1.Fill_DataTable("select * from Barnsh_Melrono_TAble")));
+            Assert.Equal("Branch_no state", Columns(cloud1.Fill_DataTable("select * from Barnsh_Request")));
+
+            var api = new Api_Server();
+            Assert.True(api.Open_Server() >= 1);
+            Assert.Equal(1, api.Is_Open_Server());
+            Assert.Equal(2, api.Close_Server()); // the one flag row is replaced
+            Assert.Equal(0, api.Is_Open_Server());
+            Assert.Equal("Is_Open Branch_no", Columns(cloud1.Fill_DataTable("select * from melrono_T_Server")));
+        }
+
+        [Fact]
+        public void ItemSelectRunsAndTriggerRowsLoad()
+        {
+            var main = new Local_Main_SqlServer();
+            OnKeysDb(main.ConnectionSqlServer);
+            var items = main.Fill_DataTable(Cls_Select_Table.T_items);
+            Assert.Equal(70, items.Columns.Count);
+            Assert.Equal("A-1 hammer 12.5 1 2; A-2 saw 30 1 ", Lines(items, 1, 3, 8, 14, 17));
+            Assert.Empty(new Cloud_MineMex().T_Unit().Rows);
         }
     }
 }

@@ -5,7 +5,7 @@ namespace DBManager.melrono
 {
     public class Api_Server
     {
-        Cloud_SqlServer db_Cloud = new Cloud_SqlServer();
+        Cloud_SqlServer_1 db_Cloud = new Cloud_SqlServer_1();
 
         public Api_Server()
         {
