@@ -978,7 +978,6 @@ namespace RalteRex {
             // Databarcood
             // 
             Databarcood.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            Databarcood.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             Databarcood.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
             Databarcood.BackgroundColor = System.Drawing.Color.FromArgb(224, 224, 224);
             Databarcood.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
@@ -994,6 +993,9 @@ namespace RalteRex {
             Databarcood.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             Databarcood.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             Databarcood.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {DataGridViewTextBoxColumn6, DataGridViewTextBoxColumn7, DataGridViewTextBoxColumn8, DataGridViewTextBoxColumn9, DataGridViewTextBoxColumn10, DataGridViewTextBoxColumn11, DataGridViewTextBoxColumn12, Column1});
+            // Set once the columns are in: Mono sizes each column as it is added and fails on the
+            // new-row placeholder when the mode is already AllCells.
+            Databarcood.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
             dataGridViewCellStyle2.Font = new System.Drawing.Font("Arial Narrow", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);

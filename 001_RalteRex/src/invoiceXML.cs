@@ -216,7 +216,7 @@ namespace RalteRex {
 
                     var invoice = TextBox1.Text.Trim();
                     var Filepath = Application.StartupPath + @"\Xml_File\Smulation" ;
-                    var Newfilename = DateTime.Now.ToString("yyyy-MM-dd-hhmmss-Signed").ToString();
+                    var Newfilename = DateTime.Now.ToString("yyyy-MM-dd-hhmmss'-Signed'").ToString();
                     Newfilename = Newfilename + ".xml";
                     if (!Directory.Exists(Filepath)) {
                         Directory.CreateDirectory(Filepath);

@@ -6,10 +6,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using DBManager;
-using Microsoft.SqlServer.Management.Common;
-using RalteRex.Proaram;
 using RalteRex.SharedV;
-using ThoughtWorks.QRCode.Codec.Data;
 
 namespace RalteRex.Classes
 {

@@ -6,6 +6,7 @@ using QRCoder;
 using System.Drawing;
 using System.Security.Cryptography;
 using System.Text;
+using RalteRex;
 
 namespace WindowsFormsApp1
 {
@@ -645,7 +646,7 @@ namespace WindowsFormsApp1
                 {
                     string xmlinv = P_SignDocument.Trim();
                     SaveFileDialog saveFileDialog = new SaveFileDialog();
-                    saveFileDialog.FileName = DateTime.Now.ToString("yyyy-MM-dd-hhmmssNewSigned");
+                    saveFileDialog.FileName = DateTime.Now.ToString("yyyy-MM-dd-hhmmss'NewSigned'");
                     saveFileDialog.Filter = "XML Page|*.xml";
                     if (saveFileDialog.ShowDialog() == DialogResult.OK)
                     {
