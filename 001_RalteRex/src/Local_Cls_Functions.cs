@@ -1,4 +1,3 @@
-using DevComponents.DotNetBar.Metro;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,5 +1,4 @@
 using DBManager;
-using FRKD;
 using SDKNETFrameWorkLib;
 using System;
 using System.Collections;

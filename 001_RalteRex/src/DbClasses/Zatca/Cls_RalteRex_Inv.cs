@@ -408,6 +408,11 @@ namespace RalteRex.DbClasses.Zatca
                             Connection = false;
                         }
                     }
+                    // Any other type was neither built nor sent.
+                    else
+                    {
+                        Connection = false;
+                    }
                 }
 
 
