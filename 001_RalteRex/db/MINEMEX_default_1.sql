@@ -91,3 +91,9 @@ CREATE TABLE T_WhatsUpSeting (
 CREATE TABLE tb_version (
   dbv VARCHAR(20) NULL
 );
+
+-- A branch table of Cls_Tables that the branch sync (Melrono_Tabuls, Client_Melrono_Tabuls) copies to and from the cloud.
+CREATE TABLE T_Unit (
+  Unit_ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Arb_Des VARCHAR(100) NULL
+);

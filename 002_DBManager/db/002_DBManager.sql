@@ -28,6 +28,10 @@ CREATE TABLE T_DBInfo (Id int AUTO_INCREMENT PRIMARY KEY, DB_Name nvarchar(50) N
 INSERT INTO T_DBInfo (DB_Name, Is_Open) VALUES ('MINEMEX_Cloud', 1);
 -- made by Cloud_SqlServer.Create_Tables, so each run starts without it
 DROP TABLE IF EXISTS Barnsh_Melrono_TAble;
+-- the branch tables the branch sync (001's Melrono_Tabuls) copies here: the branch's columns, then Branch_no
+DROP TABLE IF EXISTS T_Unit, T_Items;
+CREATE TABLE T_Unit (Unit_ID int NOT NULL, Arb_Des nvarchar(100) NULL, Branch_no int NOT NULL, PRIMARY KEY (Unit_ID, Branch_no));
+CREATE TABLE T_Items (Itm_No nvarchar(50) NOT NULL, Vat_Types_Symbol nvarchar(5) NULL, Branch_no int NOT NULL, PRIMARY KEY (Itm_No, Branch_no));
 
 USE MINEMEX_Cloud_1;
 DROP TABLE IF EXISTS T_DBInfo;

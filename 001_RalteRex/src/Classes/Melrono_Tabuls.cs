@@ -21,8 +21,12 @@ namespace RalteRex.Classes
         public DataTable dt_CullName;
         public static SqlDataAdapter da1;
         private User_DataDataContext dbInstance;
-        public static Hashtable ht;
-        public static Hashtable ht_PK;
+        /// <summary>
+        /// Shared across the whole process through a static field; Hashtable allows concurrent
+        /// reads but needs external locking for writes.
+        /// </summary>
+        public static System.Collections.Hashtable ht = new System.Collections.Hashtable();
+        public static System.Collections.Hashtable ht_PK = new System.Collections.Hashtable();
         string sql = "";
         string Cul_Name = "";
         string Cul_NameWithoutBranch = "";
@@ -251,6 +255,9 @@ namespace RalteRex.Classes
                 }
             }
 
+            if (op_Type1 == op_Type.ALL)
+                dbExcutNunQury($@"delete {Tbl_name}", con_To);
+
             while (true)
             {
                 dt = new DataTable();
@@ -261,9 +268,6 @@ namespace RalteRex.Classes
                 else
                     dt = Fill_DataTable($@"select  Top 2000  {Cul_NameWithoutBranch}  from {Tbl_name} where 1=1 {P_Cond}", con_From);
 
-
-                if (op_Type1 == op_Type.ALL)
-                    dbExcutNunQury($@"delete {Tbl_name}", con_To);
 
                 if (dt.Rows.Count > 0)
                 {
