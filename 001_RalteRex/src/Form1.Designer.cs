@@ -113,6 +113,7 @@ namespace RalteRex {
             // invoice
             // 
             invoice.Location = new System.Drawing.Point(12, 100);
+            invoice.Multiline = true;
             invoice.Name = "invoice";
             invoice.Size = new System.Drawing.Size(560, 26);
             invoice.TabIndex = 4;
@@ -134,6 +135,7 @@ namespace RalteRex {
             // CLEARED
             // 
             CLEARED.Location = new System.Drawing.Point(12, 280);
+            CLEARED.Multiline = true;
             CLEARED.Name = "CLEARED";
             CLEARED.Size = new System.Drawing.Size(560, 26);
             CLEARED.TabIndex = 7;
@@ -187,6 +189,7 @@ namespace RalteRex {
             // invoice2
             // 
             invoice2.Location = new System.Drawing.Point(12, 100);
+            invoice2.Multiline = true;
             invoice2.Name = "invoice2";
             invoice2.Size = new System.Drawing.Size(560, 26);
             invoice2.TabIndex = 12;

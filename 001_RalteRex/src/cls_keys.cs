@@ -33,9 +33,8 @@ namespace RalteRex
         {
             try
             {
-                // Process.Start does not wait for openssl to exit, so true means only that the
-                // tool was launched, not that the key file exists yet.
-                System.Diagnostics.Process.Start(@"64\openssl.exe\", @"ecparam -name secp256k1 -genkey -noout -out 64\privatekey.pem");
+                // Waits for openssl to finish, so the next step finds the file it wrote.
+                System.Diagnostics.Process.Start(@"64\openssl.exe", @"ecparam -name secp256k1 -genkey -noout -out 64\privatekey.pem").WaitForExit();
                 return true;
             }
             catch (Exception ex)
@@ -47,9 +46,8 @@ namespace RalteRex
         {
             try
             {
-                // Needs privatekey.pem from Create_PrivetKey; since that run is not awaited,
-                // calling these back to back can read a missing or partial file.
-                System.Diagnostics.Process.Start(@"64\openssl.exe\", @"ec -in 64\privatekey.pem -pubout -out 64\publickey.pem");
+                // Needs privatekey.pem from Create_PrivetKey.
+                System.Diagnostics.Process.Start(@"64\openssl.exe", @"ec -in 64\privatekey.pem -pubout -out 64\publickey.pem").WaitForExit();
                 return true;
             }
             catch (Exception ex)
@@ -61,7 +59,7 @@ namespace RalteRex
         {
             try
             {
-                System.Diagnostics.Process.Start(@"64\openssl.exe\", @"base64 -d -in 64\publickey.pem -out 64\publickey.bin");
+                System.Diagnostics.Process.Start(@"64\openssl.exe", @"base64 -d -in 64\publickey.pem -out 64\publickey.bin").WaitForExit();
                 return true;
             }
             catch (Exception ex)
@@ -75,7 +73,7 @@ namespace RalteRex
             {
                 // Reads csr_config.txt, so Csr_Config.WriteFile must run first; the v3_req section
                 // named here is defined in that file.
-                System.Diagnostics.Process.Start(@"64\openssl.exe\", @"req -new -sha256 -key 64\privatekey.pem -extensions v3_req -config 64\csr_config.txt -out 64\taxpayer.csr");
+                System.Diagnostics.Process.Start(@"64\openssl.exe", @"req -new -sha256 -key 64\privatekey.pem -extensions v3_req -config 64\csr_config.txt -out 64\taxpayer.csr").WaitForExit();
                 return true;
             }
             catch (Exception ex)
@@ -87,9 +85,7 @@ namespace RalteRex
         {
             try
             {
-                // The read below can run before openssl has written the output, giving an empty
-                // cst2 or a file-not-found that makes this return false.
-                System.Diagnostics.Process.Start(@"64\openssl.exe\", @"base64 -in 64\taxpayer.csr -out 64\taxpayerCSRbase64Encoded.txt");
+                System.Diagnostics.Process.Start(@"64\openssl.exe", @"base64 -in 64\taxpayer.csr -out 64\taxpayerCSRbase64Encoded.txt").WaitForExit();
                 cst2 = "";
                 // Lines are joined with no separator, so the CSR body becomes one unbroken base64
                 // string.

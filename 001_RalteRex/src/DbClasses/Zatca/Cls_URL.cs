@@ -45,6 +45,13 @@ namespace RalteRex.DbClasses.Zatca
                 Type_compliance_invoice.Add(2, "https://gw-fatoora.zatca.gov.sa/e-invoicing/simulation/compliance/invoices");
                 Type_compliance_invoice.Add(3, "https://gw-fatoora.zatca.gov.sa/e-invoicing/core/compliance/invoices");
 
+                // The appSettings entry Cls_URL (App.config) puts another gateway host before every
+                // path; without it the addresses above stay.
+                string host = System.Configuration.ConfigurationManager.AppSettings["Cls_URL"];
+                if (host != null)
+                    foreach (var map in new[] { Type_Conection, Type_Conection_reporting, Type_Conection_csids, Type_compliance, Type_compliance_invoice })
+                        foreach (int key in new List<int>(map.Keys)) map[key] = host.TrimEnd('/') + new System.Uri(map[key]).AbsolutePath;
+
         }
         public Dictionary<int, string> Type_Conection = new Dictionary<int, string>();
         public Dictionary<int, string> Type_Conection_reporting = new Dictionary<int, string>();

@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using RalteRex.DbClasses.Zatca;
+using Xunit;
+
+namespace RalteRex.Tests
+{
+    /// <summary>Onboarding (R8) and the sends through Form1 (R7), against the gateway stand-in that App.config names.</summary>
+    public class GatewayTests : IDisposable
+    {
+        readonly invoiceXML f;
+        readonly IDisposable guard = Ui.Guard();
+
+        public GatewayTests()
+        {
+            // Cls_Keys and Csr_Config work in 64\ under the working folder, beside the openssl launcher.
+            Directory.SetCurrentDirectory(InvoiceWindowTests.Bin);
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
+            f = new invoiceXML();
+        }
+
+        public void Dispose()
+        {
+            guard.Dispose();
+            f.Dispose();
+            Form1.Default.Dispose();
+            Form1.Default = null;
+            invoiceXML.Default = null;
+        }
+
+        /// <summary>Key, CSR and compliance CSID as the program makes them, once for the class.</summary>
+        static readonly Lazy<Cls_Keys> Onboarded = new Lazy<Cls_Keys>(() =>
+        {
+            foreach (string old in Directory.GetFiles("64", "*.*")) if (!old.EndsWith("openssl.exe")) File.Delete(old);
+            new Csr_Config { Tax_no = "399999999900003", EmailAddress = "it@example.com", Owner_Name = "Riyadh Branch", Comp_Name = "Example Trading Company", CN = "EGS1-886431145" }.WriteFile(2);
+            var keys = new Cls_Keys { OTP2 = "123345", VVV2 = "V2" };
+            Assert.True(keys.Create_PrivetKey() && keys.Create_CSR() && keys.Create_CSRbase64Encoded4());
+            string answer = keys.Compliance_CSID(2);
+            keys.cst2 = keys.Compliance_CSID_DataTable("[" + answer + "]"); // now the CSID (binarySecurityToken)
+            Assert.False(keys.cst2.StartsWith("Error"), answer);
+            return keys;
+        });
+
+        static string Certificate(string token) => Encoding.ASCII.GetString(Convert.FromBase64String(token));
+
+        static string Basic(string token, string secret) =>
+            "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(token + ":" + secret));
+
+        /// <summary>Builds and signs an invoice in the window with the onboarded certificate and key.</summary>
+        void BuildAndSign()
+        {
+            f.Databarcood.Rows.Add(new[] { "item 2", "10.00", "3.00", "30.00", "0.00", "15.00", "4.50", "34.50" });
+            f.Button7_Click(null, null);
+            f.certificateContent.Text = Certificate(Onboarded.Value.cst2);
+            f.privateKey.Text = File.ReadAllText(@"64/privatekey.pem");
+            f.Button6_Click(null, null);
+            Form1.Default.Authorization.Text = Basic(Onboarded.Value.cst2, Onboarded.Value.P_secret);
+        }
+
+        [Fact]
+        public void R8_onboarding_issues_a_CSID_over_the_CSR_key_and_the_production_CSID_parses()
+        {
+            Cls_Keys keys = Onboarded.Value;
+            File.WriteAllText(@"64/csid.pem", "-----BEGIN CERTIFICATE-----\n" + Certificate(keys.cst2) + "\n-----END CERTIFICATE-----\n");
+            string subject = Keys.Openssl("x509 -in " + Path.GetFullPath("64/csid.pem") + " -noout -subject -issuer");
+            Assert.Contains("O = Example Trading Company", subject);
+            Assert.Contains("issuer=CN = e-invoicing gateway stand-in CA", subject);
+            Assert.StartsWith(Keys.Openssl("x509 -in " + Path.GetFullPath("64/csid.pem") + " -noout -pubkey"),
+                Keys.Openssl("ec -in " + Path.GetFullPath("64/privatekey.pem") + " -pubout"));
+            Assert.NotEqual("", keys.P_secret);
+
+            // The production CSID request, with the compliance CSID and its requestID; Output_End reads the answer.
+            var web = new WebClient();
+            web.Headers["Authorization"] = Basic(keys.cst2, keys.P_secret);
+            web.Headers["Content-Type"] = "application/json";
+            string answer = web.UploadString(new Cls_URL().Type_Conection_csids[2], "{\"compliance_request_id\":\"" + keys.RequestID + "\"}");
+            Output_End production = keys.Compliance_CSID_DataTable_End(answer)[0];
+            Assert.Equal("ISSUED", production.dispositionMessage);
+            Assert.NotEqual(keys.cst2, production.binarySecurityToken);
+            Assert.NotEqual(keys.RequestID, production.requestID);
+        }
+
+        [Fact]
+        public void R7_a_signed_invoice_passes_compliance_is_reported_and_cleared_through_Form1()
+        {
+            BuildAndSign();
+            f.Bsher_Click(null, null);
+            Assert.True(Form1.Default.ok_s, Form1.Default.TextResult.Text);
+            Assert.Contains("\"status\":\"PASS\"", Form1.Default.TextResult.Text);
+
+            f.Buttcle_Click(null, null);
+            Assert.True(Form1.Default.ok_s, Form1.Default.TextResult.Text);
+            var cleared = JObject.Parse(Form1.Default.TextResult.Text.Substring(5));
+            Assert.Equal("CLEARED", (string)cleared["clearanceStatus"]);
+            Assert.Equal(Form1.Default.CLEARED.Text, (string)cleared["clearedInvoice"]);
+
+            f.ButREP_Click(null, null);
+            Assert.True(Form1.Default.ok_s, Form1.Default.TextResult.Text);
+            Assert.Contains("\"reportingStatus\":\"REPORTED\"", Form1.Default.TextResult.Text);
+        }
+
+        [Fact]
+        public void R7_a_hash_that_does_not_match_and_a_wrong_authorization_are_refused()
+        {
+            BuildAndSign();
+            string hash = f.TextH.Text;
+            f.TextBox1.Text = f.TextBox1.Text.Replace("<cbc:Name>item 2</cbc:Name>", "<cbc:Name>item 3</cbc:Name>");
+            f.Bsher_Click(null, null);
+            Assert.False(Form1.Default.ok_s);
+            Assert.StartsWith("400", Form1.Default.TextResult.Text);
+            Assert.Contains("The invoice hash " + hash + " is not the hash of the invoice", Form1.Default.TextResult.Text);
+
+            Form1.Default.Authorization.Text = Basic(Onboarded.Value.cst2, "not the secret");
+            f.ButREP_Click(null, null);
+            Assert.False(Form1.Default.ok_s);
+            Assert.StartsWith("401", Form1.Default.TextResult.Text);
+        }
+    }
+}
