@@ -32,8 +32,26 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
 fi
 
 # --- e-invoicing gateway (stubs/ZatcaGateway) ---
+GWRUN="${STUBS_RUN:-/tmp/enterprise-stubs}/gateway"
+if ! (exec 3<>/dev/tcp/127.0.0.1/8090) 2>/dev/null; then
+  mkdir -p "$GWRUN"
+  dotnet build ZatcaGateway/ZatcaGateway.csproj -c Release -o "$GWRUN/stub" -nologo -v q >"$GWRUN/build.log" 2>&1 \
+    || { cat "$GWRUN/build.log"; exit 1; }
+  nohup mono "$GWRUN/stub/ZatcaGateway.exe" 8090 >"$GWRUN/stub.log" 2>&1 &
+  for _ in $(seq 60); do (exec 3<>/dev/tcp/127.0.0.1/8090) 2>/dev/null && break; sleep 0.5; done
+  (exec 3<>/dev/tcp/127.0.0.1/8090) 2>/dev/null || { cat "$GWRUN/stub.log"; exit 1; }
+fi
 
 # --- CRM web API (stubs/Crm) ---
+CRMRUN="${STUBS_RUN:-/tmp/enterprise-stubs}/crm"
+if ! (exec 3<>/dev/tcp/127.0.0.1/8091) 2>/dev/null; then
+  mkdir -p "$CRMRUN"
+  dotnet build Crm/Crm.csproj -c Release -o "$CRMRUN/stub" -nologo -v q >"$CRMRUN/build.log" 2>&1 \
+    || { cat "$CRMRUN/build.log"; exit 1; }
+  nohup dotnet "$CRMRUN/stub/Crm.dll" 8091 >"$CRMRUN/stub.log" 2>&1 &
+  for _ in $(seq 60); do (exec 3<>/dev/tcp/127.0.0.1/8091) 2>/dev/null && break; sleep 0.5; done
+  (exec 3<>/dev/tcp/127.0.0.1/8091) 2>/dev/null || { cat "$CRMRUN/stub.log"; exit 1; }
+fi
 
 # --- track-and-trace SOAP services (stubs/RsdServices) ---
 RSDRUN="${STUBS_RUN:-/tmp/enterprise-stubs}/rsd"

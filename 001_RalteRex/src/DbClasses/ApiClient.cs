@@ -39,9 +39,18 @@ namespace RalteRex.DbClasses
         RalteRex.DbClasses.New_Classes.Cls_DBCon c = new Cls_DBCon();
 
 
-        private const string ApiUrl = "https://crm.example/PROF_CRM/add_customers.php";
-        private const string ApiBaseUrl = "https://crm.example/PROF_CRM/get_one_cust.php";
-        private const string ApiUpdateUrl = "https://crm.example/PROF_CRM/update_customer.php";
+        private static readonly string ApiUrl = Crm("https://crm.example/PROF_CRM/add_customers.php");
+        private static readonly string ApiBaseUrl = Crm("https://crm.example/PROF_CRM/get_one_cust.php");
+        private static readonly string ApiUpdateUrl = Crm("https://crm.example/PROF_CRM/update_customer.php");
+        /// <summary>
+        /// The appSettings entry ApiClient (App.config) puts another CRM host before the path; without
+        /// it the address stays.
+        /// </summary>
+        static string Crm(string url)
+        {
+            string host = System.Configuration.ConfigurationManager.AppSettings["ApiClient"];
+            return host == null ? url : host.TrimEnd('/') + new Uri(url).AbsolutePath;
+        }
         /// <summary>
         /// One HttpClient per ApiClient instance, shared by the add, update and fetch calls.
         /// </summary>

@@ -9,9 +9,6 @@ namespace RalteRex.DbClasses
       
         public void ExportExcel(System.Data.DataTable dataTable)
         {
-            // EPPlus requires the license context to be set before the first ExcelPackage is
-            // created.
-            ExcelPackage.LicenseContext = LicenseContext.Commercial;
             using (ExcelPackage package = new ExcelPackage())
             {
                 ExcelWorksheet worksheet = package.Workbook.Worksheets.Add("Sheet1");
