@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using RalteRex.DbClasses.linqC;
@@ -152,7 +153,7 @@ namespace RalteRex.Tests
         [Theory]
         [InlineData(1, "Inv/T9001.xml", "388")]
         [InlineData(3, "Inv_r/T9003_r.xml", "381")]
-        public void R9_invoice_from_the_database_is_built_and_saved(int invTyp, string file, string typeCode)
+        public void R9_invoice_from_the_database_is_built_saved_signed_and_reported(int invTyp, string file, string typeCode)
         {
             Company();
             string invNo = "T900" + invTyp;
@@ -160,16 +161,20 @@ namespace RalteRex.Tests
                 new object[] { "I1", "Item one", 2, 50, 115, 15 }, new object[] { "I2", "Item two", 1, 100, 115, 15 });
             string path = Path.Combine(Application.StartupPath, "Xml_File", file);
             File.Delete(path);
+            // The company's certificate, key and reporting CSID, as issued by the gateway stand-in.
+            Cls_Keys keys = GatewayTests.Onboarded.Value;
+            Sql("update T_Company set Certificate = @p0, privet_Key = @p1, CSID_Authorization_End = @p2", GatewayTests.Certificate(keys.cst2),
+                File.ReadAllText("64/privatekey.pem"), GatewayTests.Basic(keys.cst2, keys.P_secret).Substring(6));
             Cls_T_Company.Fill_Comp();
             T_INVHED inv = new User_DataDataContext(SharedSV.BranchCS).T_INVHEDs.First(h => h.InvHed_ID == id);
 
             bool sent = false;
-            var boxes = Ui.Answering(() => sent = new Cls_RalteRex_Inv().RalteRex_Inv(inv));
+            var r = new Cls_RalteRex_Inv();
+            var boxes = Ui.Answering(() => sent = r.RalteRex_Inv(inv));
             Assert.Empty(boxes);
 
             XmlDocument x = new XmlDocument();
             x.Load(path);
-            File.Delete(path);
             XmlNamespaceManager ns = new XmlNamespaceManager(x.NameTable);
             ns.AddNamespace("cbc", "urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2");
             ns.AddNamespace("cac", "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2");
@@ -183,6 +188,22 @@ namespace RalteRex.Tests
             Assert.Equal("مشتري", x.SelectSingleNode("//cac:AccountingCustomerParty//cbc:RegistrationName", ns).InnerText);
             // The row is marked cleared only when the invoice was reported (offline here: the check pings a fixed host).
             Assert.Equal(sent, Convert.ToBoolean(Sql("select coalesce(Is_CLEARED, 0) from T_INVHED where InvHed_ID = @p0", id)));
+
+            // Online, RalteRex_Inv goes on with its own builder: sign the saved file, then report it.
+            var b = (Cls_Invo_Xml_H)typeof(Cls_RalteRex_Inv).GetField("v_Cls_Invo_Xml_H", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(r);
+            string dir = Application.StartupPath + "\\Xml_File\\";
+            Form1.Default = null;
+            string signed = dir + (invTyp == 1 ? "Inv_Sign\\" + invNo + "_sign.xml" : "Inv_r_Sign\\" + invNo + "_r_sign.xml");
+            bool reported = false;
+            boxes = Ui.Answering(() => reported = (invTyp == 1 ? b.Signing_E_Invoice(invNo, dir + "Inv", dir + "Inv_Sign") : b.Signing_E_Invoice_r(invNo, dir + "Inv_r"))
+                && b.Reporting_API_V2(signed));
+            Assert.Empty(boxes);
+            Assert.True(reported, Form1.Default?.TextResult.Text);
+            Assert.Contains("\"reportingStatus\":\"REPORTED\"", Form1.Default.TextResult.Text);
+            Form1.Default.Dispose();
+            Form1.Default = null;
+            File.Delete(path);
+            File.Delete(signed.Replace('\\', '/'));
         }
 
         [Fact]

@@ -32,7 +32,7 @@ namespace RalteRex.Tests
         }
 
         /// <summary>Key, CSR and compliance CSID as the program makes them, once for the class.</summary>
-        static readonly Lazy<Cls_Keys> Onboarded = new Lazy<Cls_Keys>(() =>
+        internal static readonly Lazy<Cls_Keys> Onboarded = new Lazy<Cls_Keys>(() =>
         {
             foreach (string old in Directory.GetFiles("64", "*.*")) if (!old.EndsWith("openssl.exe")) File.Delete(old);
             new Csr_Config { Tax_no = "399999999900003", EmailAddress = "it@example.com", Owner_Name = "Riyadh Branch", Comp_Name = "Example Trading Company", CN = "EGS1-886431145" }.WriteFile(2);
@@ -44,9 +44,9 @@ namespace RalteRex.Tests
             return keys;
         });
 
-        static string Certificate(string token) => Encoding.ASCII.GetString(Convert.FromBase64String(token));
+        internal static string Certificate(string token) => Encoding.ASCII.GetString(Convert.FromBase64String(token));
 
-        static string Basic(string token, string secret) =>
+        internal static string Basic(string token, string secret) =>
             "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(token + ":" + secret));
 
         /// <summary>Builds and signs an invoice in the window with the onboarded certificate and key.</summary>
