@@ -31,10 +31,7 @@ namespace Framework.Data
         }
         private void CommandOptions(bool storedProcedure, string CommandText)
         {
-            if (storedProcedure)
-            {
-                command.CommandType = CommandType.StoredProcedure;
-            }
+            command.CommandType = storedProcedure ? CommandType.StoredProcedure : CommandType.Text;
             command.CommandText = CommandText;
         }
         /// <summary>

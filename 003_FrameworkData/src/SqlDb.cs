@@ -6,8 +6,8 @@ using Framework.Configuration;
 namespace Framework.Data
 {
     /// <summary>
-    /// One command and one connection are reused by every call, so parameters and command type
-    /// carry over between calls until cleared or changed.
+    /// One command and one connection are reused by every call, so parameters carry over between
+    /// calls until cleared or changed.
     /// </summary>
     public class SqlDb : IDatabase
     {
@@ -75,16 +75,9 @@ namespace Framework.Data
 
         #region prekucan
 
-        /// <summary>
-        /// CommandType is only ever set to StoredProcedure and never reset. Once a stored procedure
-        /// has run, later text commands on this instance also run as stored procedures.
-        /// </summary>
         private void CommandOptions(bool storedProcedure, string CommandText)
         {
-            if (storedProcedure)
-            {
-                command.CommandType = CommandType.StoredProcedure;
-            }
+            command.CommandType = storedProcedure ? CommandType.StoredProcedure : CommandType.Text;
             command.CommandText = CommandText;
         }
 

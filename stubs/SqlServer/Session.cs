@@ -100,6 +100,7 @@ namespace SqlServerStandIn
                 Server = "127.0.0.1", Port = (uint)mariaPort, UserID = user, Password = password, Database = database,
                 AllowUserVariables = true, Pooling = false, ConvertZeroDateTime = true, DefaultCommandTimeout = 300,
                 CharacterSet = "utf8mb4", AllowLoadLocalInfile = false,
+                NoBackslashEscapes = true,  // MariaDB runs with NO_BACKSLASH_ESCAPES (start.sh): values are sent as they are
             };
             try
             {

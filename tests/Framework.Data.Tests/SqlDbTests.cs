@@ -41,6 +41,7 @@ namespace Framework.Data.Tests
             db.AddParameter("ITEM_NAME", DbType.String, name);
             db.ExecuteNonQuery(true, "S_T_ITEM_INSERT");
             int id = (int)db.GetParameterValue("ITEM_ID");
+            Assert.Equal(id, db.ExecuteDataSet(false, ByName).Tables[0].Rows[0]["ITEM_ID"]); // text again after a procedure
 
             IDatabase query = Database.GetDatabase();
             query.AddParameter("ITEM_NAME", DbType.String, name);

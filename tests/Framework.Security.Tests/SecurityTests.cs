@@ -123,6 +123,8 @@ namespace Framework.Security.Tests
             Assert.Equal(second.RoleId, new UserRoleList().Fetch(new UserRoleFilter { UserId = user.UserId })[0].RoleId);
             reloaded.UserName = Unique("renamed");
             reloaded.Save();
+            Assert.True(Authentication.AuthenticateUser(reloaded.UserName, "pw"));
+            Assert.Equal("pw", new Rijndael().Decrypt(new User(user.UserId).Password));
             Assert.Equal(user.UserId, Assert.Single(new UserList().Fetch(new UserFilter { UserName = reloaded.UserName }).ToArray()).UserId);
 
             new Role(second.RoleId).Remove();

@@ -131,17 +131,22 @@ namespace RalteRex.Tests
         [Fact]
         public void R15_customers_are_numbered_stored_and_found_by_name()
         {
-            Sql("delete from T_AccDef where ParAcc = '1022' and AccDef_No <> '1022100'");
-            Sql("insert into T_AccDef (AccDef_No, AccDef_ID, Arb_Des, ParAcc) values ('1022007', 900, 'Old', '1022')");
-            int next = Convert.ToInt32(Sql("select max(AccDef_ID) + 1 from T_AccDef"));
+            Sql("delete from T_AccDef where ParAcc = '1022'");
+            int next = Convert.ToInt32(Sql("select coalesce(max(AccDef_ID), 0) + 1 from T_AccDef"));
             Cls_Add_Customers_c c = new Cls_Add_Customers_c();
             c.Save_Costomer_Data("عميل جديد", "Riyadh", "0112345678", "0551111111", out string no, out int id);
-            Assert.Equal("1022008", no);
+            Assert.Equal("1022001", no);
             Assert.Equal(next, id);
+            new Cls_Add_Customers_c().Save_Costomer_Data("Second", "", "", "", out no, out id);
+            Assert.Equal("1022002", no);
+            Sql("insert into T_AccDef (AccDef_No, AccDef_ID, Arb_Des, ParAcc) values ('1022009', @p0, 'Old', '1022')", id + 1);
+            new Cls_Add_Customers_c().Save_Costomer_Data("Third", "", "", "", out no, out id);
+            Assert.Equal("1022010", no);
             SqlConnection con = new SqlConnection(SharedSV.BranchCS);
-            Assert.Equal("0551111111", Cls_Add_Customers_c.Get_One_Value("select Mobile from T_AccDef where AccDef_No = '1022008'", con));
+            Assert.Equal("3", Cls_Add_Customers_c.Get_One_Value("select count(*) from T_AccDef where ParAcc = '1022' and AccDef_No in ('1022001', '1022002', '1022010')", con));
+            Assert.Equal("0551111111", Cls_Add_Customers_c.Get_One_Value("select Mobile from T_AccDef where AccDef_No = '1022001'", con));
             Assert.Equal("", Cls_Add_Customers_c.Get_One_Value("select Mobile from T_AccDef where AccDef_No = 'none'", con));
-            Assert.Equal("1022008", c.Get_Cust_no_By_Name("  عميل جديد "));
+            Assert.Equal("1022001", c.Get_Cust_no_By_Name("  عميل جديد "));
             Assert.Equal("", c.Get_Cust_no_By_Name("nobody"));
 
             Assert.False(c.ADD_PK_intty(con));

@@ -61,16 +61,16 @@ namespace RalteRex.DbClasses.New_Classes
             // number is incremented.
             List<T_AccDef> Q = db.T_AccDefs.Where(t => t.ParAcc == "1022").OrderBy(t => t.AccDef_ID).ToList();
 
-            // With no customer yet the number starts at 1002001, and ParAcc later comes from a
-            // blank T_AccDef.
+            // With no customer yet the number starts at 1022001 under parent 1022.
             if (Q.Count == 0)
             {
-                AccDef_No = "1002001";
+                AccDef_No = "1022001";
+                _AccDefBind.ParAcc = "1022";
             }
             else
             {
                 // Leading zeros after the parent prefix are collected so the incremented suffix
-                // keeps its width, e.g. 1022 + "009" gives 1022 + "0" + "10".
+                // keeps its width, e.g. 1022 + "009" gives 1022 + "010".
                 _AccDefBind = Q[Q.Count - 1];
                 string zero = "";
                 for (int i = 0; i < _AccDefBind.AccDef_No.Substring(_AccDefBind.ParAcc.Length).Length; i++)
@@ -86,11 +86,9 @@ namespace RalteRex.DbClasses.New_Classes
                 // here catches it.
                 Accdef_NO_x = int.Parse(_AccDefBind.AccDef_No.Substring(_AccDefBind.ParAcc.Length)) + 1;
 
-                // When the suffix grows a digit (099 to 100) the kept zero still precedes it, so
-                // widths can drift, e.g. "0" + "100".
                 if (!string.IsNullOrEmpty(zero))
                 {
-                    AccDef_No = _AccDefBind.ParAcc + zero + Accdef_NO_x.ToString();
+                    AccDef_No = _AccDefBind.ParAcc + Accdef_NO_x.ToString().PadLeft(_AccDefBind.AccDef_No.Length - _AccDefBind.ParAcc.Length, '0');
                 }
                 else
                     AccDef_No = _AccDefBind.ParAcc + Accdef_NO_x.ToString();
