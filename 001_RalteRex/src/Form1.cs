@@ -19,10 +19,11 @@ namespace RalteRex {
         /// </summary>
         public bool ok_s;
         /// <summary>
-        /// Key of the Cls_URL tables the sends use: 2, the simulation environment, where the
-        /// invoiceXML window keeps its invoices (Xml_File\Smulation).
+        /// Key of the Cls_URL tables the sends use: the company's Type_Conection once Fill_Comp has
+        /// read it, else 2, the simulation environment, where the invoiceXML window keeps its
+        /// invoices (Xml_File\Smulation).
         /// </summary>
-        private int Type_Con = 2;
+        private int Type_Con => Cls_T_Company.Type_Conection != 0 ? Cls_T_Company.Type_Conection : 2;
 
         public Form1() {
             InitializeComponent();

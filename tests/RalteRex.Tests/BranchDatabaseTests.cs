@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using RalteRex.DbClasses.linqC;
@@ -171,12 +170,16 @@ namespace RalteRex.Tests
             Sql("update T_Company set Certificate = @p0, privet_Key = @p1, CSID_Authorization_End = @p2", GatewayTests.Certificate(keys.cst2),
                 File.ReadAllText("64/privatekey.pem"), GatewayTests.Basic(keys.cst2, keys.P_secret).Substring(6));
             Cls_T_Company.Fill_Comp();
-            T_INVHED inv = new User_DataDataContext(SharedSV.BranchCS).T_INVHEDs.First(h => h.InvHed_ID == id);
 
             bool sent = false;
-            var r = new Cls_RalteRex_Inv();
-            var boxes = Ui.Answering(() => sent = r.RalteRex_Inv(inv));
+            var boxes = Ui.Answering(() => sent = new Cls_RalteRex_Inv().RalteRex_Inv(Load(id)));
             Assert.Empty(boxes);
+            Assert.True(sent, Form1.Default?.TextResult.Text);
+            // The gateway recomputed the hash of the invoice it was sent and reported it.
+            Assert.Contains("\"reportingStatus\":\"REPORTED\"", Form1.Default.TextResult.Text);
+            Assert.True(Convert.ToBoolean(Sql("select Is_CLEARED from T_INVHED where InvHed_ID = @p0", id)));
+            var qr = Xml.Tlv((string)Sql("select Zacat_QR from T_INVHED where InvHed_ID = @p0", id));
+            Assert.Equal("230.00", qr[4]);
 
             XmlDocument x = new XmlDocument();
             x.Load(path);
@@ -191,24 +194,26 @@ namespace RalteRex.Tests
             Assert.Equal("50.00", x.SelectSingleNode("//cac:InvoiceLine[cbc:ID='I1']/cac:Price/cbc:PriceAmount", ns).InnerText);
             Assert.Equal("230.00", x.SelectSingleNode("//cac:LegalMonetaryTotal/cbc:PayableAmount", ns).InnerText);
             Assert.Equal("مشتري", x.SelectSingleNode("//cac:AccountingCustomerParty//cbc:RegistrationName", ns).InnerText);
-            // The row is marked cleared only when the invoice was reported (offline here: the check pings a fixed host).
-            Assert.Equal(sent, Convert.ToBoolean(Sql("select coalesce(Is_CLEARED, 0) from T_INVHED where InvHed_ID = @p0", id)));
+            CloseForm1();
 
-            // Online, RalteRex_Inv goes on with its own builder: sign the saved file, then report it.
-            var b = (Cls_Invo_Xml_H)typeof(Cls_RalteRex_Inv).GetField("v_Cls_Invo_Xml_H", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(r);
-            string dir = Application.StartupPath + "\\Xml_File\\";
+            // An authorization the gateway never issued: refused, and the row stays as it was.
+            id = Invoice(invNo, invTyp, "1022100", 230, 200, 30, new object[] { "I1", "Item one", 2, 50, 115, 15 });
+            Sql("update T_Company set CSID_Authorization_End = @p0", GatewayTests.Basic(keys.cst2, "not the secret").Substring(6));
+            Cls_T_Company.Fill_Comp();
+            boxes = Ui.Answering(() => sent = new Cls_RalteRex_Inv().RalteRex_Inv(Load(id)));
+            Assert.False(sent);
+            Assert.StartsWith("401", Form1.Default.TextResult.Text);
+            Assert.Equal(DBNull.Value, Sql("select Is_CLEARED from T_INVHED where InvHed_ID = @p0", id));
+            Assert.Equal(DBNull.Value, Sql("select Zacat_QR from T_INVHED where InvHed_ID = @p0", id));
+            CloseForm1();
+        }
+
+        static T_INVHED Load(int id) => new User_DataDataContext(SharedSV.BranchCS).T_INVHEDs.First(h => h.InvHed_ID == id);
+
+        static void CloseForm1()
+        {
+            Form1.Default?.Dispose();
             Form1.Default = null;
-            string signed = dir + (invTyp == 1 ? "Inv_Sign\\" + invNo + "_sign.xml" : "Inv_r_Sign\\" + invNo + "_r_sign.xml");
-            bool reported = false;
-            boxes = Ui.Answering(() => reported = (invTyp == 1 ? b.Signing_E_Invoice(invNo, dir + "Inv", dir + "Inv_Sign") : b.Signing_E_Invoice_r(invNo, dir + "Inv_r"))
-                && b.Reporting_API_V2(signed));
-            Assert.Empty(boxes);
-            Assert.True(reported, Form1.Default?.TextResult.Text);
-            Assert.Contains("\"reportingStatus\":\"REPORTED\"", Form1.Default.TextResult.Text);
-            Form1.Default.Dispose();
-            Form1.Default = null;
-            File.Delete(path);
-            File.Delete(signed.Replace('\\', '/'));
         }
 
         [Fact]

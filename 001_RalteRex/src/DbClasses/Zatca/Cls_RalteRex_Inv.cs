@@ -346,8 +346,9 @@ namespace RalteRex.DbClasses.Zatca
 				try
                 {
                     // Reachability is judged by a single ping with a 1 second timeout. A failure
-                    // or exception counts as offline, and the invoice is then not sent.
-                    reply = pingSender.Send("google.com", 1000, buffer, options);
+                    // or exception counts as offline, and the invoice is then not sent. The
+                    // appSettings entry Cls_RalteRex_Inv (App.config) names another host to ping.
+                    reply = pingSender.Send(System.Configuration.ConfigurationManager.AppSettings["Cls_RalteRex_Inv"] ?? "google.com", 1000, buffer, options);
                     if (reply.Status == IPStatus.Success)
                     {
                         Connection = true;
