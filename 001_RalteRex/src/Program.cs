@@ -8,12 +8,17 @@ namespace RalteRex
     static class Program
     {
         /// <summary>
-        /// Opens the invoiceXML window.
+        /// Opens the invoiceXML window. The program ends when its last window closes, not with this
+        /// one: ButREP and Buttcle close it after handing the invoice to Form1.
         /// </summary>
         [STAThread]
         static void Main()
         {
-            Application.Run(invoiceXML.Default);
+            invoiceXML.Default.Show();
+            EventHandler last = (s, e) => { if (Application.OpenForms.Count == 0) Application.ExitThread(); };
+            Application.Idle += last;
+            Application.Run();
+            Application.Idle -= last;
         }
 
         /// <summary>

@@ -41,7 +41,9 @@ namespace SDKNETFrameWorkLib.GeneralLogic
         internal static XmlDocument Load(string path)
         {
             var doc = new XmlDocument { PreserveWhitespace = true };
-            using (var file = File.OpenRead(path)) doc.Load(file);
+            // XmlReader normalises line ends (CRLF and CR to LF) as an XML processor must, so a file
+            // hashes the same with either line end.
+            using (var file = XmlReader.Create(File.OpenRead(path), new XmlReaderSettings { CloseInput = true })) doc.Load(file);
             return doc;
         }
 

@@ -50,7 +50,9 @@ namespace RalteRex.Tests
             "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(token + ":" + secret));
 
         /// <summary>Builds and signs an invoice in the window with the onboarded certificate and key.</summary>
-        void BuildAndSign()
+        void BuildAndSign() => BuildAndSign(f);
+
+        static void BuildAndSign(invoiceXML f)
         {
             f.Databarcood.Rows.Add(new[] { "item 2", "10.00", "3.00", "30.00", "0.00", "15.00", "4.50", "34.50" });
             f.Button7_Click(null, null);
@@ -84,22 +86,57 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R7_a_signed_invoice_passes_compliance_is_reported_and_cleared_through_Form1()
+        public void R7_a_signed_invoice_passes_compliance_through_Form1()
         {
             BuildAndSign();
             f.Bsher_Click(null, null);
             Assert.True(Form1.Default.ok_s, Form1.Default.TextResult.Text);
             Assert.Contains("\"status\":\"PASS\"", Form1.Default.TextResult.Text);
 
-            f.Buttcle_Click(null, null);
-            Assert.True(Form1.Default.ok_s, Form1.Default.TextResult.Text);
-            var cleared = JObject.Parse(Form1.Default.TextResult.Text.Substring(5));
-            Assert.Equal("CLEARED", (string)cleared["clearanceStatus"]);
-            Assert.Equal(Form1.Default.CLEARED.Text, (string)cleared["clearedInvoice"]);
+        }
 
-            f.ButREP_Click(null, null);
-            Assert.True(Form1.Default.ok_s, Form1.Default.TextResult.Text);
-            Assert.Contains("\"reportingStatus\":\"REPORTED\"", Form1.Default.TextResult.Text);
+        [Fact]
+        public void R7_reporting_and_clearance_hand_the_invoice_to_Form1_and_the_program_runs_on()
+        {
+            foreach (bool clearance in new[] { true, false })
+            {
+                invoiceXML.Default = null;
+                invoiceXML window = null;
+                string answer = null, sent = null;
+                int step = 0;
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    if (step++ == 0)
+                    {
+                        // The window Program.Main opened: build, sign and send; it closes itself.
+                        window = invoiceXML.Default;
+                        BuildAndSign(window);
+                        if (clearance) window.Buttcle_Click(null, null); else window.ButREP_Click(null, null);
+                        return;
+                    }
+                    // A later turn of the message loop, with only Form1 open; closing it ends the program.
+                    timer.Stop();
+                    answer = Form1.Default.TextResult.Text;
+                    sent = clearance ? Form1.Default.CLEARED.Text : Form1.Default.invoice.Text;
+                    Form1.Default.Close();
+                };
+                timer.Start();
+                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(InvoiceWindowTests.Bin, "RalteRex.exe"));
+                timer.Dispose();
+
+                Assert.True(window.IsDisposed);
+                Assert.NotNull(answer);
+                Assert.StartsWith("200", answer);
+                if (clearance)
+                {
+                    var cleared = JObject.Parse(answer.Substring(5));
+                    Assert.Equal("CLEARED", (string)cleared["clearanceStatus"]);
+                    Assert.Equal(sent, (string)cleared["clearedInvoice"]);
+                }
+                else
+                    Assert.Contains("\"reportingStatus\":\"REPORTED\"", answer);
+            }
         }
 
         [Fact]
@@ -114,7 +151,7 @@ namespace RalteRex.Tests
             Assert.Contains("The invoice hash " + hash + " is not the hash of the invoice", Form1.Default.TextResult.Text);
 
             Form1.Default.Authorization.Text = Basic(Onboarded.Value.cst2, "not the secret");
-            f.ButREP_Click(null, null);
+            f.Bsher_Click(null, null);
             Assert.False(Form1.Default.ok_s);
             Assert.StartsWith("401", Form1.Default.TextResult.Text);
         }

@@ -93,6 +93,16 @@ namespace RalteRex.Tests
             var doc = Xml.Load(f.Patchuser.Text);
             Assert.Equal(f.TextH.Text, Xml.Text(doc, "//ds:Reference[@Id='invoiceSignedData']/ds:DigestValue"));
             Assert.True(Keys.OpensslVerifies("a.crt", f.TextH.Text, Xml.Text(doc, "//ds:SignatureValue")));
+            // Button1 hashes the signed invoice the same saved with LF and with CRLF line ends.
+            string hash = f.TextH.Text, signed = f.Patchuser.Text, lf = File.ReadAllText(signed).Replace("\r\n", "\n");
+            foreach (string text in new[] { lf, lf.Replace("\n", "\r\n") })
+            {
+                f.Patchuser.Text = Keys.File_("line-ends.xml");
+                File.WriteAllText(f.Patchuser.Text, text);
+                f.Button1_Click(null, null);
+                Assert.Equal(hash, f.TextH.Text);
+            }
+            f.Patchuser.Text = signed;
 
             var tags = Xml.Tlv(f.TextQR.Text);
             Assert.Equal("Example Trading Company", tags[1]);
@@ -167,8 +177,8 @@ namespace RalteRex.Tests
             f.Button5_Click(null, null);
             Assert.Equal("The invoice is valid.", f.TextBox1.Text);
 
-            // Label29 tells what may be edited, then hands the template to the desktop's opener,
-            // which Mono 6.8 cannot reach for a folder.
+            // Label29 tells what may be edited, then hands the template to the desktop's opener, which
+            // Debian's Mono 6.8 never starts (its shell-execute fallback to xdg-open is skipped).
             Exception opened = null;
             notices = Ui.Answering(() => opened = Record.Exception(() => f.Label29_Click(null, null)));
             Assert.Contains("0211010", notices[0]);
