@@ -1183,10 +1183,8 @@ namespace RalteRex
             cbcIDnewID = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "119").Trim() + "1" + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "120").Trim();
             cbcChargeIndicator = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "121").Trim() + "false" + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "122").Trim();
             cbcAllowanceChargeReason = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "123").Trim() + "discount" + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "124").Trim();
-            // Math.Round(decimal, 2) rounds half to even, so 2.345 becomes 2.34 and 2.355 becomes
-            // 2.36. The line totals elsewhere go through Local_Cls_Functions.RoundToDecimalplaces,
-            // so the two can differ by 0.01 on midpoints.
-            currencyID = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "125").Trim() + Convert.ToString(Math.Round(AlAllow_Pound_Descount, 2)) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "126").Trim();
+            // Rounded as the line totals elsewhere, through Local_Cls_Functions.RoundToDecimalplaces.
+            currencyID = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "125").Trim() + Convert.ToString(Local_Cls_Functions.RoundToDecimalplaces(AlAllow_Pound_Descount, 2)) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "126").Trim();
             TaxCategory = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "127").Trim();
             // The allowance's tax category is taken from the first line. Mixing categories in one
             // list would put all the discount under that category.

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("RalteRex.Tests")]
@@ -14,11 +15,16 @@ namespace RalteRex
         [STAThread]
         static void Main()
         {
-            invoiceXML.Default.Show();
-            EventHandler last = (s, e) => { if (Application.OpenForms.Count == 0) Application.ExitThread(); };
-            Application.Idle += last;
-            Application.Run();
-            Application.Idle -= last;
+            ApplicationContext context = new ApplicationContext(invoiceXML.Default);
+            FormClosedEventHandler next = null;
+            next = (s, e) =>
+            {
+                // Another open window takes the place of the one that closed.
+                Form open = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != s);
+                if (open != null) { context.MainForm = open; open.FormClosed += next; }
+            };
+            invoiceXML.Default.FormClosed += next;
+            Application.Run(context);
         }
 
         /// <summary>

@@ -588,12 +588,12 @@ namespace RalteRex {
                         cbcTaxAmountcurrencyIDSARNEW = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "184").Trim() + ValueTax.ToString("0.00") + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "185").Trim(); // '<cbc:TaxAmount currencyID="SAR">144.90</cbc:TaxAmount>" Not to be changed
                     }
                     else {
+                        ValueTax = Convert.ToDouble(Databarcood[6, Convert.ToInt32(All)].Value);
                         cbcTaxAmountcurrencyIDSARNEW = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "184").Trim() + Databarcood[6, Convert.ToInt32(All)].Value + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "185").Trim();   // '<cbc:TaxAmount currencyID="SAR">144.90</cbc:TaxAmount>" Not to be changed
                     }
 
-                    // ValueTax is a form field and is set only when Cheline is checked. With
-                    // Cheline unchecked and Chectottax checked, the value left from an earlier
-                    // run, or 0, is added instead. Example: 968 + 145.20 = 1113.20.
+                    // ValueTax is the line's tax, from TextPercent with Cheline, else from column 6.
+                    // Example: 968 + 145.20 = 1113.20.
                     if (Chectottax.Checked) {
                         ValueTaxandTotal = Convert.ToDouble(Convert.ToDouble(Databarcood[3, Convert.ToInt32(All)].Value) + ValueTax);
                         cbcRoundingAmountcurrencyIDSAR = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "186").Trim() + ValueTaxandTotal.ToString("0.00") + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "187").Trim();
@@ -644,10 +644,9 @@ namespace RalteRex {
                 }
 
                 // The order of concatenation is the element order of the XML, and the config keys
-                // are numbered to match it. I_27_1 appears twice in a row, so the
-                // PartyIdentification opening tag is emitted twice. The exemption pair is inserted
-                // both in the AllowanceCharge and in the TaxSubtotal TaxCategory.
-                XML02 = Versionid.Trim() + "\r\n" + VersionCours.Trim() + "\r\n" + profileid.Trim() + "\r\n" + invoiceIdid.Trim() + "\r\n" + guidid.Trim() + "\r\n" + dateid.Trim() + "\r\n" + timeid.Trim() + "\r\n" + InvoiceTypeCodeCOMid.Trim() + "\r\n" + currenade.Trim() + "\r\n" + currenaid.Trim() + "\r\n" + B01_1.Trim() + "\r\n" + B01_2.Trim() + "\r\n" + B01_3.Trim() + "\r\n" + B01_4 + "\r\n" + B01_5 + "\r\n" + I_18_1.Trim() + "\r\n" + I_18_2.Trim() + "\r\n" + I_18_3.Trim() + "\r\n" + i_18_4.Trim() + "\r\n" + I_19_1.Trim() + "\r\n" + I_19_2.Trim() + "\r\n" + I_19_3.Trim() + "\r\n" + I_20_1.Trim() + "\r\n" + I_20_2.Trim() + "\r\n" + I_20_3.Trim() + "\r\n" + I_24_1.Trim() + "\r\n" + I_24_2.Trim() + "\r\n" + I_24_3.Trim() + "\r\n" + I_24_4.Trim() + "\r\n" + I_24_5.Trim() + "\r\n" + I_24_6.Trim() + "\r\n" + I_26_1.Trim() + "\r\n" + I_26_2.Trim() + "\r\n" + I_27_1.Trim() + "\r\n" + I_27_1.Trim() + "\r\n" + I_27_2.Trim() + "\r\n" + I_28_1.Trim() + "\r\n" + I_28_2.Trim() + "\r\n" + I_28_3.Trim() + "\r\n" + i_29_1.Trim() + "\r\n" + I_29_2.Trim() + "\r\n" + I_30_1.Trim() + "\r\n" + I_31_1.Trim() + "\r\n" + I_32_1.Trim() + "\r\n" + I_32_2.Trim() + "\r\n" + I_32_3.Trim() + "\r\n" + I_33_1.Trim() + "\r\n" + I_33_2.Trim() + "\r\n" + I_33_3.Trim() + "\r\n" + I_34_1.Trim() + "\r\n" + I_34_2.Trim() + "\r\n" + I_35_1.Trim() + "\r\n" + I_35_2.Trim() + "\r\n" + I_36_1.Trim() + "\r\n" + I_37_1.Trim() + "\r\n" + I_38_1.Trim() + "\r\n" + I_39_1.Trim() + "\r\n" + I_39_2.Trim() + "\r\n" + I_40_1.Trim() + "\r\n" + I_41_1.Trim() + "\r\n" + I_42_1.Trim() + "\r\n" + I_42_2.Trim() + "\r\n" + I_43_1.Trim() + "\r\n" + I_43_2.Trim() + "\r\n" + I_44_1.Trim() + "\r\n" + I_44_2.Trim() + "\r\n" + I_45_1.Trim() + "\r\n" + I_45_2.Trim() + "\r\n" + I_46_1.Trim() + "\r\n" + I_46_2.Trim() + "\r\n" + I_46_3.Trim() + "\r\n" + I_47_1.Trim() + "\r\n" + I_47_2.Trim() + "\r\n" + I_48_1.Trim() + "\r\n" + I_50_1.Trim() + "\r\n" + I_51_1.Trim() + "\r\n" + I_51_2.Trim() + "\r\n" + I_51_3.Trim() + "\r\n" + I_52_1.Trim() + "\r\n" + I_52_2.Trim() + "\r\n" + I_53_1.Trim() + "\r\n" + I_53_2.Trim() + "\r\n" + I_54_1.Trim() + "\r\n" + i_55_1.Trim() + "\r\n" + I_56_1.Trim() + "\r\n" + I_57_1.Trim() + "\r\n" + I_57_2.Trim() + "\r\n" + I_58_1.Trim() + "\r\n" + I_60_1.Trim() + "\r\n" + I_61_1.Trim() + "\r\n" + I_61_2.Trim() + "\r\n" + I_62_1.Trim() + "\r\n" + I_62_2.Trim() + "\r\n" + I_63_1.Trim() + "\r\n" + I_63_2.Trim() + "\r\n" + I_63_3.Trim() + "\r\n" + I_63_4.Trim() + "\r\n" + I_64_1.Trim() + "\r\n" + I_64_2.Trim() + "\r\n" + I_64_3.Trim() + "\r\n" + I_65_1.Trim() + "\r\n" + I_65_2.Trim() + "\r\n" + I_66_1.Trim() + "\r\n" + I_66_2.Trim() + "\r\n" + I_67_1.Trim() + "\r\n" + I_67_2.Trim() + "\r\n" + I_69_1.Trim() + "\r\n" + I_69_2.Trim() + "\r\n" + cbcTaxExemptionReasonCode + "\r\n" + cbcTaxExemptionReason + "\r\n" + I_70_1.Trim() + "\r\n" + I_71_1.Trim() + "\r\n" + I_71_2.Trim() + "\r\n" + I_72_1.Trim() + "\r\n" + I_72_2.Trim() + "\r\n" + I_73_1.Trim() + "\r\n" + I_73_2.Trim() + "\r\n" + I_73_3.Trim() + "\r\n" + I_74_1.Trim() + "\r\n" + I_75_1.Trim() + "\r\n" + I_76_1.Trim() + "\r\n" + I_77_1.Trim() + "\r\n" + I_77_2.Trim() + "\r\n" + cbcTaxExemptionReasonCode + "\r\n" + cbcTaxExemptionReason + "\r\n" + I_78_1.Trim() + "\r\n" + I_79_1.Trim() + "\r\n" + I_79_2.Trim() + "\r\n" + I_80_1.Trim() + "\r\n" + I_81_1.Trim() + "\r\n" + I_81_2.Trim() + "\r\n" + I_81_3.Trim() + "\r\n" + I_82_1.Trim() + "\r\n" + I_83_1.Trim() + "\r\n" + I_85_1.Trim() + "\r\n" + I_85_2.Trim() + "\r\n" + I_87_1.Trim() + "\r\n" + I_87_2.Trim() + "\r\n" + I_87_3.Trim() + "\r\n" + I_87_4.Trim() + "\r\n" + I_87_5.Trim() + "\r\n" + I_89_1.Trim() + "\r\n" + fatora_line + I_17_1.Trim();
+                // are numbered to match it. The exemption pair is inserted both in the
+                // AllowanceCharge and in the TaxSubtotal TaxCategory.
+                XML02 = Versionid.Trim() + "\r\n" + VersionCours.Trim() + "\r\n" + profileid.Trim() + "\r\n" + invoiceIdid.Trim() + "\r\n" + guidid.Trim() + "\r\n" + dateid.Trim() + "\r\n" + timeid.Trim() + "\r\n" + InvoiceTypeCodeCOMid.Trim() + "\r\n" + currenade.Trim() + "\r\n" + currenaid.Trim() + "\r\n" + B01_1.Trim() + "\r\n" + B01_2.Trim() + "\r\n" + B01_3.Trim() + "\r\n" + B01_4 + "\r\n" + B01_5 + "\r\n" + I_18_1.Trim() + "\r\n" + I_18_2.Trim() + "\r\n" + I_18_3.Trim() + "\r\n" + i_18_4.Trim() + "\r\n" + I_19_1.Trim() + "\r\n" + I_19_2.Trim() + "\r\n" + I_19_3.Trim() + "\r\n" + I_20_1.Trim() + "\r\n" + I_20_2.Trim() + "\r\n" + I_20_3.Trim() + "\r\n" + I_24_1.Trim() + "\r\n" + I_24_2.Trim() + "\r\n" + I_24_3.Trim() + "\r\n" + I_24_4.Trim() + "\r\n" + I_24_5.Trim() + "\r\n" + I_24_6.Trim() + "\r\n" + I_26_1.Trim() + "\r\n" + I_26_2.Trim() + "\r\n" + I_27_1.Trim() + "\r\n" + I_27_2.Trim() + "\r\n" + I_28_1.Trim() + "\r\n" + I_28_2.Trim() + "\r\n" + I_28_3.Trim() + "\r\n" + i_29_1.Trim() + "\r\n" + I_29_2.Trim() + "\r\n" + I_30_1.Trim() + "\r\n" + I_31_1.Trim() + "\r\n" + I_32_1.Trim() + "\r\n" + I_32_2.Trim() + "\r\n" + I_32_3.Trim() + "\r\n" + I_33_1.Trim() + "\r\n" + I_33_2.Trim() + "\r\n" + I_33_3.Trim() + "\r\n" + I_34_1.Trim() + "\r\n" + I_34_2.Trim() + "\r\n" + I_35_1.Trim() + "\r\n" + I_35_2.Trim() + "\r\n" + I_36_1.Trim() + "\r\n" + I_37_1.Trim() + "\r\n" + I_38_1.Trim() + "\r\n" + I_39_1.Trim() + "\r\n" + I_39_2.Trim() + "\r\n" + I_40_1.Trim() + "\r\n" + I_41_1.Trim() + "\r\n" + I_42_1.Trim() + "\r\n" + I_42_2.Trim() + "\r\n" + I_43_1.Trim() + "\r\n" + I_43_2.Trim() + "\r\n" + I_44_1.Trim() + "\r\n" + I_44_2.Trim() + "\r\n" + I_45_1.Trim() + "\r\n" + I_45_2.Trim() + "\r\n" + I_46_1.Trim() + "\r\n" + I_46_2.Trim() + "\r\n" + I_46_3.Trim() + "\r\n" + I_47_1.Trim() + "\r\n" + I_47_2.Trim() + "\r\n" + I_48_1.Trim() + "\r\n" + I_50_1.Trim() + "\r\n" + I_51_1.Trim() + "\r\n" + I_51_2.Trim() + "\r\n" + I_51_3.Trim() + "\r\n" + I_52_1.Trim() + "\r\n" + I_52_2.Trim() + "\r\n" + I_53_1.Trim() + "\r\n" + I_53_2.Trim() + "\r\n" + I_54_1.Trim() + "\r\n" + i_55_1.Trim() + "\r\n" + I_56_1.Trim() + "\r\n" + I_57_1.Trim() + "\r\n" + I_57_2.Trim() + "\r\n" + I_58_1.Trim() + "\r\n" + I_60_1.Trim() + "\r\n" + I_61_1.Trim() + "\r\n" + I_61_2.Trim() + "\r\n" + I_62_1.Trim() + "\r\n" + I_62_2.Trim() + "\r\n" + I_63_1.Trim() + "\r\n" + I_63_2.Trim() + "\r\n" + I_63_3.Trim() + "\r\n" + I_63_4.Trim() + "\r\n" + I_64_1.Trim() + "\r\n" + I_64_2.Trim() + "\r\n" + I_64_3.Trim() + "\r\n" + I_65_1.Trim() + "\r\n" + I_65_2.Trim() + "\r\n" + I_66_1.Trim() + "\r\n" + I_66_2.Trim() + "\r\n" + I_67_1.Trim() + "\r\n" + I_67_2.Trim() + "\r\n" + I_69_1.Trim() + "\r\n" + I_69_2.Trim() + "\r\n" + cbcTaxExemptionReasonCode + "\r\n" + cbcTaxExemptionReason + "\r\n" + I_70_1.Trim() + "\r\n" + I_71_1.Trim() + "\r\n" + I_71_2.Trim() + "\r\n" + I_72_1.Trim() + "\r\n" + I_72_2.Trim() + "\r\n" + I_73_1.Trim() + "\r\n" + I_73_2.Trim() + "\r\n" + I_73_3.Trim() + "\r\n" + I_74_1.Trim() + "\r\n" + I_75_1.Trim() + "\r\n" + I_76_1.Trim() + "\r\n" + I_77_1.Trim() + "\r\n" + I_77_2.Trim() + "\r\n" + cbcTaxExemptionReasonCode + "\r\n" + cbcTaxExemptionReason + "\r\n" + I_78_1.Trim() + "\r\n" + I_79_1.Trim() + "\r\n" + I_79_2.Trim() + "\r\n" + I_80_1.Trim() + "\r\n" + I_81_1.Trim() + "\r\n" + I_81_2.Trim() + "\r\n" + I_81_3.Trim() + "\r\n" + I_82_1.Trim() + "\r\n" + I_83_1.Trim() + "\r\n" + I_85_1.Trim() + "\r\n" + I_85_2.Trim() + "\r\n" + I_87_1.Trim() + "\r\n" + I_87_2.Trim() + "\r\n" + I_87_3.Trim() + "\r\n" + I_87_4.Trim() + "\r\n" + I_87_5.Trim() + "\r\n" + I_89_1.Trim() + "\r\n" + fatora_line + I_17_1.Trim();
                 FATORA.Text = XML02;
                 if (FATORA.Text.Length > 10) {
                     var sFatora = FATORA.Text.Trim();
@@ -714,23 +713,23 @@ namespace RalteRex {
         public void Databarcood_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e) {
 
             try {
-                // Calculate TaxAmount
-                decimal TaxAmount = Convert.ToDecimal(Databarcood.Rows[0].Cells[3].Value) * Convert.ToDecimal(Databarcood.Rows[0].Cells[5].Value) / 100;
-                Databarcood.Rows[0].Cells[6].Value = TaxAmount.ToString("0.00");
-                decimal AllowanceTotal = Convert.ToDecimal(Databarcood.Rows[0].Cells[4].Value);
+                decimal AllowanceTotal = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[4].Value);
                 // Calculate TotalAmount (with or without discount)
                 if (Checkasm.Checked) {
-                    Databarcood.Rows[0].Cells[3].Value = Convert.ToDecimal(Databarcood.Rows[0].Cells[1].Value) * Convert.ToDecimal(Databarcood.Rows[0].Cells[2].Value);
+                    Databarcood.Rows[e.RowIndex].Cells[3].Value = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[1].Value) * Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[2].Value);
                     Databarcood.Columns[3].DefaultCellStyle.Format = "N2";
                 }
                 else {
-                    Databarcood.Rows[0].Cells[3].Value = Convert.ToDecimal(Databarcood.Rows[0].Cells[1].Value) * Convert.ToDecimal(Databarcood.Rows[0].Cells[2].Value) - AllowanceTotal;
+                    Databarcood.Rows[e.RowIndex].Cells[3].Value = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[1].Value) * Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[2].Value) - AllowanceTotal;
                     Databarcood.Columns[3].DefaultCellStyle.Format = "N2";
                 }
 
+                // Calculate TaxAmount
+                decimal TaxAmount = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[3].Value) * Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[5].Value) / 100;
+                Databarcood.Rows[e.RowIndex].Cells[6].Value = TaxAmount.ToString("0.00");
                 // Calculate TotalAmount (with TaxAmount)
-                decimal TotalAmount = Convert.ToDecimal(Databarcood.Rows[0].Cells[3].Value) + Convert.ToDecimal(Databarcood.Rows[0].Cells[6].Value);
-                Databarcood.Rows[0].Cells[7].Value = TotalAmount.ToString("0.00");
+                decimal TotalAmount = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[3].Value) + Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[6].Value);
+                Databarcood.Rows[e.RowIndex].Cells[7].Value = TotalAmount.ToString("0.00");
                 // Sum of TotalAmount in all rows
                 decimal SumTotalAmount = default;
                 for (int i = 0; i < Databarcood.RowCount; i++) {
@@ -746,11 +745,6 @@ namespace RalteRex {
                     SumTaxRate = SumTaxRate + Convert.ToDecimal(Databarcood.Rows[i].Cells[3].Value);
                 }
 
-                // The allowance total used here is the previous value of the text box; it is
-                // refreshed from column 4 only afterwards. The exclusive, payable and inclusive
-                // totals therefore lag one event behind a discount change.
-                decimal x = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
-                TexcbcTaxExclusiveAmountcurrencyIDSAR.Text = (SumTaxRate - x).ToString("0.00");
                 // Sum of Discount in all rows
                 decimal SumTotalAllowance = default;
                 for (int i = 0; i < Databarcood.RowCount; i++) {
@@ -758,6 +752,8 @@ namespace RalteRex {
                 }
 
                 TexcbcAllowanceTotalAmountcurrencyIDSAR.Text = SumTotalAllowance.ToString("0.00");
+                decimal x = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                TexcbcTaxExclusiveAmountcurrencyIDSAR.Text = (SumTaxRate - x).ToString("0.00");
                 // Sum of TaxAmount in all rows
                 decimal SumTaxAmount = default;
                 for (int i = 0; i < Databarcood.RowCount; i++) {
@@ -793,9 +789,6 @@ namespace RalteRex {
         }
         public void Databarcood_CellDoubleClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e) {
             try {
-                // Calculate TaxAmount
-                decimal TaxAmount = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[3].Value) * Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[5].Value) / 100;
-                Databarcood.Rows[e.RowIndex].Cells[6].Value = TaxAmount.ToString("0.00");
                 decimal AllowanceTotal = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[4].Value);
                 // Calculate TotalAmount (with or without discount)
                 if (Checkasm.Checked) {
@@ -807,6 +800,9 @@ namespace RalteRex {
                     Databarcood.Columns[3].DefaultCellStyle.Format = "N2";
                 }
 
+                // Calculate TaxAmount
+                decimal TaxAmount = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[3].Value) * Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[5].Value) / 100;
+                Databarcood.Rows[e.RowIndex].Cells[6].Value = TaxAmount.ToString("0.00");
                 // Calculate TotalAmount (with TaxAmount)
                 decimal TotalAmount = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[3].Value) + Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[6].Value);
                 Databarcood.Rows[e.RowIndex].Cells[7].Value = TotalAmount.ToString("0.00");
@@ -823,8 +819,6 @@ namespace RalteRex {
                     SumTaxRate = SumTaxRate + Convert.ToDecimal(Databarcood.Rows[i].Cells[3].Value);
                 }
 
-                decimal x = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
-                TexcbcTaxExclusiveAmountcurrencyIDSAR.Text = (SumTaxRate - x).ToString("0.00");
                 // Sum of Discount in all rows
                 decimal SumTotalAllowance = default;
                 for (int i = 0, loopTo2 = Databarcood.RowCount - 1; i <= loopTo2; i++) {
@@ -832,6 +826,8 @@ namespace RalteRex {
                 }
 
                 TexcbcAllowanceTotalAmountcurrencyIDSAR.Text = SumTotalAllowance.ToString("0.00");
+                decimal x = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                TexcbcTaxExclusiveAmountcurrencyIDSAR.Text = (SumTaxRate - x).ToString("0.00");
                 // Sum of TaxAmount in all rows
                 decimal SumTaxAmount = default;
                 for (int i = 0, loopTo3 = Databarcood.RowCount - 1; i <= loopTo3; i++) {
@@ -871,13 +867,13 @@ namespace RalteRex {
 
         public void Databarcood_CellEndEdit(object sender, System.Windows.Forms.DataGridViewCellEventArgs e) {
             try {
-                // Calculate TaxAmount
-                decimal TaxAmount = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[3].Value) * Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[5].Value) / 100;
-                Databarcood.Rows[e.RowIndex].Cells[6].Value = TaxAmount.ToString("0.00");
                 decimal AllowanceTotal = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[4].Value);
                 // Calculate TotalAmount (with discount)
                 Databarcood.Rows[e.RowIndex].Cells[3].Value = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[1].Value) * Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[2].Value) - AllowanceTotal;
                 Databarcood.Columns[3].DefaultCellStyle.Format = "N2";
+                // Calculate TaxAmount
+                decimal TaxAmount = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[3].Value) * Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[5].Value) / 100;
+                Databarcood.Rows[e.RowIndex].Cells[6].Value = TaxAmount.ToString("0.00");
                 // Calculate TotalAmount (with TaxAmount)
                 decimal TotalAmount = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[3].Value) + Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[6].Value);
                 Databarcood.Rows[e.RowIndex].Cells[7].Value = TotalAmount.ToString("0.00");
@@ -894,8 +890,6 @@ namespace RalteRex {
                     SumTaxRate = SumTaxRate + Convert.ToDecimal(Databarcood.Rows[i].Cells[3].Value);
                 }
 
-                decimal x = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
-                TexcbcTaxExclusiveAmountcurrencyIDSAR.Text = (SumTaxRate - x).ToString("0.00");
                 // Sum of Discount in all rows
                 decimal SumTotalAllowance = default;
                 for (int i = 0, loopTo2 = Databarcood.RowCount - 1; i <= loopTo2; i++) {
@@ -903,6 +897,8 @@ namespace RalteRex {
                 }
 
                 TexcbcAllowanceTotalAmountcurrencyIDSAR.Text = SumTotalAllowance.ToString("0.00");
+                decimal x = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                TexcbcTaxExclusiveAmountcurrencyIDSAR.Text = (SumTaxRate - x).ToString("0.00");
                 // Sum of TaxAmount in all rows
                 decimal SumTaxAmount = default;
                 for (int i = 0, loopTo3 = Databarcood.RowCount - 1; i <= loopTo3; i++) {
@@ -942,17 +938,16 @@ namespace RalteRex {
 
         public void Databarcood_CellEnter(object sender, System.Windows.Forms.DataGridViewCellEventArgs e) {
             try {
-                // Calculate TaxAmount
-                decimal TaxAmount = Convert.ToDecimal(Databarcood.Rows[0].Cells[3].Value) * Convert.ToDecimal(Databarcood.Rows[0].Cells[5].Value) / 100;
-
-                Databarcood.Rows[0].Cells[6].Value = TaxAmount.ToString("0.00");
-                decimal AllowanceTotal = Convert.ToDecimal(Databarcood.Rows[0].Cells[4].Value);
+                decimal AllowanceTotal = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[4].Value);
                 // Calculate TotalAmount (with discount)
-                Databarcood.Rows[0].Cells[3].Value = Convert.ToDecimal(Databarcood.Rows[0].Cells[1].Value) * Convert.ToDecimal(Databarcood.Rows[0].Cells[2].Value) - AllowanceTotal;
+                Databarcood.Rows[e.RowIndex].Cells[3].Value = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[1].Value) * Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[2].Value) - AllowanceTotal;
                 Databarcood.Columns[3].DefaultCellStyle.Format = "N2";
+                // Calculate TaxAmount
+                decimal TaxAmount = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[3].Value) * Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[5].Value) / 100;
+                Databarcood.Rows[e.RowIndex].Cells[6].Value = TaxAmount.ToString("0.00");
                 // Calculate TotalAmount (with TaxAmount)
-                decimal TotalAmount = Convert.ToDecimal(Databarcood.Rows[0].Cells[3].Value) + Convert.ToDecimal(Databarcood.Rows[0].Cells[6].Value);
-                Databarcood.Rows[0].Cells[7].Value = TotalAmount.ToString("0.00");
+                decimal TotalAmount = Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[3].Value) + Convert.ToDecimal(Databarcood.Rows[e.RowIndex].Cells[6].Value);
+                Databarcood.Rows[e.RowIndex].Cells[7].Value = TotalAmount.ToString("0.00");
                 // Sum of TotalAmount in all rows
                 decimal SumTotalAmount = default;
                 for (int i = 0, loopTo = Databarcood.RowCount - 1; i <= loopTo; i++) {
@@ -966,8 +961,6 @@ namespace RalteRex {
                     SumTaxRate = SumTaxRate + Convert.ToDecimal(Databarcood.Rows[i].Cells[3].Value);
                 }
 
-                decimal x = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
-                TexcbcTaxExclusiveAmountcurrencyIDSAR.Text = (SumTaxRate - x).ToString("0.00");
                 // Sum of Discount in all rows
                 decimal SumTotalAllowance = default;
                 for (int i = 0, loopTo2 = Databarcood.RowCount - 1; i <= loopTo2; i++) {
@@ -975,6 +968,8 @@ namespace RalteRex {
                 }
 
                 TexcbcAllowanceTotalAmountcurrencyIDSAR.Text = SumTotalAllowance.ToString("0.00");
+                decimal x = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                TexcbcTaxExclusiveAmountcurrencyIDSAR.Text = (SumTaxRate - x).ToString("0.00");
                 // Sum of TaxAmount in all rows
                 decimal SumTaxAmount = default;
                 for (int i = 0, loopTo3 = Databarcood.RowCount - 1; i <= loopTo3; i++) {
@@ -1093,9 +1088,10 @@ namespace RalteRex {
             OpenFileDialog1.Filter = "Text File|*.txt|Text File|*.csr";
             OpenFileDialog1.FileName = "taxpayer.csr";
             if (OpenFileDialog1.ShowDialog() == DialogResult.OK) {
+                certificateContent.Text = "";
                 foreach (string line in System.IO.File.ReadLines(OpenFileDialog1.FileName)) {
                     // Lines are joined with no separator, so PEM headers and body run together.
-                    // Text already in the box is kept and the file is appended to it.
+                    // The file replaces what the box held.
                     certificateContent.Text += line;
                 }
             }
@@ -1107,9 +1103,10 @@ namespace RalteRex {
             OpenFileDialog2.Filter = "Text File|*.txt|Text File|*.pem";
             OpenFileDialog2.FileName = "privatekey.pem";
             if (OpenFileDialog2.ShowDialog() == DialogResult.OK) {
+                privateKey.Text = "";
                 foreach (string line in System.IO.File.ReadLines(OpenFileDialog2.FileName)) {
-                    // Same append-without-newline behaviour as the certificate loader; the box
-                    // should be cleared first, since it starts with a placeholder value.
+                    // Same join-without-newline behaviour as the certificate loader; the file
+                    // replaces the box's placeholder value.
                     privateKey.Text += line;
                 }
             }

@@ -33,7 +33,7 @@ namespace RalteRex.Tests
                 "Test Company", Keys.Body("a.crt"), Keys.Body("a.key"));
             Sql("delete from T_Items where Itm_No in ('I1', 'I2')");
             Sql("insert into T_Items (Itm_No, Vat_Types_Symbol) values ('I1', 'S'), ('I2', 'S')");
-            Sql("delete from T_AccDef where AccDef_No in ('1022100', '1099')");
+            Sql("delete from T_AccDef where AccDef_No in ('1022100', '1099') or AccDef_ID in (99, 100)");
             Sql("insert into T_AccDef (AccDef_No, AccDef_ID, Arb_Des, Eng_Des, ParAcc, AccCat, Adders, CR_no, TaxNo) values " +
                 "('1022100', 100, @p0, 'Buyer', '1022', 4, 'Jeddah', '4030000000', ''), ('1099', 99, 'VAT', 'VAT', '10', 1, '', '', '311111111111113')", "مشتري");
             Sql("delete from T_SYSSETTING");
@@ -188,7 +188,8 @@ namespace RalteRex.Tests
             ns.AddNamespace("cac", "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2");
             Assert.Equal(invNo, x.SelectSingleNode("/*/cbc:ID", ns).InnerText);
             Assert.Equal(typeCode, x.SelectSingleNode("//cbc:InvoiceTypeCode", ns).InnerText);
-            Assert.True(Local_Cls_Functions.Is_Percon_Inv); // the buyer has no VAT number
+            Assert.True(Local_Cls_Functions.Is_Percon_Inv); // the buyer has no VAT number: simplified
+            Assert.Equal("0200000", x.SelectSingleNode("//cbc:InvoiceTypeCode/@name", ns).Value);
             Assert.Equal(2, x.SelectNodes("//cac:InvoiceLine", ns).Count);
             Assert.Equal("200.00", x.SelectSingleNode("//cac:TaxSubtotal/cbc:TaxableAmount", ns).InnerText);
             Assert.Equal("50.00", x.SelectSingleNode("//cac:InvoiceLine[cbc:ID='I1']/cac:Price/cbc:PriceAmount", ns).InnerText);
@@ -196,8 +197,9 @@ namespace RalteRex.Tests
             Assert.Equal("مشتري", x.SelectSingleNode("//cac:AccountingCustomerParty//cbc:RegistrationName", ns).InnerText);
             CloseForm1();
 
-            // An authorization the gateway never issued: refused, and the row stays as it was.
-            id = Invoice(invNo, invTyp, "1022100", 230, 200, 30, new object[] { "I1", "Item one", 2, 50, 115, 15 });
+            // A buyer with a VAT number (standard) and an authorization the gateway never issued:
+            // refused, and the row stays as it was.
+            id = Invoice(invNo, invTyp, "1099", 230, 200, 30, new object[] { "I1", "Item one", 2, 50, 115, 15 });
             Sql("update T_Company set CSID_Authorization_End = @p0", GatewayTests.Basic(keys.cst2, "not the secret").Substring(6));
             Cls_T_Company.Fill_Comp();
             boxes = Ui.Answering(() => sent = new Cls_RalteRex_Inv().RalteRex_Inv(Load(id)));
@@ -205,7 +207,26 @@ namespace RalteRex.Tests
             Assert.StartsWith("401", Form1.Default.TextResult.Text);
             Assert.Equal(DBNull.Value, Sql("select Is_CLEARED from T_INVHED where InvHed_ID = @p0", id));
             Assert.Equal(DBNull.Value, Sql("select Zacat_QR from T_INVHED where InvHed_ID = @p0", id));
+            Assert.Equal("0100000", Xml.Load(path).SelectSingleNode("//cbc:InvoiceTypeCode/@name", ns).Value);
             CloseForm1();
+        }
+
+        [Fact]
+        public void R9_a_midpoint_line_discount_has_one_allowance_amount_throughout()
+        {
+            Company();
+            Cls_T_Company.Fill_Comp();
+            int id = Invoice("T9005", 1, "1022100", 11.47, 9.98, 1.49, new object[] { "I1", "Item one", 1, 10.50, 11.47, 15 });
+            Sql("update T_INVDET set ItmDis = 5 where InvId = @p0", id);  // 5 % of 10.50 = 0.525
+            string path = Path.Combine(Application.StartupPath, "Xml_File", "Inv", "T9005.xml");
+            File.Delete(path);
+            Ui.Answering(() => new Cls_RalteRex_Inv().RalteRex_Inv(Load(id)));
+            CloseForm1();
+            XmlDocument x = new XmlDocument();
+            x.Load(path);
+            // The document's allowance, the line's allowance and the allowance total.
+            Assert.Equal(new[] { "0.53", "0.53", "0.53" }, x.GetElementsByTagName("cbc:Amount").Cast<XmlNode>()
+                .Concat(x.GetElementsByTagName("cbc:AllowanceTotalAmount").Cast<XmlNode>()).Select(n => n.InnerText));
         }
 
         static T_INVHED Load(int id) => new User_DataDataContext(SharedSV.BranchCS).T_INVHEDs.First(h => h.InvHed_ID == id);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json.Linq;
@@ -102,29 +103,46 @@ namespace RalteRex.Tests
             {
                 invoiceXML.Default = null;
                 invoiceXML window = null;
-                string answer = null, sent = null;
+                string answer = null, sent = null, left = null;
                 int step = 0;
                 var timer = new System.Windows.Forms.Timer { Interval = 200 };
                 timer.Tick += (s, e) =>
                 {
+                    timer.Stop();  // no second tick inside a modal box the step opens
                     if (step++ == 0)
                     {
                         // The window Program.Main opened: build, sign and send; it closes itself.
                         window = invoiceXML.Default;
-                        BuildAndSign(window);
-                        if (clearance) window.Buttcle_Click(null, null); else window.ButREP_Click(null, null);
-                        return;
+                        try
+                        {
+                            BuildAndSign(window);
+                            if (clearance) window.Buttcle_Click(null, null); else window.ButREP_Click(null, null);
+                        }
+                        catch (Exception ex) { left = ex.ToString(); }
                     }
-                    // A later turn of the message loop, with only Form1 open; closing it ends the program.
-                    timer.Stop();
-                    answer = Form1.Default.TextResult.Text;
-                    sent = clearance ? Form1.Default.CLEARED.Text : Form1.Default.invoice.Text;
-                    Form1.Default.Close();
+                    else if (step == 2)
+                    {
+                        // A later turn of the message loop, with only Form1 open; closing it ends the program.
+                        answer = Form1.Default.TextResult.Text;
+                        sent = clearance ? Form1.Default.CLEARED.Text : Form1.Default.invoice.Text;
+                        Form1.Default.Close();
+                    }
+                    else
+                    {
+                        // Still running: some window was left open.
+                        left = string.Join(", ", System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Select(w => w.GetType().Name));
+                        foreach (var w in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList()) w.Close();
+                    }
+                    timer.Start();
                 };
-                timer.Start();
+                // Started once the program's message loop runs: Mono starts no timer on a thread without one.
+                EventHandler start = null;
+                start = (s, e) => { System.Windows.Forms.Application.Idle -= start; timer.Start(); };
+                System.Windows.Forms.Application.Idle += start;
                 AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(InvoiceWindowTests.Bin, "RalteRex.exe"));
                 timer.Dispose();
 
+                Assert.Null(left);
                 Assert.True(window.IsDisposed);
                 Assert.NotNull(answer);
                 Assert.StartsWith("200", answer);

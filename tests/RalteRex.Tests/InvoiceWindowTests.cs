@@ -56,7 +56,7 @@ namespace RalteRex.Tests
             invoiceXML w = invoiceXML.Default;
             w.Show();
             Application.DoEvents();
-            Assert.Equal("invoiceXML OAS3 UBL2 <cbc:InvoiceTypeCode name=\"0211010\">", w.Text);
+            Assert.Equal("invoiceXML OAS3 UBL2 <cbc:InvoiceTypeCode name=\"0200000\">", w.Text);
             Assert.Equal("item 1", w.Databarcood.Rows[0].Cells[0].Value);
             Assert.Equal("15.00", w.Databarcood.Rows[0].Cells[5].Value);
             w.Close();
@@ -82,6 +82,14 @@ namespace RalteRex.Tests
             // "Add tax with invoice line" is ticked: the line tax is the taxable amount at TextPercent.
             Assert.Equal("4.50", Xml.Text(doc, "//cac:InvoiceLine[cbc:ID='2']/cac:TaxTotal/cbc:TaxAmount"));
             Assert.Equal("964", Xml.Text(doc, "//cac:TaxSubtotal/cbc:TaxableAmount"));
+            Assert.Equal("0200000", doc.GetElementsByTagName("cbc:InvoiceTypeCode")[0].Attributes["name"].Value);
+            Assert.Equal(1, doc.GetElementsByTagName("cbc:SignatureMethod").Count);
+
+            // The line's own tax (column 6) with "Add the tax with the total" alone: 968.00 + 144.90.
+            f.Cheline.Checked = false;
+            f.Chectottax.Checked = true;
+            f.Button7_Click(null, null);
+            Assert.Equal("1112.90", Xml.Text(Xml.Load(f.Patchuser.Text), "//cac:InvoiceLine[cbc:ID='1']/cac:TaxTotal/cbc:RoundingAmount"));
         }
 
         [Fact]
@@ -163,16 +171,15 @@ namespace RalteRex.Tests
             Build();
             string built = f.Patchuser.Text;
             f.Patchuser.Text = "";
-            f.privateKey.Text = "";
             Ui.Answering(() => f.Button8_Click(null, null), built);
             Assert.Equal(built, f.Patchuser.Text);
-            var notices = Ui.Answering(() => f.Button9_Click(null, null), Keys.File_("a.crt"));
+            var notices = Ui.Answering(() => { f.Button9_Click(null, null); f.Button9_Click(null, null); }, Keys.File_("a.crt"), Keys.File_("a.crt"));
             Assert.Contains("certificate", notices[0]);
             Assert.Equal(string.Concat(File.ReadAllLines(Keys.File_("a.crt"))), f.certificateContent.Text);
             Ui.Answering(() => f.Button10_Click(null, null), Keys.File_("a.key"));
             Assert.Equal(string.Concat(File.ReadAllLines(Keys.File_("a.key"))), f.privateKey.Text);
 
-            // The loaded certificate and key sign the loaded invoice.
+            // The certificate and key loaded on a fresh window sign the loaded invoice.
             f.Button6_Click(null, null);
             f.Button5_Click(null, null);
             Assert.Equal("The invoice is valid.", f.TextBox1.Text);
@@ -191,12 +198,13 @@ namespace RalteRex.Tests
             f.Databarcood.Rows.Clear();
             f.Databarcood.Rows.Add(new[] { "a", "10.00", "2.00", "0", "1.00", "15.00", "0", "0" });
             f.Databarcood.Rows.Add(new[] { "b", "5.00", "4.00", "0", "0.00", "15.00", "0", "0" });
-            // Editing price then quantity of each line: two end-of-edit events per line.
-            foreach (int row in new[] { 0, 0, 1, 1 })
-                f.Databarcood_CellEndEdit(f.Databarcood, new DataGridViewCellEventArgs(2, row));
+            // One event per line: the end of an edit on the first, a click on the second.
+            f.Databarcood_CellEndEdit(f.Databarcood, new DataGridViewCellEventArgs(2, 0));
+            f.Databarcood_CellClick(f.Databarcood, new DataGridViewCellEventArgs(2, 1));
             Assert.Equal(19m, f.Databarcood.Rows[0].Cells[3].Value);
             Assert.Equal("2.85", f.Databarcood.Rows[0].Cells[6].Value);
             Assert.Equal("21.85", f.Databarcood.Rows[0].Cells[7].Value);
+            Assert.Equal("3.00", f.Databarcood.Rows[1].Cells[6].Value);
             Assert.Equal("23.00", f.Databarcood.Rows[1].Cells[7].Value);
             Assert.Equal("39.00", f.TexTaxableAmount.Text);
             Assert.Equal("5.85", f.TexTaxTotal.Text);

@@ -39,6 +39,7 @@ namespace RalteRex.Tests
             Assert.Equal("09:30:00", Xml.Text(doc, "/*/cbc:IssueTime"));
             Assert.Equal(Xml.Pih("6"), Xml.Text(doc, "//cac:AdditionalDocumentReference[cbc:ID='PIH']//cbc:EmbeddedDocumentBinaryObject"));
             Assert.Equal("book", Xml.Text(doc, "//cac:InvoiceLine[cbc:ID='2']/cac:Item/cbc:Name"));
+            Assert.Equal(1, doc.GetElementsByTagName("cbc:SignatureMethod").Count);
 
             x.Patchuser = saved;
             x.certificateContent = Keys.Body("a.crt");

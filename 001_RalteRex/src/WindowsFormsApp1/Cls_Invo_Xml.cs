@@ -413,7 +413,6 @@ namespace WindowsFormsApp1
                 + cacSignature.Trim() + Environment.NewLine
                 + cbcID_cacSignature.Trim() + Environment.NewLine
                 + cbcSignatureMethod.Trim() + Environment.NewLine
-                + cbcSignatureMethod.Trim() + Environment.NewLine
                 + cacSignatureDONE.Trim() + Environment.NewLine
                 + cacAccountingSupplierParty.Trim() + Environment.NewLine
                 + cacParty.Trim() + Environment.NewLine
