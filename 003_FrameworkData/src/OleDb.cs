@@ -35,15 +35,11 @@ namespace Framework.Data
             command.CommandText = CommandText;
         }
         /// <summary>
-        /// A null Value adds no parameter at all. That shifts every later parameter one position
-        /// earlier.
+        /// A null Value is sent as a database null of the given type, so it keeps its position.
         /// </summary>
         public void AddParameter(string Name, DbType OleDbType, object Value)
         {
-            if (Value != null)
-            {
-                command.Parameters.AddWithValue(Name, OleDbType).Value = Value;
-            }
+            command.Parameters.AddWithValue(Name, Value ?? DBNull.Value).DbType = OleDbType;
         }
 
         /// <summary>
@@ -65,17 +61,19 @@ namespace Framework.Data
             {
                 CommandOptions(storedProcedure, CommandText);
                 // Open throws on a connection that is already open, such as one inside a
-                // transaction. The command is then not run, and only a log entry records it.
+                // transaction. The command is then not run, and the error reaches the caller.
                 command.Connection.Open();
                 command.ExecuteNonQuery();
             }
             catch (OleDbException e1)
             {
                 System.Diagnostics.EventLog.WriteEntry("Framework.Data.OleDb", e1.Message, System.Diagnostics.EventLogEntryType.Error);
+                throw;
             }
             catch (Exception e2)
             {
                 System.Diagnostics.EventLog.WriteEntry("Framework.Data.OleDb", e2.Message, System.Diagnostics.EventLogEntryType.Error);
+                throw;
             }
             finally
             {
@@ -86,8 +84,8 @@ namespace Framework.Data
             }
         }
         /// <summary>
-        /// Expects an open connection. It closes that connection in finally, even when a
-        /// transaction is active.
+        /// Expects an open connection. It closes that connection in finally unless a transaction
+        /// is active.
         /// </summary>
         public void ExecuteNonQueryWithoutCommit(bool storedProcedure, string CommandText)
         {
@@ -99,14 +97,16 @@ namespace Framework.Data
             catch (OleDbException e1)
             {
                 System.Diagnostics.EventLog.WriteEntry("Framework.Data.SqlServer", e1.Message, System.Diagnostics.EventLogEntryType.Error);
+                throw;
             }
             catch (Exception e2)
             {
                 System.Diagnostics.EventLog.WriteEntry("Framework.Data.SqlServer", e2.Message, System.Diagnostics.EventLogEntryType.Error);
+                throw;
             }
             finally
             {
-                if (command.Connection.State == ConnectionState.Open)
+                if (command.Transaction == null && command.Connection.State == ConnectionState.Open)
                 {
                     command.Connection.Close();
                 }
@@ -115,7 +115,8 @@ namespace Framework.Data
         }
 
         /// <summary>
-        /// The reader keeps the connection open until CloseConnection. On error this returns null.
+        /// The reader keeps the connection open until it or CloseConnection closes it. On error this
+        /// returns null.
         /// </summary>
         public IDataReader ExecuteReader(bool storedProcedure, string CommandText)
         {
@@ -124,7 +125,7 @@ namespace Framework.Data
             {
                 CommandOptions(storedProcedure, CommandText);
                 command.Connection.Open();
-                rdr = command.ExecuteReader();
+                rdr = command.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (OleDbException e1)
             {
@@ -218,21 +219,24 @@ namespace Framework.Data
         #region Transaction
 
         /// <summary>
-        /// BeginTransaction does not open the connection, so it must already be open.
+        /// BeginTransaction does not open the connection, so it is opened here first.
         /// </summary>
         public void StartTransaction()
         {
+            command.Connection.Open();
             command.Transaction = command.Connection.BeginTransaction();
         }
 
         public void EndTransaction()
         {
-            // Commit leaves the connection open.
+            // Commit leaves the connection open, so it is closed here.
             command.Transaction.Commit();
+            CloseConnection();
         }
         public void RollBackTransaction()
         {
             command.Transaction.Rollback();
+            CloseConnection();
         }
         #endregion
     }

@@ -56,9 +56,9 @@ namespace Framework.Data
         public void AddParameter(string Name, DbType SqlDbType, object Value)
         {
             // Callers pass the name without "@". The prefix is added here, and GetParameterValue
-            // adds it again to find the parameter. AddWithValue first stores the type enum as the
-            // value, and the assignment then replaces it.
-            command.Parameters.AddWithValue("@"+Name, SqlDbType).Value = Value;
+            // adds it again to find the parameter. A null Value is sent as a database null of the
+            // given type.
+            command.Parameters.AddWithValue("@"+Name, Value ?? DBNull.Value).DbType = SqlDbType;
         }
         public void ClearParameters()
         {            
@@ -68,8 +68,9 @@ namespace Framework.Data
         public void AddOutParameter(string Name, DbType SqlDbType)
         {
             // The prefix rule matches AddParameter, so the value is read back with
-            // GetParameterValue using the bare name.
-            command.Parameters.AddWithValue("@" + Name, SqlDbType).Direction = ParameterDirection.Output;
+            // GetParameterValue using the bare name. Size -1 lets a string or binary output take
+            // any length.
+            command.Parameters.Add(new SqlParameter { ParameterName = "@" + Name, DbType = SqlDbType, Size = -1, Direction = ParameterDirection.Output });
         }
         #endregion
 
@@ -83,8 +84,7 @@ namespace Framework.Data
 
         /// <summary>
         /// The connection is opened only if it is not already open, and it is closed in finally in
-        /// every case. Errors are written to the event log and not rethrown, so the caller cannot
-        /// tell that the call failed.
+        /// every case. Errors are written to the event log and rethrown to the caller.
         /// </summary>
         public void ExecuteNonQuery(bool storedProcedure, string CommandText)
         {
@@ -100,10 +100,12 @@ namespace Framework.Data
             catch (SqlException e1)
             {
                 System.Diagnostics.EventLog.WriteEntry("Framework.Data.SqlServer", e1.Message, System.Diagnostics.EventLogEntryType.Error);
+                throw;
             }
             catch (Exception e2)
             {
                 System.Diagnostics.EventLog.WriteEntry("Framework.Data.SqlServer", e2.Message, System.Diagnostics.EventLogEntryType.Error);
+                throw;
             }
             finally
             {
@@ -128,16 +130,18 @@ namespace Framework.Data
             catch (SqlException e1)
             {
                 System.Diagnostics.EventLog.WriteEntry("Framework.Data.SqlServer", e1.Message, System.Diagnostics.EventLogEntryType.Error);
+                throw;
             }
             catch (Exception e2)
             {
                 System.Diagnostics.EventLog.WriteEntry("Framework.Data.SqlServer", e2.Message, System.Diagnostics.EventLogEntryType.Error);
+                throw;
             }
 
         }
 
         /// <summary>
-        /// The connection stays open for the reader, so the caller closes it with CloseConnection.
+        /// The connection stays open for the reader and closes with it (or with CloseConnection).
         /// On any error this returns null. Open throws if the connection is already open, and that
         /// error is logged too.
         /// </summary>
@@ -149,7 +153,7 @@ namespace Framework.Data
                 CommandOptions(storedProcedure, CommandText);
                 connection.Open();
                 command.Connection = connection;
-                rdr = command.ExecuteReader();
+                rdr = command.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (SqlException e1)
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using Framework.Data;
 using Xunit;
 
@@ -42,6 +43,9 @@ namespace Framework.Data.Tests
             db.ExecuteNonQuery(true, "S_T_ITEM_INSERT");
             int id = (int)db.GetParameterValue("ITEM_ID");
             Assert.Equal(id, db.ExecuteDataSet(false, ByName).Tables[0].Rows[0]["ITEM_ID"]); // text again after a procedure
+            db.AddOutParameter("MADE", DbType.DateTime); // an output keeps the type asked for
+            db.ExecuteNonQuery(false, "SET @MADE = CAST('2024-01-02 03:04:05' AS DATETIME)");
+            Assert.Equal(new DateTime(2024, 1, 2, 3, 4, 5), db.GetParameterValue("MADE"));
 
             IDatabase query = Database.GetDatabase();
             query.AddParameter("ITEM_NAME", DbType.String, name);
@@ -55,6 +59,18 @@ namespace Framework.Data.Tests
             Assert.Equal(name, query.ExecuteDataSet(false, ByName).Tables[0].Rows[0]["ITEM_NAME"]);
             MyDataSet my = query.ExecuteMyDataSet(false, ByName);
             Assert.Equal(id, my.Tables[0].Rows[0]["ITEM_ID"]);
+        }
+
+        [Fact]
+        public void Reader_ClosingItFreesTheConnection()
+        {
+            for (int i = 0; i <= 100; i++) // one more than the connection pool holds by default
+            {
+                using (IDataReader reader = Database.GetDatabase().ExecuteReader(false, "SELECT ITEM_ID FROM T_ITEM WHERE ITEM_ID = 1"))
+                {
+                    Assert.True(reader.Read());
+                }
+            }
         }
 
         [Fact]
@@ -72,6 +88,8 @@ namespace Framework.Data.Tests
             db.AddParameter("ITEM_NAME", DbType.String, dropped);
             db.ExecuteNonQueryWithoutCommit(false, "INSERT INTO T_ITEM (ITEM_NAME) VALUES (@ITEM_NAME)");
             Assert.Equal(1, db.ExecuteDataSet(false, ByName).Tables[0].Rows.Count);
+            // A failed statement reaches the caller, who rolls the whole transaction back.
+            Assert.Throws<SqlException>(() => db.ExecuteNonQueryWithoutCommit(false, "INSERT INTO NO_SUCH_TABLE (X) VALUES (1)"));
             db.RollBackTransaction();
 
             Assert.Equal(1, CountNamed(kept));
@@ -79,10 +97,10 @@ namespace Framework.Data.Tests
         }
 
         [Fact]
-        public void Errors_AreSwallowedAndTheEventLogWriteDoesNotThrowUnderMono()
+        public void Errors_ReachNonQueryCallersAndTheEventLogWriteDoesNotThrowUnderMono()
         {
             IDatabase db = Database.GetDatabase();
-            db.ExecuteNonQuery(false, "INSERT INTO NO_SUCH_TABLE (X) VALUES (1)");
+            Assert.Throws<SqlException>(() => db.ExecuteNonQuery(false, "INSERT INTO NO_SUCH_TABLE (X) VALUES (1)"));
             Assert.Null(db.ExecuteReader(false, "SELECT X FROM NO_SUCH_TABLE"));
             db.CloseConnection();
             Assert.Empty(db.ExecuteDataSet(false, "SELECT X FROM NO_SUCH_TABLE").Tables);
