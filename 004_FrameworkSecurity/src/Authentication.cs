@@ -4,6 +4,7 @@ using Framework.Security.Library;
 using System.Security.Principal;
 using System.Threading;
 using System.Diagnostics;
+using System.Text.RegularExpressions;
 using Framework.Security.Permission;
 
 namespace Framework.Security
@@ -42,7 +43,7 @@ namespace Framework.Security
         public static bool AuthorizeUser()
         {
             StackTrace st = new StackTrace();
-            string methodName = st.GetFrame(1).GetMethod().Name.Replace("Can", "");
+            string methodName = Regex.Replace(st.GetFrame(1).GetMethod().Name, "^Can", "");
             Type objectType = st.GetFrame(1).GetMethod().ReflectedType;
             PemissionManager.Permissions Per = (PemissionManager.Permissions)Enum.Parse(typeof(PemissionManager.Permissions), methodName);
             string[] roles = PemissionManager.GetRoles(objectType, Per);

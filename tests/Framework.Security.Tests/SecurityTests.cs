@@ -162,6 +162,45 @@ namespace Framework.Security.Tests
             Assert.Empty(new BusinessObjecpermissionRoleList().Fetch(new BusinessObjecpermissionRoleFilter { BusinessObjectId = invoice.BusinessObjectId }));
             new BusinessObject(invoice.BusinessObjectId).Remove();
             Assert.Empty(new BusinessObjectList().Fetch(new BusinessObjectFilter { BusinessObjectId = invoice.BusinessObjectId }));
+
+            // Remove on objects built without their link list: by the default constructor, from a list
+            Permission spare = new Permission { PermissionName = Unique("Spare") };
+            spare.Save();
+            spare.Remove();
+            Assert.Empty(new PermissionList().Fetch(new PermissionFilter { PermissionId = spare.PermissionId }));
+            BusinessObjectFilter listed = new BusinessObjectFilter { BusinessObjectName = Unique("Listed") };
+            new BusinessObject { BusinessObjectName = listed.BusinessObjectName }.Save();
+            new BusinessObjectList().Fetch(listed)[0].Remove();
+            Assert.Empty(new BusinessObjectList().Fetch(listed));
+        }
+
+        [Fact]
+        public void LoadedByKey_StartsCleanAndSavesALinkChangedThroughIt()
+        {
+            Role first = NewRole("First"), second = NewRole("Second");
+            User user = NewUser("pw", first);
+            User loaded = new User(user.UserId);
+            Assert.False(loaded.IsDirty);
+            Assert.False(new Role(first.RoleId).IsDirty);
+            loaded.userroleList[0].RoleId = second.RoleId;
+            loaded.Save();
+            Assert.Equal(user.UserId, Assert.Single(new Role(second.RoleId).userroleList.ToArray()).UserId);
+        }
+
+        [Fact]
+        public void Lists_SortKeysAsNumbersAndRemoveTheUnsavedItemGiven()
+        {
+            BusinessObjecpermissionRoleList links = new BusinessObjecpermissionRoleList();
+            links.Add(new BusinessObjecpermissionRole { BusinessObjectPermissionRoleId = 9 });
+            links.Add(new BusinessObjecpermissionRole { BusinessObjectPermissionRoleId = 10 });
+            links.Sort(); // descending first
+            Assert.Equal(10, links[0].BusinessObjectPermissionRoleId);
+            BusinessObjecpermissionRole unsaved = new BusinessObjecpermissionRole { RoleId = 2 };
+            links.Add(new BusinessObjecpermissionRole { RoleId = 1 });
+            links.Add(unsaved);
+            links.Remove(unsaved);
+            Assert.Equal(3, links.Count);
+            Assert.DoesNotContain(unsaved, links.ToArray());
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Diagnostics;
+using System.Runtime.CompilerServices;
 
 using Framework.Data;
 
@@ -48,9 +49,9 @@ namespace Framework.Security.Library
             }
         }
         
-        private string CompareValue {
+        private Nullable<System.Int32> CompareValue {
             get {
-                return _businessobjectpermissionroleid.ToString();
+                return _businessobjectpermissionroleid;
             }
         }
         
@@ -225,12 +226,13 @@ _businessobjectpermissionroleid = (System.Int32?)db.GetField("BUSINESS_OBJECT_PE
             }
 
             BusinessObjecpermissionRole objCM = (BusinessObjecpermissionRole)obj;
-            int isEuqal = CompareValue.CompareTo(objCM.CompareValue);
-            if (isEuqal != 0)
+            int isEuqal = Nullable.Compare(CompareValue, objCM.CompareValue);
+            if (isEuqal != 0 || CompareValue != null)
             {
                 return isEuqal;
             }
-            return CompareValue.CompareTo(objCM.CompareValue);
+            // Unsaved items have no key yet, so each one is equal only to itself.
+            return RuntimeHelpers.GetHashCode(this).CompareTo(RuntimeHelpers.GetHashCode(objCM));
         }
 
         #endregion

@@ -95,13 +95,13 @@ namespace Framework.Security.Library {
         }
 
         /// <summary>
-        /// The key is compared as text, so "10" sorts before "9".
+        /// The key is compared as a number, so 9 sorts before 10.
         /// </summary>
-        private string CompareValue
+        private int? CompareValue
         {
             get
             {
-                return _roleid.ToString();
+                return _roleid;
             }
         }
 
@@ -187,24 +187,29 @@ namespace Framework.Security.Library {
                     // The result sets must come in this order: role, permission-role links, then
                     // user-role links; moving a step changes which rows go into which list.
                     reader.NextResult();
-                    // Going through the property setters marks the role dirty, so a role loaded by
-                    // key reports IsDirty as true straight away.
-                    businessobjecpermissionroleList = new BusinessObjecpermissionRoleList();
+                    // The lists are set through their fields, so a role loaded by key starts clean.
+                    _businessobjecpermissionroleList = new BusinessObjecpermissionRoleList();
                     businessobjecpermissionroleList.Fetch(reader);
                     reader.NextResult();
-                    userroleList = new UserRoleList();
+                    _userroleList = new UserRoleList();
                     userroleList.Fetch(reader);
-                    reader.NextResult();
-                    // Each new list replaces the one before, so only the last result set read
-                    // stays in userroleList.
-                    userroleList = new UserRoleList();
-                    userroleList.Fetch(reader);
-                    reader.NextResult();
-                    userroleList = new UserRoleList();
-                    userroleList.Fetch(reader);
-                    reader.NextResult();
-                    userroleList = new UserRoleList();
-                    userroleList.Fetch(reader);
+                    // A further result set, where the procedure returns one, replaces the user
+                    // links; where it returns none, the links read above stay.
+                    if (reader.NextResult())
+                    {
+                        _userroleList = new UserRoleList();
+                        userroleList.Fetch(reader);
+                    }
+                    if (reader.NextResult())
+                    {
+                        _userroleList = new UserRoleList();
+                        userroleList.Fetch(reader);
+                    }
+                    if (reader.NextResult())
+                    {
+                        _userroleList = new UserRoleList();
+                        userroleList.Fetch(reader);
+                    }
           }
             }
             catch (Exception ex)
@@ -264,8 +269,8 @@ namespace Framework.Security.Library {
         }
 
         /// <summary>
-        /// Child lists are only saved when the role itself is dirty, so changes made only to child
-        /// items are never written by this method.
+        /// Child lists are saved whether or not the role itself is dirty, so changes made only to
+        /// child items are written too.
         /// </summary>
         public void Save()
         {
@@ -282,19 +287,19 @@ namespace Framework.Security.Library {
                     Modify();
                     _isdirty = false;
                 }
-                // Children are saved after the role so that a new role already has its key by the
-                // time they run.
-                if (_businessobjecpermissionroleList != null)
-                {
-                    _businessobjecpermissionroleList.Save();
-                }
-                if (_userroleList != null)
-                {
-                    _userroleList.Save();
-                    _userroleList.Save();
-                    _userroleList.Save();
-                    _userroleList.Save();
-                }
+            }
+            // Children are saved after the role so that a new role already has its key by the
+            // time they run.
+            if (_businessobjecpermissionroleList != null)
+            {
+                _businessobjecpermissionroleList.Save();
+            }
+            if (_userroleList != null)
+            {
+                _userroleList.Save();
+                _userroleList.Save();
+                _userroleList.Save();
+                _userroleList.Save();
             }
         }
 
@@ -303,8 +308,8 @@ namespace Framework.Security.Library {
         #region IComparable
 
         /// <summary>
-        /// Roles are equal when their keys match as text, names ignored; two unsaved roles with
-        /// null keys compare as equal.
+        /// Roles are equal when their keys match, names ignored; an unsaved role with a null key is
+        /// equal only to itself.
         /// </summary>
         public int CompareTo(object obj)
         {
@@ -313,14 +318,14 @@ namespace Framework.Security.Library {
                 throw new System.ArgumentException("Object provided is of the wrong type");
             }
             Role comparetoobj = (Role)obj;
-            int result = this.CompareValue.CompareTo(comparetoobj.CompareValue);
+            int result = System.Nullable.Compare(this.CompareValue, comparetoobj.CompareValue);
 
-            if (result != 0)
+            if (result != 0 || this.CompareValue != null)
             {
                 return result;
             }
-            // Repeats the first comparison and always returns 0 when it is reached.
-            return this.CompareValue.CompareTo(comparetoobj.CompareValue);
+            // Both keys are null: unsaved roles are told apart by instance.
+            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this).CompareTo(System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(comparetoobj));
         }
 
         #endregion

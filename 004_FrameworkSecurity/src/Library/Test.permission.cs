@@ -1,6 +1,7 @@
 using System;
 using Framework.Data;
 using System.Data;
+using System.Runtime.CompilerServices;
 using Framework.SortableCollection;
 
 namespace Framework.Security.Library
@@ -65,11 +66,11 @@ namespace Framework.Security.Library
             }
         }
         
-        private string CompareValue
+        private int? CompareValue
         {
             get
             {
-                return _businessobjectid.ToString();
+                return _businessobjectid;
             }
         } 
 		
@@ -145,7 +146,7 @@ namespace Framework.Security.Library
                         _isnew = false;
                     }
                     reader.NextResult();
-                    businessobjecpermissionroleList = new BusinessObjecpermissionRoleList();
+                    _businessobjecpermissionroleList = new BusinessObjecpermissionRoleList();
                     businessobjecpermissionroleList.Fetch(reader);															
 				}
 			}	
@@ -212,8 +213,8 @@ namespace Framework.Security.Library
                     Modify();
                     _isdirty = false;
                 }
-                businessobjecpermissionroleList?.Save();            
 			}
+            businessobjecpermissionroleList?.Save();
 		}
 		#endregion
 
@@ -226,14 +227,15 @@ namespace Framework.Security.Library
                 throw new ArgumentException("Object provided is of the wrong type");
             }
             BusinessObject businessobject = (BusinessObject)obj;
-			int compareResult = CompareValue.CompareTo(businessobject.CompareValue);
+			int compareResult = Nullable.Compare(CompareValue, businessobject.CompareValue);
 
-			if (compareResult != 0)
+			if (compareResult != 0 || CompareValue != null)
 			{
 				return compareResult;
 			}
             else{
-                return CompareValue.CompareTo(businessobject.CompareValue);
+                // Unsaved items have no key yet, so each one is equal only to itself.
+                return RuntimeHelpers.GetHashCode(this).CompareTo(RuntimeHelpers.GetHashCode(businessobject));
             }                
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Diagnostics;
+using System.Runtime.CompilerServices;
 
 using Framework.Data;
 
@@ -64,9 +65,9 @@ namespace Framework.Security.Library
             }
         }
         
-        private string CompareValue {
+        private Nullable<System.Int32> CompareValue {
             get {
-                return _userid.ToString();
+                return _userid;
             }
         }
         
@@ -102,21 +103,25 @@ namespace Framework.Security.Library
 
         #region Custom Methods
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool CanRead()
         {
             return Authentication.AuthorizeUser();
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool CanAdd()
         {
             return Authentication.AuthorizeUser();
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool CanModify()
         {
             return Authentication.AuthorizeUser();
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool CanDelete()
         {
             return Authentication.AuthorizeUser();
@@ -171,7 +176,7 @@ _userid = (System.Int32?)db.GetField("USER_ID", reader);
                         _isnew = false;
                     }
                     reader.NextResult();
-                    userroleList = new UserRoleList();
+                    _userroleList = new UserRoleList();
                     userroleList.Fetch(reader);
                     
                 }
@@ -236,8 +241,8 @@ _userid = (System.Int32?)db.GetField("USER_ID", reader);
                     _isdirty = false;
 
                 }
-                    if (userroleList != null) userroleList.Save();
             }
+            if (userroleList != null) userroleList.Save();
 
         }
         #endregion
@@ -251,12 +256,13 @@ _userid = (System.Int32?)db.GetField("USER_ID", reader);
             }
 
             User objCM = (User)obj;
-            int isEuqal = CompareValue.CompareTo(objCM.CompareValue);
-            if (isEuqal != 0)
+            int isEuqal = Nullable.Compare(CompareValue, objCM.CompareValue);
+            if (isEuqal != 0 || CompareValue != null)
             {
                 return isEuqal;
             }
-            return CompareValue.CompareTo(objCM.CompareValue);
+            // Unsaved users have no key yet, so each one is equal only to itself.
+            return RuntimeHelpers.GetHashCode(this).CompareTo(RuntimeHelpers.GetHashCode(objCM));
         }
 
         #endregion

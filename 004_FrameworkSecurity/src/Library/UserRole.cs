@@ -58,14 +58,13 @@ namespace Framework.Security.Library {
         }
 
         /// <summary>
-        /// The key is compared as text, so ordering is by characters: "10" sorts before "9", and a
-        /// null key becomes an empty string that sorts first.
+        /// The key is compared as a number: 9 sorts before 10, and a null key sorts first.
         /// </summary>
-        private string CompareValue
+        private int? CompareValue
         {
             get
             {
-                return _userroleid.ToString();
+                return _userroleid;
             }
         }
 
@@ -239,8 +238,8 @@ namespace Framework.Security.Library {
         #region IComparable
 
         /// <summary>
-        /// Two links are equal when their keys match, whatever their user or role values are; two
-        /// unsaved links with null keys are always equal.
+        /// Two links are equal when their keys match, whatever their user or role values are; an
+        /// unsaved link with a null key is equal only to itself.
         /// </summary>
         public int CompareTo(object obj)
         {
@@ -249,14 +248,14 @@ namespace Framework.Security.Library {
                 throw new System.ArgumentException("Object provided is of the wrong type");
             }
             UserRole comparetoobj = (UserRole)obj;
-            int result = this.CompareValue.CompareTo(comparetoobj.CompareValue);
+            int result = System.Nullable.Compare(this.CompareValue, comparetoobj.CompareValue);
 
-            if (result != 0)
+            if (result != 0 || this.CompareValue != null)
             {
                 return result;
             }
-            // The second comparison repeats the first and always returns 0 when it is reached.
-            return this.CompareValue.CompareTo(comparetoobj.CompareValue);
+            // Both keys are null: unsaved links are told apart by instance.
+            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this).CompareTo(System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(comparetoobj));
         }
 
         #endregion
