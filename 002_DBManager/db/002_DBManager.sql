@@ -71,3 +71,12 @@ INSERT INTO T_Unit (Arb_Des) VALUES ('piece'), ('box');
 INSERT INTO T_CATEGORY (Arb_Des) VALUES ('tools');
 INSERT INTO T_Items (Itm_No, ItmCat, Arb_Des, Price1, Unit1, Pack1, Unit2, Pack2)
   VALUES ('A-1', 1, 'hammer', 12.5, 1, 1, 2, 10), ('A-2', 1, 'saw', 30, 1, 1, NULL, NULL);
+-- a primary key over two columns, a unique constraint, and a foreign key over both key columns
+-- (its columns named otherwise, so the rebuild must pair them by position)
+CREATE TABLE T_ItemUnit (Itm_No nvarchar(50) NOT NULL, Unit_ID int NOT NULL, BarCode nvarchar(50) NULL,
+  CONSTRAINT PK_T_ItemUnit PRIMARY KEY (Itm_No, Unit_ID), CONSTRAINT UQ_T_ItemUnit_BarCode UNIQUE (BarCode));
+CREATE TABLE T_ItemPrice (Price_ID int NOT NULL, Item_No nvarchar(50) NOT NULL, Unit_No int NOT NULL, Price double NULL,
+  CONSTRAINT PK_T_ItemPrice PRIMARY KEY (Price_ID),
+  CONSTRAINT FK_T_ItemPrice_T_ItemUnit FOREIGN KEY (Item_No, Unit_No) REFERENCES T_ItemUnit (Itm_No, Unit_ID));
+INSERT INTO T_ItemUnit VALUES ('A-1', 1, '6280001'), ('A-1', 2, '6280002');
+INSERT INTO T_ItemPrice VALUES (1, 'A-1', 2, 120);

@@ -77,7 +77,7 @@ namespace DBManager
         }
 
         /// <summary>
-        /// Returns the affected row count, or 0 on any failure.
+        /// Returns the affected row count; a failed statement throws.
         /// </summary>
         public int dbExcutNunQury(string sql, SqlConnection db_con = null, SqlTransaction tr = null)
         {
@@ -100,7 +100,7 @@ namespace DBManager
             }
             catch (Exception)
             {
-                res = 0;
+                throw;
             }
             return res;
         }
@@ -119,6 +119,9 @@ namespace DBManager
             }
             catch (Exception)
             {
+                con.Close();
+                da.Dispose();
+                throw;
             }
             return DataTable;
         }
@@ -166,19 +169,22 @@ namespace DBManager
             {
                 dt_FK_CONSTRAINT = new DataTable();
                 string sql = "select b.TABLE_NAME FK_TABLE_NAME,b.COLUMN_NAME FKC,a.CONSTRAINT_NAME ,a.UNIQUE_CONSTRAINT_NAME,d.COLUMN_NAME,d.TABLE_NAME " +
-                              "from INFORMATION_SCHEMA.REFERENTIAL_CONSTRAINTS a,INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE b, " +
-                              "(select b.COLUMN_NAME, a.TABLE_NAME, b.CONSTRAINT_NAME " +
+                              "from INFORMATION_SCHEMA.REFERENTIAL_CONSTRAINTS a,INFORMATION_SCHEMA.KEY_COLUMN_USAGE b, " +
+                              "(select b.COLUMN_NAME, a.TABLE_NAME, b.CONSTRAINT_NAME, b.ORDINAL_POSITION " +
                               "from INFORMATION_SCHEMA.TABLE_CONSTRAINTS a," +
-                              "INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE b " +
+                              "INFORMATION_SCHEMA.KEY_COLUMN_USAGE b " +
                               "where a.TABLE_CATALOG = b.TABLE_CATALOG " +
                               "and a.TABLE_NAME = b.TABLE_NAME " +
                               "and a.CONSTRAINT_NAME = b.CONSTRAINT_NAME " +
                               "and a.CONSTRAINT_TYPE = 'PRIMARY KEY' ) d " +
                               "where a.CONSTRAINT_NAME = b.CONSTRAINT_NAME " +
-                              "and a.UNIQUE_CONSTRAINT_NAME = d.CONSTRAINT_NAME ";
+                              "and a.UNIQUE_CONSTRAINT_NAME = d.CONSTRAINT_NAME " +
+                              "and b.ORDINAL_POSITION = d.ORDINAL_POSITION order by b.TABLE_NAME, a.CONSTRAINT_NAME, b.ORDINAL_POSITION ";
                 dt_FK_CONSTRAINT = Fill_DataTable(sql);
                 foreach (DataRow row in dt_FK_CONSTRAINT.Rows)
                 {
+                    // A key over several columns has a row for each and is dropped once.
+                    if (Local_Main_SqlServer.Key_Columns(dt_FK_CONSTRAINT, row, 1) == null) continue;
                     sql = "BEGIN TRANSACTION " +
                           "  GO  " +
                           "ALTER TABLE " + row["FK_TABLE_NAME"] + " " +
@@ -202,10 +208,12 @@ namespace DBManager
             try
             {
                 dt_PK_CONSTRAINT = new DataTable();
-                string sql = "select a.TABLE_NAME,a.COLUMN_NAME,a.CONSTRAINT_NAME from INFORMATION_SCHEMA.KEY_COLUMN_USAGE a ";
+                string sql = "select a.TABLE_NAME,a.COLUMN_NAME,a.CONSTRAINT_NAME from INFORMATION_SCHEMA.KEY_COLUMN_USAGE a,INFORMATION_SCHEMA.TABLE_CONSTRAINTS b " +
+                              "where a.TABLE_NAME = b.TABLE_NAME and a.CONSTRAINT_NAME = b.CONSTRAINT_NAME and b.CONSTRAINT_TYPE = 'PRIMARY KEY' order by a.TABLE_NAME, a.ORDINAL_POSITION ";
                 dt_PK_CONSTRAINT = Fill_DataTable(sql);
                 foreach (DataRow row in dt_PK_CONSTRAINT.Rows)
                 {
+                    if (Local_Main_SqlServer.Key_Columns(dt_PK_CONSTRAINT, row, 1) == null) continue;
                     sql = "BEGIN TRANSACTION" +
                             " GO" +
                             " ALTER TABLE " + row["TABLE_NAME"] + " DROP CONSTRAINT " + row["CONSTRAINT_NAME"] + " ; " +
@@ -228,12 +236,14 @@ namespace DBManager
                 string sql = "";
                 foreach (DataRow row in dt_PK_CONSTRAINT.Rows)
                 {
+                    string columns = Local_Main_SqlServer.Key_Columns(dt_PK_CONSTRAINT, row, 1);
+                    if (columns == null) continue;
                     sql = "BEGIN TRANSACTION " +
                            "GO  " +
                            "ALTER TABLE " + row["TABLE_NAME"] + " ADD CONSTRAINT " +
                            " " + row["CONSTRAINT_NAME"] + " PRIMARY KEY CLUSTERED " +
                            "( " +
-                           " " + row["COLUMN_NAME"] + " " +
+                           " " + columns + " " +
                            ") WITH(STATISTICS_NORECOMPUTE = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS = ON, ALLOW_PAGE_LOCKS = ON) ON[PRIMARY];  " +
                            "ALTER TABLE " + row["TABLE_NAME"] + " SET(LOCK_ESCALATION = TABLE)  ; COMMIT; ";
                     dbExcutNunQury(sql);
@@ -253,6 +263,8 @@ namespace DBManager
                 string sql = "";
                 foreach (DataRow row in dt_FK_CONSTRAINT.Rows)
                 {
+                    string columns = Local_Main_SqlServer.Key_Columns(dt_FK_CONSTRAINT, row, 1);
+                    if (columns == null) continue;
                     sql = "BEGIN TRANSACTION" +
                           " GO" +
                           " ALTER TABLE " + row["TABLE_NAME"] + "" +
@@ -260,8 +272,8 @@ namespace DBManager
                           "   BEGIN TRANSACTION" +
                           ";" +
                           " ALTER TABLE " + row["FK_TABLE_NAME"] + " ADD CONSTRAINT " + "" + row["CONSTRAINT_NAME"] + "  " +
-                          "FOREIGN KEY ( " + row["FKC"] + " ) " +
-                          "REFERENCES " + row["TABLE_NAME"] + "(" + row["COLUMN_NAME"] + ") ON UPDATE " +
+                          "FOREIGN KEY ( " + columns + " ) " +
+                          "REFERENCES " + row["TABLE_NAME"] + "(" + Local_Main_SqlServer.Key_Columns(dt_FK_CONSTRAINT, row, 4) + ") ON UPDATE " +
                           " NO ACTION   " +
                           " ON DELETE " +
                           " NO ACTION " +
@@ -288,8 +300,9 @@ namespace DBManager
             try
             {
                 dt_PK_intty = new DataTable();
-                // Reads every row of KEY_COLUMN_USAGE, so a table can appear several times and
-                // tables without identity columns make the statement fail, which is swallowed.
+                // Reads every row of KEY_COLUMN_USAGE, so a table can appear several times, and a
+                // table without an identity column makes the statement fail and the method return
+                // false.
                 string sql = "select a.TABLE_NAME,a.COLUMN_NAME,a.CONSTRAINT_NAME from INFORMATION_SCHEMA.KEY_COLUMN_USAGE a ";
                 dt_PK_intty = Fill_DataTable(sql);
                 foreach (DataRow row in dt_PK_intty.Rows)
@@ -308,8 +321,8 @@ namespace DBManager
         }
 
         /// <summary>
-        /// Creates Barnsh_Melrono_TAble with no existence check. A second run fails inside
-        /// dbExcutNunQury and still returns true.
+        /// Creates Barnsh_Melrono_TAble with no existence check, so a second run fails and
+        /// returns false.
         /// </summary>
         public bool Create_Tables()
         {

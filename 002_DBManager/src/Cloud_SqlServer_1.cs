@@ -101,7 +101,7 @@ namespace DBManager
             catch (Exception)
 
             {
-                n = 0;
+                throw;
             }
 
             return n;
@@ -123,6 +123,9 @@ namespace DBManager
             }
             catch (Exception)
             {
+                con.Close();
+                da.Dispose();
+                throw;
             }
             return DataTable;
 
@@ -182,7 +185,7 @@ namespace DBManager
 
             try
             {
-                if (Convert.ToBoolean(DataTable.Rows[0][0]))
+                if (DataTable.Rows[0][0] != DBNull.Value)
                 {
                     return Convert.ToString(DataTable.Rows[0][0]);
                 }
@@ -246,22 +249,25 @@ namespace DBManager
 
                 dt_FK_CONSTRAINT = new DataTable();
                 String sql = "select b.TABLE_NAME FK_TABLE_NAME,b.COLUMN_NAME FKC,a.CONSTRAINT_NAME ,a.UNIQUE_CONSTRAINT_NAME,d.COLUMN_NAME,d.TABLE_NAME " +
-                            "from INFORMATION_SCHEMA.REFERENTIAL_CONSTRAINTS a,INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE b, " +
-                            "(select b.COLUMN_NAME, a.TABLE_NAME, b.CONSTRAINT_NAME " +
+                            "from INFORMATION_SCHEMA.REFERENTIAL_CONSTRAINTS a,INFORMATION_SCHEMA.KEY_COLUMN_USAGE b, " +
+                            "(select b.COLUMN_NAME, a.TABLE_NAME, b.CONSTRAINT_NAME, b.ORDINAL_POSITION " +
                             "from INFORMATION_SCHEMA.TABLE_CONSTRAINTS a," +
-                            "INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE b " +
+                            "INFORMATION_SCHEMA.KEY_COLUMN_USAGE b " +
                             "where a.TABLE_CATALOG = b.TABLE_CATALOG " +
                            "and a.TABLE_NAME = b.TABLE_NAME " +
                             "and a.CONSTRAINT_NAME = b.CONSTRAINT_NAME " +
                            "and a.CONSTRAINT_TYPE = 'PRIMARY KEY' ) d " +
                             "where a.CONSTRAINT_NAME = b.CONSTRAINT_NAME " +
-                            "and a.UNIQUE_CONSTRAINT_NAME = d.CONSTRAINT_NAME ";
+                            "and a.UNIQUE_CONSTRAINT_NAME = d.CONSTRAINT_NAME " +
+                            "and b.ORDINAL_POSITION = d.ORDINAL_POSITION order by b.TABLE_NAME, a.CONSTRAINT_NAME, b.ORDINAL_POSITION ";
                 dt_FK_CONSTRAINT = Fill_DataTable(sql);
 
 
 
                 foreach (DataRow r in dt_FK_CONSTRAINT.Rows)
                 {
+                    // A key over several columns has a row for each and is dropped once.
+                    if (Local_Main_SqlServer.Key_Columns(dt_FK_CONSTRAINT, r, 1) == null) continue;
                     sql = "BEGIN TRANSACTION   " +
                     "GO  " +
                     "ALTER TABLE " + r["FK_TABLE_NAME"] + " " +
@@ -286,10 +292,12 @@ namespace DBManager
             {
                 dt_PK_CONSTRAINT = new DataTable();
 
-                String sql = "select a.TABLE_NAME,a.COLUMN_NAME,a.CONSTRAINT_NAME from INFORMATION_SCHEMA.KEY_COLUMN_USAGE a ";
+                String sql = "select a.TABLE_NAME,a.COLUMN_NAME,a.CONSTRAINT_NAME from INFORMATION_SCHEMA.KEY_COLUMN_USAGE a,INFORMATION_SCHEMA.TABLE_CONSTRAINTS b " +
+                            "where a.TABLE_NAME = b.TABLE_NAME and a.CONSTRAINT_NAME = b.CONSTRAINT_NAME and b.CONSTRAINT_TYPE = 'PRIMARY KEY' order by a.TABLE_NAME, a.ORDINAL_POSITION ";
                 dt_PK_CONSTRAINT = Fill_DataTable(sql);
                 foreach (DataRow r in dt_PK_CONSTRAINT.Rows)
                 {
+                    if (Local_Main_SqlServer.Key_Columns(dt_PK_CONSTRAINT, r, 1) == null) continue;
                     sql = "BEGIN TRANSACTION " +
                             "GO " +
                             "ALTER TABLE " + r["TABLE_NAME"] + " " +
@@ -311,13 +319,15 @@ namespace DBManager
                 String sql = "";
                 foreach (DataRow r in dt_PK_CONSTRAINT.Rows)
                 {
+                    String columns = Local_Main_SqlServer.Key_Columns(dt_PK_CONSTRAINT, r, 1);
+                    if (columns == null) continue;
                     sql = "BEGIN TRANSACTION " +
                        "GO  " +
                        "ALTER TABLE " + r["TABLE_NAME"] + " " +
                        "ADD CONSTRAINT " +
                        " " + r["CONSTRAINT_NAME"] + " PRIMARY KEY CLUSTERED " +
                        "( " +
-                       " " + r["COLUMN_NAME"] + " " +
+                       " " + columns + " " +
                        ") WITH(STATISTICS_NORECOMPUTE = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS = ON, ALLOW_PAGE_LOCKS = ON) ON[PRIMARY];  " +
                        "ALTER TABLE " + r["TABLE_NAME"] + " SET(LOCK_ESCALATION = TABLE)  ; COMMIT; ";
 
@@ -337,7 +347,8 @@ namespace DBManager
                 String sql = "";
                 foreach (DataRow r in dt_FK_CONSTRAINT.Rows)
                 {
-
+                    String columns = Local_Main_SqlServer.Key_Columns(dt_FK_CONSTRAINT, r, 1);
+                    if (columns == null) continue;
 
                     sql = "BEGIN TRANSACTION " +
                     "GO " +
@@ -345,8 +356,8 @@ namespace DBManager
                     " COMMIT   BEGIN TRANSACTION; " +
                     "ALTER TABLE " + r["FK_TABLE_NAME"] + " " +
                     "ADD CONSTRAINT " +
-                    "" + r["CONSTRAINT_NAME"] + "  FOREIGN KEY ( " + r["FKC"] + " ) " +
-                    "REFERENCES " + r["TABLE_NAME"] + "(" + r["COLUMN_NAME"] + ") ON UPDATE  NO ACTION    ON DELETE  NO ACTION ";
+                    "" + r["CONSTRAINT_NAME"] + "  FOREIGN KEY ( " + columns + " ) " +
+                    "REFERENCES " + r["TABLE_NAME"] + "(" + Local_Main_SqlServer.Key_Columns(dt_FK_CONSTRAINT, r, 4) + ") ON UPDATE  NO ACTION    ON DELETE  NO ACTION ";
 
                     sql = sql + " ; ALTER TABLE " + r["FK_TABLE_NAME"] + " SET(LOCK_ESCALATION = TABLE)  ; COMMIT; ";
                     dbExcutNunQury(sql);

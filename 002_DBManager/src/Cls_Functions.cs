@@ -27,13 +27,17 @@ namespace DBManager
 
             foreach (var item in r.ItemArray)
             {
-                if (item.ToString() == string.Empty)
+                if (item == DBNull.Value)
+                {
+                    val = val + "," + "NULL" + " ";
+                }
+                else if (item.ToString() == string.Empty)
                 {
                     val = val + ",'" + "'" + " ";
                 }
                 else
                 {
-                    if (IsNumeric(item.ToString()))
+                    if (!(item is string) && IsNumeric(item.ToString()))
 
                     {
                         val = val + "," + (item != null ? item.ToString() : null);

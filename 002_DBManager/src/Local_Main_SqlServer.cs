@@ -102,8 +102,7 @@ namespace DBManager
         }
 
         /// <summary>
-        /// Runs a non-query and returns the affected row count, or 0 when the command fails. A real
-        /// zero-row result also returns 0, so 0 does not mean failure on its own.
+        /// Runs a non-query and returns the affected row count; a failed command throws.
         /// </summary>
         public int OprationDB(string sql, SqlConnection db_con = null, SqlTransaction tr = null)
         {
@@ -131,7 +130,7 @@ namespace DBManager
             }
             catch (Exception)
             {
-                res = 0;
+                throw;
             }
             return res;
         }
@@ -194,9 +193,9 @@ namespace DBManager
         }
 
         /// <summary>
-        /// Records every foreign key with the primary key it references, then drops each one. The
-        /// snapshot in dt_FK_CONSTRAINT is what Creat_FK_CONSTRAINT later rebuilds from, so it must
-        /// run before the PK removal.
+        /// Records every foreign key with the primary key it references, a row for each column pair
+        /// in key order, then drops each key once. The snapshot in dt_FK_CONSTRAINT is what
+        /// Creat_FK_CONSTRAINT later rebuilds from, so it must run before the PK removal.
         /// </summary>
         public bool Remov_FK_CONSTRAINT()
         {
@@ -204,22 +203,24 @@ namespace DBManager
             {
                 dt_FK_CONSTRAINT = new DataTable();
                 string sql = "select b.TABLE_NAME FK_TABLE_NAME,b.COLUMN_NAME FKC,a.CONSTRAINT_NAME ,a.UNIQUE_CONSTRAINT_NAME,d.COLUMN_NAME,d.TABLE_NAME " +
-                              "from INFORMATION_SCHEMA.REFERENTIAL_CONSTRAINTS a,INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE b, " +
-                              "(select b.COLUMN_NAME, a.TABLE_NAME, b.CONSTRAINT_NAME " +
+                              "from INFORMATION_SCHEMA.REFERENTIAL_CONSTRAINTS a,INFORMATION_SCHEMA.KEY_COLUMN_USAGE b, " +
+                              "(select b.COLUMN_NAME, a.TABLE_NAME, b.CONSTRAINT_NAME, b.ORDINAL_POSITION " +
                               "from INFORMATION_SCHEMA.TABLE_CONSTRAINTS a," +
-                              "INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE b " +
+                              "INFORMATION_SCHEMA.KEY_COLUMN_USAGE b " +
                               "where a.TABLE_CATALOG = b.TABLE_CATALOG " +
                               "and a.TABLE_NAME = b.TABLE_NAME " +
                               "and a.CONSTRAINT_NAME = b.CONSTRAINT_NAME " +
                               "and a.CONSTRAINT_TYPE = 'PRIMARY KEY' ) d " +
                               "where a.CONSTRAINT_NAME = b.CONSTRAINT_NAME " +
-                              "and a.UNIQUE_CONSTRAINT_NAME = d.CONSTRAINT_NAME ";
+                              "and a.UNIQUE_CONSTRAINT_NAME = d.CONSTRAINT_NAME " +
+                              "and b.ORDINAL_POSITION = d.ORDINAL_POSITION order by b.TABLE_NAME, a.CONSTRAINT_NAME, b.ORDINAL_POSITION ";
                 // The column aliases FK_TABLE_NAME, FKC, CONSTRAINT_NAME, COLUMN_NAME and
-                // TABLE_NAME are read by name in Creat_FK_CONSTRAINT; renaming them breaks the
-                // rebuild.
+                // TABLE_NAME are read by name in Creat_FK_CONSTRAINT, and by position in
+                // Key_Columns; renaming or reordering them breaks the rebuild.
                 dt_FK_CONSTRAINT = Fill_DataTable(sql);
                 foreach (DataRow row in dt_FK_CONSTRAINT.Rows)
                 {
+                    if (Key_Columns(dt_FK_CONSTRAINT, row, 1) == null) continue;
                     // GO is a client batch separator, not T-SQL. Sent through SqlCommand it
                     // reaches the server as text, and the statement's result depends on how the
                     // server parses it.
@@ -230,8 +231,7 @@ namespace DBManager
                           "ALTER TABLE " + row["TABLE_NAME"] + " SET(LOCK_ESCALATION = TABLE)   ;   " +
                           "COMMIT ;   BEGIN TRANSACTION   ;  " +
                           "ALTER TABLE " + row["FK_TABLE_NAME"] + " SET(LOCK_ESCALATION = TABLE)    ;   COMMIT ; ";
-                    // The drop result is discarded, so a failed drop for one row does not stop the
-                    // loop or change the return value.
+                    // A failed drop throws, which ends the loop and returns false.
                     OprationDB(sql);
                 }
             }
@@ -243,19 +243,21 @@ namespace DBManager
         }
 
         /// <summary>
-        /// Reads every row of KEY_COLUMN_USAGE, which lists foreign and unique key columns as well
-        /// as primary keys. A key over several columns gives several rows with the same constraint
-        /// name.
+        /// Records the columns of every primary key, a row for each in key order, then drops each
+        /// key once. Unique constraints stay as they are, and so do foreign keys, which
+        /// Remov_FK_CONSTRAINT drops.
         /// </summary>
         public bool Remov_PK_CONSTRAINT()
         {
             try
             {
                 dt_PK_CONSTRAINT = new DataTable();
-                string sql = "select a.TABLE_NAME,a.COLUMN_NAME,a.CONSTRAINT_NAME from INFORMATION_SCHEMA.KEY_COLUMN_USAGE a ";
+                string sql = "select a.TABLE_NAME,a.COLUMN_NAME,a.CONSTRAINT_NAME from INFORMATION_SCHEMA.KEY_COLUMN_USAGE a,INFORMATION_SCHEMA.TABLE_CONSTRAINTS b " +
+                              "where a.TABLE_NAME = b.TABLE_NAME and a.CONSTRAINT_NAME = b.CONSTRAINT_NAME and b.CONSTRAINT_TYPE = 'PRIMARY KEY' order by a.TABLE_NAME, a.ORDINAL_POSITION ";
                 dt_PK_CONSTRAINT = Fill_DataTable(sql);
                 foreach (DataRow row in dt_PK_CONSTRAINT.Rows)
                 {
+                    if (Key_Columns(dt_PK_CONSTRAINT, row, 1) == null) continue;
                     // Each table is dropped in its own statement, so earlier drops stay in place
                     // if a later one fails.
                     sql = "BEGIN TRANSACTION" +
@@ -273,7 +275,7 @@ namespace DBManager
         }
 
         /// <summary>
-        /// Recreates each recorded key as a clustered primary key on one column. It needs
+        /// Recreates each recorded primary key, clustered, over all its columns. It needs
         /// Remov_PK_CONSTRAINT to have filled dt_PK_CONSTRAINT first; if that is still null, the
         /// loop throws and the method returns false.
         /// </summary>
@@ -282,17 +284,18 @@ namespace DBManager
             try
             {
                 string sql = "";
-                // A key with several columns has one row per column, so the first row creates the
-                // constraint and the rest fail on the duplicate name. That failure is swallowed
-                // inside OprationDB.
+                // A key with several columns has one row per column and is added once, on its
+                // first row.
                 foreach (DataRow row in dt_PK_CONSTRAINT.Rows)
                 {
+                    string columns = Key_Columns(dt_PK_CONSTRAINT, row, 1);
+                    if (columns == null) continue;
                     sql = "BEGIN TRANSACTION " +
                            "GO  " +
                            "ALTER TABLE " + row["TABLE_NAME"] + " ADD CONSTRAINT " +
                            " " + row["CONSTRAINT_NAME"] + " PRIMARY KEY CLUSTERED " +
                            "( " +
-                           " " + row["COLUMN_NAME"] + " " +
+                           " " + columns + " " +
                            ") WITH(STATISTICS_NORECOMPUTE = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS = ON, ALLOW_PAGE_LOCKS = ON) ON[PRIMARY];  " +
                            "ALTER TABLE " + row["TABLE_NAME"] + " SET(LOCK_ESCALATION = TABLE)  ; COMMIT; ";
                     OprationDB(sql);
@@ -317,6 +320,8 @@ namespace DBManager
                 string sql = "";
                 foreach (DataRow row in dt_FK_CONSTRAINT.Rows)
                 {
+                    string columns = Key_Columns(dt_FK_CONSTRAINT, row, 1);
+                    if (columns == null) continue;
                     sql = "BEGIN TRANSACTION" +
                           " GO" +
                           " ALTER TABLE " + row["TABLE_NAME"] + "" +
@@ -324,8 +329,8 @@ namespace DBManager
                           "   BEGIN TRANSACTION" +
                           ";" +
                           " ALTER TABLE " + row["FK_TABLE_NAME"] + " ADD CONSTRAINT " + "" + row["CONSTRAINT_NAME"] + "  " +
-                          "FOREIGN KEY ( " + row["FKC"] + " ) " +
-                          "REFERENCES " + row["TABLE_NAME"] + "(" + row["COLUMN_NAME"] + ") ON UPDATE " +
+                          "FOREIGN KEY ( " + columns + " ) " +
+                          "REFERENCES " + row["TABLE_NAME"] + "(" + Key_Columns(dt_FK_CONSTRAINT, row, 4) + ") ON UPDATE " +
                           " NO ACTION   " +
                           " ON DELETE " +
                           " NO ACTION " +
@@ -352,16 +357,17 @@ namespace DBManager
             {
                 dt_FK_CONSTRAINT_Temp = new DataTable();
                 string sql = "select b.TABLE_NAME FK_TABLE_NAME,b.COLUMN_NAME FKC,a.CONSTRAINT_NAME ,a.UNIQUE_CONSTRAINT_NAME,d.COLUMN_NAME,d.TABLE_NAME " +
-                              "from INFORMATION_SCHEMA.REFERENTIAL_CONSTRAINTS a,INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE b, " +
-                              "(select b.COLUMN_NAME, a.TABLE_NAME, b.CONSTRAINT_NAME " +
+                              "from INFORMATION_SCHEMA.REFERENTIAL_CONSTRAINTS a,INFORMATION_SCHEMA.KEY_COLUMN_USAGE b, " +
+                              "(select b.COLUMN_NAME, a.TABLE_NAME, b.CONSTRAINT_NAME, b.ORDINAL_POSITION " +
                               "from INFORMATION_SCHEMA.TABLE_CONSTRAINTS a," +
-                              "INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE b " +
+                              "INFORMATION_SCHEMA.KEY_COLUMN_USAGE b " +
                               "where a.TABLE_CATALOG = b.TABLE_CATALOG " +
                               "and a.TABLE_NAME = b.TABLE_NAME " +
                               "and a.CONSTRAINT_NAME = b.CONSTRAINT_NAME " +
                               "and a.CONSTRAINT_TYPE = 'PRIMARY KEY' ) d " +
                               "where a.CONSTRAINT_NAME = b.CONSTRAINT_NAME " +
-                              "and a.UNIQUE_CONSTRAINT_NAME = d.CONSTRAINT_NAME ";
+                              "and a.UNIQUE_CONSTRAINT_NAME = d.CONSTRAINT_NAME " +
+                              "and b.ORDINAL_POSITION = d.ORDINAL_POSITION order by b.TABLE_NAME, a.CONSTRAINT_NAME, b.ORDINAL_POSITION ";
                 dt_FK_CONSTRAINT_Temp = Fill_DataTable(sql);
                 // The writer is not disposed if a write throws, so Sample.txt can stay locked
                 // until the process collects it.
@@ -419,15 +425,16 @@ namespace DBManager
         }
 
         /// <summary>
-        /// Like Get_FK_CONSTRAINT but for KEY_COLUMN_USAGE rows, written to Sample1.txt with
-        /// columns A to C.
+        /// Like Get_FK_CONSTRAINT but for the primary key rows that Remov_PK_CONSTRAINT records,
+        /// written to Sample1.txt with columns A to C.
         /// </summary>
         public DataTable GET_PK_CONSTRAINT()
         {
             try
             {
                 dt_PK_CONSTRAINT_Temp = new DataTable();
-                string sql = "select a.TABLE_NAME,a.COLUMN_NAME,a.CONSTRAINT_NAME from INFORMATION_SCHEMA.KEY_COLUMN_USAGE a ";
+                string sql = "select a.TABLE_NAME,a.COLUMN_NAME,a.CONSTRAINT_NAME from INFORMATION_SCHEMA.KEY_COLUMN_USAGE a,INFORMATION_SCHEMA.TABLE_CONSTRAINTS b " +
+                              "where a.TABLE_NAME = b.TABLE_NAME and a.CONSTRAINT_NAME = b.CONSTRAINT_NAME and b.CONSTRAINT_TYPE = 'PRIMARY KEY' order by a.TABLE_NAME, a.ORDINAL_POSITION ";
                 dt_PK_CONSTRAINT_Temp = Fill_DataTable(sql);
                 System.IO.StreamWriter writer = new System.IO.StreamWriter("Sample1.txt");
                 writer.WriteLine("DataTable dt_PK_CONSTRAINT_Temp = new DataTable();");
@@ -465,7 +472,8 @@ namespace DBManager
 
         /// <summary>
         /// Expects columns in the order table, column, constraint name, as GET_PK_CONSTRAINT
-        /// returns them. Column names are ignored, so a table built from Sample1.txt also works.
+        /// returns them. Column names are ignored, so a table built from Sample1.txt also works. Rows
+        /// with the same table and constraint name make one key over their columns.
         /// </summary>
         public bool Creat_PK_CONSTRAINT_Temp(DataTable dt_PK_CONSTRAINT_Temp)
         {
@@ -474,20 +482,21 @@ namespace DBManager
             {
                 try
                 {
+                    string columns = Key_Columns(dt_PK_CONSTRAINT_Temp, row, 1);
+                    if (columns == null) continue;
                     sql = "BEGIN TRANSACTION " +
                          "GO  " +
                          "ALTER TABLE " + row[0] + " ADD CONSTRAINT " +
                          " " + row[2] + " PRIMARY KEY CLUSTERED " +
                          "( " +
-                         " " + row[1] + " " +
+                         " " + columns + " " +
                          ") WITH(STATISTICS_NORECOMPUTE = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS = ON, ALLOW_PAGE_LOCKS = ON) ON[PRIMARY];  " +
                          "ALTER TABLE " + row[0] + " SET(LOCK_ESCALATION = TABLE)  ; COMMIT; ";
                     OprationDB(sql);
                 }
                 catch (Exception)
                 {
-                    // OprationDB catches its own errors, so this catch only runs if building the
-                    // string throws, for example from a bad row index.
+                    // A failed statement, or a bad row index, ends the loop with false.
                     return false;
                 }
             }
@@ -497,6 +506,7 @@ namespace DBManager
         /// <summary>
         /// Expects the six columns in the order Get_FK_CONSTRAINT returns them: index 0 is the FK
         /// table, 1 the FK column, 2 the name, 4 the referenced column and 5 the referenced table.
+        /// Rows with the same FK table and name make one key, their columns paired in row order.
         /// </summary>
         public bool Creat_FK_CONSTRAINT_Temp(DataTable dt_FK_CONSTRAINT_Temp)
         {
@@ -505,6 +515,8 @@ namespace DBManager
             {
                 try
                 {
+                    string columns = Key_Columns(dt_FK_CONSTRAINT_Temp, row, 1);
+                    if (columns == null) continue;
                     sql = "BEGIN TRANSACTION" +
                           " GO" +
                           " ALTER TABLE " + row[5] + "" +
@@ -512,8 +524,8 @@ namespace DBManager
                           "   BEGIN TRANSACTION" +
                           ";" +
                           " ALTER TABLE " + row[0] + " ADD CONSTRAINT " + "" + row[2] + "  " +
-                          "FOREIGN KEY ( " + row[1] + " ) " +
-                          "REFERENCES " + row[5] + "(" + row[4] + ") ON UPDATE " +
+                          "FOREIGN KEY ( " + columns + " ) " +
+                          "REFERENCES " + row[5] + "(" + Key_Columns(dt_FK_CONSTRAINT_Temp, row, 4) + ") ON UPDATE " +
                           " NO ACTION   " +
                           " ON DELETE " +
                           " NO ACTION " +
@@ -527,6 +539,18 @@ namespace DBManager
                 }
             }
             return true;
+        }
+
+        /// <summary>
+        /// The values in column of the rows that share row's key (its table at index 0 and
+        /// constraint name at index 2, in the snapshots and in the lists), joined with commas in
+        /// row order; null on the key's later rows, so that a key over several columns is dropped
+        /// and added once.
+        /// </summary>
+        internal static string Key_Columns(DataTable dt, DataRow row, int column)
+        {
+            DataRow[] rows = dt.AsEnumerable().Where(r => Equals(r[0], row[0]) && Equals(r[2], row[2])).ToArray();
+            return rows[0] == row ? string.Join(",", rows.Select(r => r[column])) : null;
         }
     }
 }

@@ -6,8 +6,7 @@ using System.Xml;
 namespace DBManager
 {
     /// <summary>
-    /// Same helper shape as Local_Main_SqlServer, but OprationDB here lets exceptions through to
-    /// the caller.
+    /// Same helper shape as Local_Main_SqlServer, but OprationDB here returns no row count.
     /// </summary>
     public class Local_SqlServer
     {
@@ -66,7 +65,7 @@ namespace DBManager
         }
 
         /// <summary>
-        /// Unlike the other classes, failures throw here and no row count is returned.
+        /// Failures throw, and no row count is returned.
         /// </summary>
         public void OprationDB(string sql, SqlConnection db_con = null, SqlTransaction tr = null)
         {
@@ -102,7 +101,9 @@ namespace DBManager
             }
             catch (Exception)
             {
-
+                con.Close();
+                da.Dispose();
+                throw;
             }
             return DataTable;
         }

@@ -25,9 +25,11 @@ namespace DBManager.Tests
             var r = dt.Rows.Add(12, "O'Neil", "", "3");
             var f = new Cls_Functions();
 
-            Assert.Equal("12,'O''Neil' ,'' ,3", f.ConvertDataRowToString(r));
+            Assert.Equal("12,'O''Neil' ,'' ,'3' ", f.ConvertDataRowToString(r));
             // a shared branch drops the last field (the branch)
             Assert.Equal("12,'O''Neil' ,'' ", f.ConvertDataRowToString(r, true));
+            // a missing value is NULL; digits in a text column stay text, leading zero and all
+            Assert.Equal("NULL ,'0551234567' ,NULL ,'3' ", f.ConvertDataRowToString(dt.Rows.Add(null, "0551234567", null, "3")));
             Assert.True(f.IsNumeric("0123"));
             Assert.False(f.IsNumeric("-1"));
             Assert.False(f.IsNumeric("1.5"));

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using DBManager;
@@ -68,7 +69,7 @@ namespace DBManager.Tests
             main.OprationDB("delete T_DBInfo where DB_Name like 'D2%'");
             Assert.Equal(2, main.OprationDB("insert into T_DBInfo (DB_Name, Is_Open) values (N'D2 one', 1), (N'D2 two', 0)"));
             Assert.Equal(2, main.OprationDB("update T_DBInfo set Is_Open = 'true' where DB_Name like 'D2%'"));
-            Assert.Equal(0, main.OprationDB("insert into T_No_Such_Table values (1)"));
+            Assert.ThrowsAny<SqlException>(() => main.OprationDB("insert into T_No_Such_Table values (1)"));
             Assert.Empty(main.Fill_DataTable("select * from T_No_Such_Table").Columns);
             var rows = main.Fill_DataTable("select top 1 DB_Name, Is_Open from dbo.T_DBInfo where DB_Name like 'D2%' order by Id desc");
             Assert.Equal("D2 two", Name(rows));
@@ -77,20 +78,26 @@ namespace DBManager.Tests
 
             var local = new Local_SqlServer();
             local.ConnectionSqlServer();
-            Assert.ThrowsAny<System.Data.SqlClient.SqlException>(() => local.OprationDB("update T_No_Such_Table set x = 1"));
+            Assert.ThrowsAny<SqlException>(() => local.OprationDB("update T_No_Such_Table set x = 1"));
+            Assert.ThrowsAny<SqlException>(() => local.Fill_DataTable("select * from T_No_Such_Table"));
 
             var cloud = new Cloud_SqlServer();
             cloud.ConnectionSqlServer();
             Assert.Equal(1, cloud.dbExcutNunQury("update T_DBInfo set Is_Open = 1 where Id = 1"));
             Assert.Equal(1, cloud.Get_One_VAl("select Is_Open from T_DBInfo where Id = 1"));
             Assert.Equal(0, cloud.Get_One_VAl("select Is_Open from T_DBInfo where Id = -1"));
+            Assert.ThrowsAny<SqlException>(() => cloud.dbExcutNunQury("delete T_No_Such_Table"));
+            Assert.ThrowsAny<SqlException>(() => cloud.Fill_DataTable("select * from T_No_Such_Table"));
 
             var cloud1 = new Cloud_SqlServer_1();
             cloud1.ConnectionSqlServer();
             Assert.Equal(0, cloud1.Get_One_VAl("select Is_Open from T_DBInfo where Id = 1"));
             Assert.Equal("1", cloud1.Get_One_VAlData("select count(*) from T_DBInfo"));
-            Assert.Equal("", cloud1.Get_One_VAlData("select count(*) from T_DBInfo where Id = -1"));
-            Assert.Equal(0, cloud1.dbExcutNunQury("delete T_No_Such_Table"));
+            Assert.Equal("0", cloud1.Get_One_VAlData("select count(*) from T_DBInfo where Id = -1"));
+            Assert.Equal("MINEMEX_Cloud_1", cloud1.Get_One_VAlData("select DB_Name from T_DBInfo where Id = 1"));
+            Assert.Equal("", cloud1.Get_One_VAlData("select DB_Name from T_DBInfo where Id = -1"));
+            Assert.ThrowsAny<SqlException>(() => cloud1.dbExcutNunQury("delete T_No_Such_Table"));
+            Assert.ThrowsAny<SqlException>(() => cloud1.Fill_DataTable("select * from T_No_Such_Table"));
         }
     
         [Fact]
@@ -105,8 +112,11 @@ namespace DBManager.Tests
             OnKeysDb(cloud1.ConnectionSqlServer);
             string keys() => Lines(main.GET_PK_CONSTRAINT(), 0, 1, 2) + " | " + Lines(main.Get_FK_CONSTRAINT(), 0, 1, 2, 3, 4, 5);
             string all = keys();
-            Assert.Equal("T_CATEGORY CAT_ID PK_T_CATEGORY; T_Items ItmCat FK_T_Items_T_CATERY; T_Items Itm_No PK_T_Items; " +
-                "T_Items Unit1 FK_T_Items_T_Unit; T_Items Unit2 FK_T_Items_T_Unit1; T_Unit Unit_ID PK_T_Unit | " +
+            // primary keys only, a row per column; the two-column foreign key pairs its columns by position
+            Assert.Equal("T_CATEGORY CAT_ID PK_T_CATEGORY; T_ItemPrice Price_ID PK_T_ItemPrice; T_ItemUnit Itm_No PK_T_ItemUnit; " +
+                "T_ItemUnit Unit_ID PK_T_ItemUnit; T_Items Itm_No PK_T_Items; T_Unit Unit_ID PK_T_Unit | " +
+                "T_ItemPrice Item_No FK_T_ItemPrice_T_ItemUnit PK_T_ItemUnit Itm_No T_ItemUnit; " +
+                "T_ItemPrice Unit_No FK_T_ItemPrice_T_ItemUnit PK_T_ItemUnit Unit_ID T_ItemUnit; " +
                 "T_Items ItmCat FK_T_Items_T_CATERY PK_T_CATEGORY CAT_ID T_CATEGORY; T_Items Unit1 FK_T_Items_T_Unit PK_T_Unit Unit_ID T_Unit; " +
                 "T_Items Unit2 FK_T_Items_T_Unit1 PK_T_Unit Unit_ID T_Unit", all);
             Assert.Contains("row['F'] = 'T_CATEGORY';", File.ReadAllText("Sample.txt"));
@@ -118,14 +128,20 @@ namespace DBManager.Tests
                 Assert.Equal(" | ", keys());
                 Assert.True(create());
                 Assert.Equal(all, keys());
+                Assert.False(create()); // the keys are there already, so adding them again fails
             }
             Cycle(() => main.Remov_FK_CONSTRAINT() & main.Remov_PK_CONSTRAINT(), () => main.Creat_PK_CONSTRAINT() & main.Creat_FK_CONSTRAINT());
             Cycle(() => cloud.Remov_FK_CONSTRAINT() & cloud.Remov_PK_CONSTRAINT(), () => cloud.Creat_PK_CONSTRAINT() & cloud.Creat_FK_CONSTRAINT());
             Cycle(() => cloud1.Remov_FK_CONSTRAINT() & cloud1.Remov_PK_CONSTRAINT(), () => cloud1.Creat_PK_CONSTRAINT() & cloud1.Creat_FK_CONSTRAINT());
             Cycle(() => main.Remov_FK_CONSTRAINT() & main.Remov_PK_CONSTRAINT(), () =>
-                main.Creat_PK_CONSTRAINT_Temp(List("T_Unit Unit_ID PK_T_Unit", "T_CATEGORY CAT_ID PK_T_CATERY", "T_Items Itm_No PK_T_Items")) &
+                main.Creat_PK_CONSTRAINT_Temp(List("T_Unit Unit_ID PK_T_Unit", "T_CATEGORY CAT_ID PK_T_CATERY", "T_Items Itm_No PK_T_Items",
+                    "T_ItemUnit Itm_No PK_T_ItemUnit", "T_ItemUnit Unit_ID PK_T_ItemUnit", "T_ItemPrice Price_ID PK_T_ItemPrice")) &
                 main.Creat_FK_CONSTRAINT_Temp(List("T_Items ItmCat FK_T_Items_T_CATERY PK_T_CATERY CAT_ID T_CATEGORY",
-                    "T_Items Unit1 FK_T_Items_T_Unit PK_T_Unit Unit_ID T_Unit", "T_Items Unit2 FK_T_Items_T_Unit1 PK_T_Unit Unit_ID T_Unit")));
+                    "T_Items Unit1 FK_T_Items_T_Unit PK_T_Unit Unit_ID T_Unit", "T_Items Unit2 FK_T_Items_T_Unit1 PK_T_Unit Unit_ID T_Unit",
+                    "T_ItemPrice Item_No FK_T_ItemPrice_T_ItemUnit PK_T_ItemUnit Itm_No T_ItemUnit",
+                    "T_ItemPrice Unit_No FK_T_ItemPrice_T_ItemUnit PK_T_ItemUnit Unit_ID T_ItemUnit")));
+            // the unique constraint was left as it is
+            Assert.Equal("UNIQUE", Lines(main.Fill_DataTable("select CONSTRAINT_TYPE from INFORMATION_SCHEMA.TABLE_CONSTRAINTS where CONSTRAINT_NAME = 'UQ_T_ItemUnit_BarCode'"), 0));
             // the identity columns kept their identity through the cycles
             Assert.Equal(1, main.OprationDB("insert into T_Unit (Arb_Des) values ('crate')"));
             Assert.Equal(1, main.OprationDB("delete T_Unit where Arb_Des = 'crate' and Unit_ID > 2"));
@@ -140,10 +156,11 @@ namespace DBManager.Tests
             OnKeysDb(cloud.ConnectionSqlServer);
             OnKeysDb(cloud1.ConnectionSqlServer);
             Assert.True(cloud.Remov_PK_intty());
-            Assert.Equal("T_CATEGORY; T_Items; T_Items; T_Items; T_Items; T_Unit", Lines(cloud.dt_PK_intty, 0));
+            Assert.Equal("T_CATEGORY; T_ItemPrice; T_ItemPrice; T_ItemPrice; T_ItemUnit; T_ItemUnit; T_ItemUnit; T_Items; T_Items; T_Items; T_Items; T_Unit",
+                Lines(cloud.dt_PK_intty, 0));
             Assert.True(cloud.ADD_PK_intty());
             Assert.True(cloud1.Remov_PK_intty() & cloud1.ADD_PK_intty());
-            Assert.Equal(6, cloud1.dt_PK_intty.Rows.Count);
+            Assert.Equal(12, cloud1.dt_PK_intty.Rows.Count);
         }
 
         [Fact]
@@ -151,10 +168,14 @@ namespace DBManager.Tests
         {
             var cloud = new Cloud_SqlServer();
             var cloud1 = new Cloud_SqlServer_1();
-            cloud.ConnectionSqlServer();
+            OnKeysDb(cloud.ConnectionSqlServer); // MINEMEX_Cloud's table is the branch sync's, which 001's tests use
             cloud1.ConnectionSqlServer();
+            cloud.dbExcutNunQury("drop table if exists Barnsh_Melrono_TAble");
+            cloud1.dbExcutNunQury("drop table if exists Barnsh_Melrono_TAble, melrono_T_Server, Barnsh_Request");
             Assert.True(cloud.Create_Tables());
             Assert.True(cloud1.Create_Tables());
+            Assert.False(cloud.Create_Tables()); // a second run finds the tables there
+            Assert.False(cloud1.Create_Tables());
             Assert.Equal("Table_Name Id_PK_1 Branch_No IS_ALL", Columns(cloud.Fill_DataTable("select * from Barnsh_Melrono_TAble")));
             Assert.Equal("Table_Name Id_PK_1 Branch_No IS_ALL", Columns(cloud1.Fill_DataTable("select * from Barnsh_Melrono_TAble")));
             Assert.Equal("Branch_no state", Columns(cloud1.Fill_DataTable("select * from Barnsh_Request")));
