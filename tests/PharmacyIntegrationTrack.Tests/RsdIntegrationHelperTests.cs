@@ -181,4 +181,13 @@ public class RsdIntegrationHelperTests
         Assert.Equal((Gtin, "L77", "S9"), (spec["01"], spec["10"], spec["21"]));
         Assert.Equal(new DateTime(2027, 12, 31), QrReader.FormatXD(spec["17"]));
     }
+
+    [Fact]
+    public void QrReader_SeparatorEndsBatchOrSerial_ExpiryMayComeLast_NoExpiryThrows()
+    {
+        var specs = new[] { "17271231" + "10A21\u001d21S10", "17271231" + "21S10\u001d10A21", "10A21\u001d21S10\u001d" + "17271231" }.Select(t => QrReader.GetCodeSpec("01" + Gtin + t));
+        Assert.All(specs, s => Assert.Equal(("A21", "S10", "271231"), (s["10"], s["21"], s["17"])));
+        foreach (var noExpiry in new[] { "10L77\u001d21S9", "17991399" + "10L77\u001d21S9" })
+            Assert.Throws<ArgumentOutOfRangeException>(() => QrReader.GetCodeSpec("01" + Gtin + noExpiry));
+    }
 }

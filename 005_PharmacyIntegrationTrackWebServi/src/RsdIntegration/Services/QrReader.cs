@@ -40,9 +40,6 @@ namespace RsdIntegration.Services
         public static Dictionary<string, string> GetCodeSpec(string code)
         {
             Dictionary<string, string> dictResult = new Dictionary<string, string>();
-            // The GS1 group separator (0x1D) that ends a batch or serial read before another field
-            // would stay in that field; the fields are found by their identifiers, so it is dropped.
-            code = code.Replace("\u001d", "");
 
             //first 
             int n = code.IndexOf("01");
@@ -52,16 +49,21 @@ namespace RsdIntegration.Services
             code = code.Remove(n, 16);     //add str len for last remove parameter
             int n2 = GetXDIndex(code);
             dictResult.Add("17", code.Substring(n2 + 2, 6));
-            code = code.Remove(n2, 8);
+            code = code.Remove(n2, 8).Trim('\u001d');
 
             string first2 = code.Substring(0, 2);
+            // The GS1 group separator (0x1D), trimmed from the ends, ends the first of batch and
+            // serial, so the other starts where it stood; without one the other's identifier is
+            // searched for.
+            int gs = code.IndexOf('\u001d');
+            code = code.Replace("\u001d", "");
             int n3 = 0;
             if (first2 != "10")
             {
-                n3 = code.IndexOf("10", 2);
+                n3 = gs > 0 ? gs : code.IndexOf("10", 2);
             }
 
-            int n4 = code.IndexOf("21");
+            int n4 = first2 == "10" && gs > 0 ? gs : code.IndexOf("21");
             // Batch length runs to the "21" marker when serial follows, otherwise to the end of
             // the string.
             dictResult.Add("10", code.Substring(n3 + 2, n4 > n3 ? n4 - 2 : code.Length - (n3 + 2)));        
@@ -73,12 +75,17 @@ namespace RsdIntegration.Services
         private static int GetXDIndex(string code, int startIndex = 0)
         {
             int n2 = code.IndexOf("17", startIndex);
+            // No (further) 17: -1 goes back, and GetCodeSpec's Remove throws for it.
+            if (n2 < 0)
+            {
+                return n2;
+            }
 
             //n2 pozitionon a 17-es van keresem a következő 2 sorban verziózó szeret
-            string sub = code.Substring(n2 + 2 + 6, 2);
-            // A genuine 17 field must be followed, after its six digits, by 10 or 21; otherwise
-            // search again past this match.
-            if (sub != "10" && sub != "21")
+            string sub = code.Length == n2 + 2 + 6 ? "" : code.Substring(n2 + 2 + 6, 2);
+            // A genuine 17 field must be followed, after its six digits, by 10 or 21, or end the
+            // code; otherwise search again past this match.
+            if (sub != "" && sub != "10" && sub != "21")
             {
                 //if there was no number 10 or 21 probably invalid 17 was
                 startIndex = n2 + 2;
@@ -86,7 +93,7 @@ namespace RsdIntegration.Services
             }
 
             //megnezni egyáltalán jó-e a datum
-            if (FormatXD(code.Substring(n2 + 2, 6)) == new DateTime())
+            else if (FormatXD(code.Substring(n2 + 2, 6)) == new DateTime())
             {
                 // An unparseable date means this "17" is data, not an identifier, so skip it and
                 // retry.
