@@ -18,6 +18,7 @@ using FINA_ZatcaSDKIntegration.Helpers;
 using RalteRex.Forms.Shared.Frm_StartUp_Data;
 
 using System.Xml;
+using System.Security;
 
 using SDKNETFrameWorkLib.BLL;
 
@@ -459,9 +460,10 @@ namespace RalteRex
 
 
             // The QR payload is rebuilt here from company name, tax number, creation time, total
-            // and VAT. Whatever the caller passed in P_TextQRbas64 is replaced.
+            // and VAT. Whatever the caller passed in P_TextQRbas64 is replaced. The creation time
+            // is read back as written, with its Z, as IssueTime writes it, on any time zone.
             TLVCls tLVCls = new TLVCls(Cls_T_Company.CopNam, Cls_T_Company.Tax_no,
-                Convert.ToDateTime(Convert.ToDateTime(data_this.DATE_CREATED).ToString("yyyy-MM-dd'T'HH:mm:ss'Z'")),
+                DateTime.Parse(Convert.ToDateTime(data_this.DATE_CREATED).ToString("yyyy-MM-dd'T'HH:mm:ss'Z'"), System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal),
                 Convert.ToDouble(data_this.InvTotLocCur), Convert.ToDouble(data_this.InvAddTaxlLoc));
 
             P_TextQRbas64 = tLVCls.ToBase64();
@@ -517,7 +519,7 @@ namespace RalteRex
             cacTaxSchemeDone = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "60").Trim();
             cacPartyTaxSchemedonw = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "61").Trim();
             cacPartyLegalEntity = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "62").Trim();
-            cbcRegistrationName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "63").Trim() + Convert.ToString(Cls_T_Company.CopNam) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "64").Trim();
+            cbcRegistrationName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "63").Trim() + SecurityElement.Escape(Convert.ToString(Cls_T_Company.CopNam)) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "64").Trim();
             cacPartyLegalEntityDone = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "65").Trim();
             cacPartyDone = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "66").Trim();
             cacAccountingSupplierPartyDone = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "67").Trim();
@@ -561,7 +563,7 @@ namespace RalteRex
                 cacTaxSchemedoneNEW = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "100").Trim();
                 cacPartyTaxSchemeDONE = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "101").Trim();
                 cacPartyLegalEntityDONENEW = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "102").Trim();
-                cbcRegistrationNameDONE = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "103").Trim() + Convert.ToString(dt_buyer.Rows[0]["Arb_Des"]) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "104").Trim();
+                cbcRegistrationNameDONE = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "103").Trim() + SecurityElement.Escape(Convert.ToString(dt_buyer.Rows[0]["Arb_Des"])) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "104").Trim();
                 cacPartyLegalEntityDONEMEW = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "105").Trim();
                 cacPartyNEW = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "106").Trim();
 
@@ -596,9 +598,7 @@ namespace RalteRex
             cacPaymentMeans = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "114").Trim();
             cbcPaymentMeansCode = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "115").Trim() + P_PaymentMeans.Trim() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "116").Trim();
 
-            // The instruction note is inserted without XML escaping, so '<' or '&' in the note
-            // would break the document.
-            string InstructionNoteX = "<cbc:InstructionNote>" + InstructionNoteSTR + "</cbc:InstructionNote>";
+            string InstructionNoteX = "<cbc:InstructionNote>" + SecurityElement.Escape(InstructionNoteSTR) + "</cbc:InstructionNote>";
 
             cacPaymentMeansDONE = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "117").Trim();
 
@@ -718,7 +718,7 @@ namespace RalteRex
 
                     cacTaxTotalNEWD = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "188").Trim();
                     cacItem = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "189").Trim();
-                    cbcName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "190").Trim() + Convert.ToString(item.Item_name) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "191").Trim();
+                    cbcName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "190").Trim() + SecurityElement.Escape(Convert.ToString(item.Item_name)) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "191").Trim();
                     cacClassifiedTaxCategory = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "192").Trim();
 
                     Symbol_Quantit_Sale_Discount = item.Vat_Types_Symbol;
@@ -1250,12 +1250,11 @@ namespace RalteRex
             }
             catch (Exception ex)
             {
+                // When the file can't be opened, a message box is shown and the error is thrown
+                // on to the caller.
                 MessageBox.Show(ex.Message, "Critical", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                throw;
             }
-            // When the file can't be opened, a message box is shown and null is returned. Every
-            // caller in this class calls .Trim() on the result, so a missing template file then
-            // raises NullReferenceException in the caller.
-            return null;
         }
 
 
@@ -1395,7 +1394,7 @@ namespace RalteRex
         /// <summary>
         /// Signs Path\name_inv_no.xml, so Xml_Save must have written that file first. A missing
         /// certificate or key returns false. When the signed text is 10 characters or fewer, an
-        /// error is shown but true is still returned, and hash and QR are left from before.
+        /// error is shown and false is returned.
         /// </summary>
         public bool Signing_E_Invoice(string name_inv_no, string Path, string Path_Sing)
         {
@@ -1463,6 +1462,7 @@ namespace RalteRex
                 {
                     // This calls SignDocument a second time only to read its error message.
                     System.Windows.Forms.MessageBox.Show("XML Page Error Fatora empty  ! ", "Critical " + Signing.SignDocument(Patchuser.Trim(), certificateContent.Trim(), privateKey.Trim()).ErrorMessage, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
 
                 }
 
@@ -1544,6 +1544,7 @@ namespace RalteRex
                 else
                 {
                     System.Windows.Forms.MessageBox.Show("XML Page Error Fatora empty  ! ", "Critical " + Signing.SignDocument(Patchuser.Trim(), certificateContent.Trim(), privateKey.Trim()).ErrorMessage, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
 
                 }
 
@@ -1677,11 +1678,11 @@ namespace RalteRex
 
                 XmlDocument xmlDocument = new XmlDocument();
                 xmlDocument.Load(Path_invoice);
-                XmlNodeList rootNode = xmlDocument.ChildNodes;
-                // Only the direct children of the document's first node are searched for cbc:UUID.
-                // The first match is taken, which is the invoice-level UUID rather than the nested
-                // reference UUIDs.
-                XmlNodeList xmlMessagesNodes = rootNode[0].ChildNodes;
+                XmlNode rootNode = xmlDocument.DocumentElement;
+                // Only the direct children of the Invoice element (not the XML declaration before
+                // it) are searched for cbc:UUID. The first match is taken, which is the
+                // invoice-level UUID rather than the nested reference UUIDs.
+                XmlNodeList xmlMessagesNodes = rootNode.ChildNodes;
 
 
                 for (int i = 0; i < xmlMessagesNodes.Count; i++)

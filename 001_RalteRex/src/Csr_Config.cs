@@ -54,9 +54,8 @@ namespace RalteRex
                 // Iterate over the results and take the serial number
                 foreach (ManagementObject obj in searcher.Get())
                 {
-                    // With several results the last one wins; a null SerialNumber makes
-                    // serialNumber2 null, and the Trim below would then throw.
-                    serialNumber2 = obj["SerialNumber"]?.ToString();
+                    // With several results the last one wins; a null SerialNumber gives "".
+                    serialNumber2 = Convert.ToString(obj["SerialNumber"]);
                 }
             }
             catch (Exception ex)

@@ -10,6 +10,8 @@ using SDKNETFrameWorkLib.BLL;
 using SDKNETFrameWorkLib.GeneralLogic;
 using System.IO;
 using System.Security.Cryptography;
+using System.Security;
+using System.Globalization;
 
 namespace RalteRex {
     /// <summary>
@@ -67,9 +69,9 @@ namespace RalteRex {
                 decimal taxrate = 15;
                 decimal taxamount = decimal.Parse("144.90");
                 decimal taxtotal = decimal.Parse("1112.90");
-                Databarcood.Rows.Add(new string[] {Description, Quantity.ToString("0.00"), Price.ToString("0.00"), Taxableamount.ToString("0.00"), discounts.ToString("0.00"), taxrate.ToString("0.00"), taxamount.ToString("0.00"), taxtotal.ToString("0.00")});
-                TextActualDeliveryDate.Text = DateTime.Now.ToString("yyyy-MM-dd");
-                TextBLatestDeliveryDate.Text = DateTime.Now.ToString("yyyy-MM-dd");
+                Databarcood.Rows.Add(new string[] {Description, Price.ToString("0.00"), Quantity.ToString("0.00"), Taxableamount.ToString("0.00"), discounts.ToString("0.00"), taxrate.ToString("0.00"), taxamount.ToString("0.00"), taxtotal.ToString("0.00")});
+                TextActualDeliveryDate.Text = DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+                TextBLatestDeliveryDate.Text = DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
 				
 				var Version = "";
 
@@ -373,8 +375,8 @@ namespace RalteRex {
                 uuid = Guid.NewGuid().ToString();
                 UUIDte.Text = uuid;
                 string guidid = "<cbc:UUID>" + uuid + "</cbc:UUID>";//'Not to be changed
-                string dateid = " <cbc:IssueDate>" + DateTime.Now.ToString("yyyy-MM-dd") + "</cbc:IssueDate>"; //'Not to be changed
-                string timeid = " <cbc:IssueTime>" + DateTime.Now.ToString("HH:mm:ss") + "</cbc:IssueTime>"; //'Not to be changed
+                string dateid = " <cbc:IssueDate>" + DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "</cbc:IssueDate>"; //'Not to be changed
+                string timeid = " <cbc:IssueTime>" + DateTime.Now.ToString("HH:mm:ss", CultureInfo.InvariantCulture) + "</cbc:IssueTime>"; //'Not to be changed
 
                 // This first value is always overwritten by one of the two branches below; it only
                 // matters if those branches are removed.
@@ -392,7 +394,7 @@ namespace RalteRex {
                 string currenaid = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "5").Trim(); //'Not to be changed
                 string B01_1 = "<cac:BillingReference>";
                 string B01_2 = "<cac:InvoiceDocumentReference>";
-                string B01_3 = "<cbc:ID>" + Referencetotheinvoice.Text.Trim() + "</cbc:ID>";
+                string B01_3 = "<cbc:ID>" + SecurityElement.Escape(Referencetotheinvoice.Text.Trim()) + "</cbc:ID>";
                 string B01_4 = "</cac:InvoiceDocumentReference>";
                 string B01_5 = "</cac:BillingReference>";
 
@@ -463,7 +465,7 @@ namespace RalteRex {
                 //LEGAL ELEMENT
 
                 var I_41_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "62").Trim();//"<cac:PartyLegalEntity>" Not to be changed
-                var I_42_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "63").Trim() + cbcRegistrationNametext.Text.Trim() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "64").Trim();//"<cbc:RegistrationName>French</cbc:RegistrationName>" Not to be changed
+                var I_42_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "63").Trim() + SecurityElement.Escape(cbcRegistrationNametext.Text.Trim()) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "64").Trim();//"<cbc:RegistrationName>French</cbc:RegistrationName>" Not to be changed
                 var I_42_2 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "65").Trim();//"</cac:PartyLegalEntity>" Not to be changed 
                 var I_43_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "66").Trim();//"</cac:Party>" Not to be changed
                 var I_43_2 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "67").Trim();//"</cac:AccountingSupplierParty>" Not to be changed
@@ -513,7 +515,7 @@ namespace RalteRex {
                 var I_63_4 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "114").Trim();//"</cac:Delivery>" Not to be changed 
                 //PaymentMeansCode   10
                 var I_64_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "115").Trim() + CombocacPaymentMeans.Text.Trim() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "116").Trim();//"<cac:PaymentMeans> <cbc:PaymentMeansCode>10</cbc:PaymentMeansCode>" Not to be changed 
-                var I_64_2 = "<cbc:InstructionNote>" + InstructionNote.Text.Trim() + "</cbc:InstructionNote>"; //= "<cbc:InstructionNote>Returned items</cbc:InstructionNote>"  
+                var I_64_2 = "<cbc:InstructionNote>" + SecurityElement.Escape(InstructionNote.Text.Trim()) + "</cbc:InstructionNote>"; //= "<cbc:InstructionNote>Returned items</cbc:InstructionNote>"  
                 var I_64_3 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "117").Trim();//" </cac:PaymentMeans>" Not to be changed
                 var I_65_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "118").Trim();//<cac:AllowanceCharge>"Not to be changed 
                 var I_65_2 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "119").Trim() + "1" + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "120").Trim();//"<cbc:ChargeIndicator>false</cbc:ChargeIndicator>" Not to be changed
@@ -532,10 +534,11 @@ namespace RalteRex {
                 var I_73_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "138").Trim();//"<cac:TaxTotal>" Not to be changed
                 var I_73_2 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "139").Trim() + TexTaxTotal.Text.Trim() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "140").Trim();//"<cbc:TaxAmount currencyID="SAR">144.0</cbc:TaxAmount>" Not to be changed
                 var I_73_3 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "141").Trim();//"<cac:TaxSubtotal>" Not to be changed
-                // Uses double and the current culture for parsing. With the default 966.00 and
-                // 2.00 this gives 964, written by ToString() without fixed decimals, whereas the
-                // other amounts are fixed at two places.
-                var TaxableAmount = double.Parse(TexTaxableAmount.Text) - double.Parse(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                // The tax-exclusive total, which has the discount off once whether column 3 or the
+                // totals took it. Uses double and the current culture for parsing. With the
+                // default 964.00 this gives 964, written by ToString() without fixed decimals,
+                // whereas the other amounts are fixed at two places.
+                var TaxableAmount = double.Parse(TexcbcTaxExclusiveAmountcurrencyIDSAR.Text);
                 var I_74_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "142").Trim() + TaxableAmount.ToString().Trim() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "143").Trim(); //"<cbc:TaxableAmount currencyID="SAR">864</cbc:TaxableAmount>" Not to be changed
                 var I_75_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "144").Trim() + TexTaxTotal.Text.Trim() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "145").Trim();//"<cbc:TaxAmount currencyID="SAR">144</cbc:TaxAmount>" Not to be changed
                 var I_76_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "146").Trim();//"<cac:TaxCategory>" Not to be changed
@@ -551,8 +554,8 @@ namespace RalteRex {
                 var I_82_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "159").Trim() + TexTaxTotal.Text.Trim() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "160").Trim();
                 var I_83_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "161").Trim();
                 var I_85_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "162").Trim();
-                // This is the pre-discount taxable sum, unlike the TaxSubtotal amount at I_74_1,
-                // which has the allowance subtracted.
+                // This is the sum of column 3 (before the discount with Checkasm), unlike the
+                // TaxSubtotal amount at I_74_1, which is the tax-exclusive total.
                 var I_85_2 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "163").Trim() + TexTaxableAmount.Text.Trim() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "164").Trim();//"<cbc:TaxableAmount currencyID="SAR">964.00</cbc:TaxableAmount>" Not to be changed 
                 var I_87_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "165").Trim() + TexcbcTaxExclusiveAmountcurrencyIDSAR.Text.Trim() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "166").Trim();//"<cbc:TaxExclusiveAmount currencyID="SAR">964</cbc:TaxExclusiveAmount>" Not to be changed
                 var I_87_2 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "167").Trim() + TextcbcTaxInclusiveAmountcurrencyIDSAR.Text.Trim() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "168").Trim();//"<cbc:TaxInclusiveAmount currencyID="SAR">1108.90</cbc:TaxInclusiveAmount>" Not to be changed
@@ -572,9 +575,8 @@ namespace RalteRex {
                 for (int All = 0; All <= Databarcood.RowCount - 1; All++) {
                     lineNo += 1;
                     string I_90_2 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "177").Trim() + Convert.ToString(lineNo) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "178").Trim();
-                    // The InvoicedQuantity element takes column 2. The constructor fills column 2
-                    // with Price, 44.00, so the header labels and the seeded values disagree on
-                    // which of columns 1 and 2 holds the quantity.
+                    // The InvoicedQuantity element takes column 2 ("Quantity"); column 1 ("unit
+                    // price") goes to PriceAmount.
                     var I_93_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "179").Trim() + Convert.ToString(Databarcood[2, Convert.ToInt32(All)].Value) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "180").Trim(); //"<cbc:InvoicedQuantity unitCode="PCE">2.00</cbc:InvoicedQuantity>" Not to be changed & unitCode="PCE" no change
                     var I_94_1 = Convert.ToDouble(Databarcood[3, Convert.ToInt32(All)].Value);
                     var I_94_2 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "181").Trim() + I_94_1.ToString("0.00") + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "182").Trim();//<cbc:LineExtensionAmount currencyID="SAR">22.90</cbc:LineExtensionAmount>" Not to be changed
@@ -606,7 +608,7 @@ namespace RalteRex {
 
                     var I_96_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "188").Trim();
                     var I_96_2 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "189").Trim();
-                    var I_96_3 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "190").Trim() + Convert.ToString(Databarcood[0, Convert.ToInt32(All)].Value) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "191").Trim(); //"<cbc:Name>product</cbc:Name> Not to be changed
+                    var I_96_3 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "190").Trim() + SecurityElement.Escape(Convert.ToString(Databarcood[0, Convert.ToInt32(All)].Value)) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "191").Trim(); //"<cbc:Name>product</cbc:Name> Not to be changed
                     var I_96_4 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "192").Trim(); //"<cac:ClassifiedTaxCategory>" Not to be changed
                     var I_96_5 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "193").Trim() + CombTAXRE.Text.Trim() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "194").Trim();//"<cbc:ID>S</cbc:ID>" Not to be changed
                     var I_97_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "195").Trim() + Convert.ToString(Databarcood[5, Convert.ToInt32(All)].Value) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "196").Trim();//"<cbc:Percent>15</cbc:Percent>" Not to be changed
@@ -636,7 +638,7 @@ namespace RalteRex {
                     // the user. That reason is TexASKZEROR, whose default is an Arabic placeholder
                     // sentence.
                     cbcTaxExemptionReasonCode = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "217").Trim() + "VATEX-SA-29-7" + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "218").Trim();
-                    cbcTaxExemptionReason = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "219").Trim() + TexASKZEROR.Text.Trim() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "220").Trim();
+                    cbcTaxExemptionReason = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "219").Trim() + SecurityElement.Escape(TexASKZEROR.Text.Trim()) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "220").Trim();
                 }
                 else if (CombTAXRE.Text == "S") {
                     cbcTaxExemptionReasonCode = "";
@@ -734,7 +736,7 @@ namespace RalteRex {
                 decimal SumTotalAmount = default;
                 for (int i = 0; i < Databarcood.RowCount; i++) {
                     // This loop and the next sum the same column 3. TaxableAmount and TaxExclusive
-                    // differ only by the allowance subtracted from the second.
+                    // differ only by the allowance the second takes off with Checkasm.
                     SumTotalAmount = SumTotalAmount + Convert.ToDecimal(Databarcood.Rows[i].Cells[3].Value); // 
                 }
 
@@ -752,7 +754,9 @@ namespace RalteRex {
                 }
 
                 TexcbcAllowanceTotalAmountcurrencyIDSAR.Text = SumTotalAllowance.ToString("0.00");
-                decimal x = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                // Without Checkasm the discount is already off column 3, so the totals take it off
+                // only with Checkasm.
+                decimal x = Checkasm.Checked ? Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text) : 0;
                 TexcbcTaxExclusiveAmountcurrencyIDSAR.Text = (SumTaxRate - x).ToString("0.00");
                 // Sum of TaxAmount in all rows
                 decimal SumTaxAmount = default;
@@ -767,9 +771,9 @@ namespace RalteRex {
                     SumTotalAmount1 = SumTotalAmount1 + Convert.ToDecimal(Databarcood.Rows[i].Cells[7].Value);
                 }
 
-                decimal Z = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                decimal Z = Checkasm.Checked ? Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text) : 0;
                 // Payable and inclusive are computed the same way, sum of column 7 less the
-                // allowance. Example: 1110.90 - 2.00 = 1108.90.
+                // allowance with Checkasm. Example: 1113.20 - 2.00 = 1111.20.
                 TexcbcPayableAmountcurrencyIDSAR.Text = (SumTotalAmount1 - Z).ToString("0.00");
                 // Sum of TotalAmount in all rows
                 decimal SumTotalAmount2 = default;
@@ -777,7 +781,7 @@ namespace RalteRex {
                     SumTotalAmount2 = SumTotalAmount2 + Convert.ToDecimal(Databarcood.Rows[i].Cells[7].Value);
                 }
 
-                decimal Z1 = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                decimal Z1 = Checkasm.Checked ? Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text) : 0;
                 TextcbcTaxInclusiveAmountcurrencyIDSAR.Text = (SumTotalAmount2 - Z1).ToString("0.00");
             }
             catch (Exception ex) {
@@ -826,7 +830,9 @@ namespace RalteRex {
                 }
 
                 TexcbcAllowanceTotalAmountcurrencyIDSAR.Text = SumTotalAllowance.ToString("0.00");
-                decimal x = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                // Without Checkasm the discount is already off column 3, so the totals take it off
+                // only with Checkasm.
+                decimal x = Checkasm.Checked ? Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text) : 0;
                 TexcbcTaxExclusiveAmountcurrencyIDSAR.Text = (SumTaxRate - x).ToString("0.00");
                 // Sum of TaxAmount in all rows
                 decimal SumTaxAmount = default;
@@ -844,7 +850,7 @@ namespace RalteRex {
                     SumTotalAmount1 = SumTotalAmount1 + Convert.ToDecimal(Databarcood.Rows[i].Cells[7].Value);
                 }
 
-                decimal Z = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                decimal Z = Checkasm.Checked ? Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text) : 0;
                 TexcbcPayableAmountcurrencyIDSAR.Text = (SumTotalAmount1 - Z).ToString("0.00");
                 // Sum of TotalAmount in all rows
                 double SumTotalAmount2 = 0d;
@@ -855,7 +861,7 @@ namespace RalteRex {
                     SumTotalAmount2 = SumTotalAmount2 + Convert.ToDouble(Databarcood.Rows[i].Cells[7].Value);
                 }
 
-                var Z1 = double.Parse(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                var Z1 = Checkasm.Checked ? double.Parse(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text) : 0d;
                 TextcbcTaxInclusiveAmountcurrencyIDSAR.Text = Convert.ToString((SumTotalAmount2 - Z1).ToString("0.00"));
             }
             catch (Exception ex) {
@@ -897,7 +903,8 @@ namespace RalteRex {
                 }
 
                 TexcbcAllowanceTotalAmountcurrencyIDSAR.Text = SumTotalAllowance.ToString("0.00");
-                decimal x = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                // The discount is already off column 3, so the totals take nothing more off.
+                decimal x = 0;
                 TexcbcTaxExclusiveAmountcurrencyIDSAR.Text = (SumTaxRate - x).ToString("0.00");
                 // Sum of TaxAmount in all rows
                 decimal SumTaxAmount = default;
@@ -912,7 +919,7 @@ namespace RalteRex {
                     SumTotalAmount1 = SumTotalAmount1 + Convert.ToDecimal(Databarcood.Rows[i].Cells[7].Value);
                 }
 
-                decimal Z = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                decimal Z = 0;
                 TexcbcPayableAmountcurrencyIDSAR.Text = (SumTotalAmount1 - Z).ToString("0.00");
                 // Sum of TotalAmount in all rows
                 double SumTotalAmount2 = 0d;
@@ -920,7 +927,7 @@ namespace RalteRex {
                     SumTotalAmount2 = SumTotalAmount2 + Convert.ToDouble(Databarcood.Rows[i].Cells[7].Value);
                 }
 
-                var Z1 = double.Parse(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                var Z1 = 0d;
                 TextcbcTaxInclusiveAmountcurrencyIDSAR.Text = Convert.ToString((SumTotalAmount2 - Z1).ToString("0.00"));
             }
             catch (Exception ex) {
@@ -968,7 +975,8 @@ namespace RalteRex {
                 }
 
                 TexcbcAllowanceTotalAmountcurrencyIDSAR.Text = SumTotalAllowance.ToString("0.00");
-                decimal x = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                // The discount is already off column 3, so the totals take nothing more off.
+                decimal x = 0;
                 TexcbcTaxExclusiveAmountcurrencyIDSAR.Text = (SumTaxRate - x).ToString("0.00");
                 // Sum of TaxAmount in all rows
                 decimal SumTaxAmount = default;
@@ -983,7 +991,7 @@ namespace RalteRex {
                     SumTotalAmount1 = SumTotalAmount1 + Convert.ToDecimal(Databarcood.Rows[i].Cells[7].Value);
                 }
 
-                decimal Z = Convert.ToDecimal(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                decimal Z = 0;
                 TexcbcPayableAmountcurrencyIDSAR.Text = (SumTotalAmount1 - Z).ToString("0.00");
                 // Sum of TotalAmount in all rows
                 double SumTotalAmount2 = 0d;
@@ -991,7 +999,7 @@ namespace RalteRex {
                     SumTotalAmount2 = SumTotalAmount2 + Convert.ToDouble(Databarcood.Rows[i].Cells[7].Value);
                 }
 
-                var Z1 = double.Parse(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text);
+                var Z1 = 0d;
                 TextcbcTaxInclusiveAmountcurrencyIDSAR.Text = Convert.ToString((SumTotalAmount2 - Z1).ToString("0.00"));
             }
             catch (Exception ex) {

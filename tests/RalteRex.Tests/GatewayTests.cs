@@ -4,12 +4,17 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json.Linq;
+using RalteRex.DbClasses.linqC;
 using RalteRex.DbClasses.Zatca;
+using RalteRex.SharedV;
 using Xunit;
 
 namespace RalteRex.Tests
 {
-    /// <summary>Onboarding (R8) and the sends through Form1 (R7), against the gateway stand-in that App.config names.</summary>
+    /// <summary>
+    /// Onboarding (R8), the sends through Form1 (R7) and the report of a database invoice (R9), against
+    /// the gateway stand-in that App.config names.
+    /// </summary>
     public class GatewayTests : IDisposable
     {
         readonly invoiceXML f;
@@ -173,5 +178,40 @@ namespace RalteRex.Tests
             Assert.False(Form1.Default.ok_s);
             Assert.StartsWith("401", Form1.Default.TextResult.Text);
         }
+    
+        [Fact]
+        public void R9_a_database_invoice_is_reported_with_its_own_UUID_and_one_that_fails_to_sign_is_not()
+        {
+            // The company as Fill_Comp leaves it, with the onboarded certificate, key and CSID.
+            Cls_Keys keys = Onboarded.Value;
+            Cls_T_Company.CopNam = "Example & Sons";
+            Cls_T_Company.Tax_no = "399999999900003";
+            Cls_T_Company.Crn = "1010010000";
+            Cls_T_Company.Type_Conection = 2;
+            Cls_T_Company.Certificate = Certificate(keys.cst2);
+            Cls_T_Company.privet_Key = File.ReadAllText(@"64/privatekey.pem");
+            CSID_Certificate.CSID_Authorization = Basic(keys.cst2, keys.P_secret).Substring(6);
+            DbTestData.Sql("delete from T_Items where Itm_No = 'R9'");
+            DbTestData.Sql("insert into T_Items (Itm_No, Vat_Types_Symbol) values ('R9', 'S')");
+            object[] line = { "R9", "pens & paper", 1, 100, 115, 15 };
+            int id = DbTestData.Invoice("T9101", 1, "", 115, 100, 15, line);
+            Form1.Default = null;
+
+            bool sent = false;
+            Assert.Empty(Ui.Answering(() => sent = new Cls_RalteRex_Inv().RalteRex_Inv(Load(id))));
+            Assert.True(sent, Form1.Default.TextResult.Text);
+            var doc = Xml.Load(Path.Combine(System.Windows.Forms.Application.StartupPath, "Xml_File", "Inv", "T9101.xml"));
+            Assert.Equal("pens & paper", Xml.Text(doc, "//cac:InvoiceLine/cac:Item/cbc:Name"));
+            Assert.Equal(Xml.Text(doc, "/*/cbc:UUID"), Form1.Default.uuid.Text);
+
+            // A certificate in place of the key: nothing is signed, so nothing is reported or marked.
+            id = DbTestData.Invoice("T9101", 1, "", 115, 100, 15, line);
+            Cls_T_Company.privet_Key = Keys.Body("a.crt");
+            Assert.Contains("XML Page Error Fatora empty  ! ", Ui.Answering(() => sent = new Cls_RalteRex_Inv().RalteRex_Inv(Load(id))));
+            Assert.False(sent);
+            Assert.Equal(DBNull.Value, DbTestData.Sql("select Is_CLEARED from T_INVHED where InvHed_ID = @p0", id));
+        }
+
+        static T_INVHED Load(int id) => new User_DataDataContext(SharedSV.BranchCS).T_INVHEDs.First(h => h.InvHed_ID == id);
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -66,6 +68,9 @@ namespace RalteRex.Tests
         public void R2_Button7_writes_the_invoice_of_the_grid_and_fields()
         {
             f.Teidtax.Text = "311111111100003";
+            // Text with an ampersand stays text.
+            f.Databarcood.Rows[0].Cells[0].Value = "pens & paper";
+            f.cbcRegistrationNametext.Text = "A & B Trading";
             Build("7");
             string path = f.Patchuser.Text;
             Assert.Contains("Xml_File", path);
@@ -76,6 +81,11 @@ namespace RalteRex.Tests
             Assert.Equal("388", Xml.Text(doc, "/*/cbc:InvoiceTypeCode"));
             Assert.Equal(Xml.Pih("7"), Xml.Text(doc, "//cac:AdditionalDocumentReference[cbc:ID='PIH']//cbc:EmbeddedDocumentBinaryObject"));
             Assert.Equal("311111111100003", Xml.Text(doc, "//cac:AccountingSupplierParty//cbc:CompanyID"));
+            Assert.Equal("A & B Trading", Xml.Text(doc, "//cac:AccountingSupplierParty//cbc:RegistrationName"));
+            // The seeded line: the quantity (22) and unit price (44) columns as their headers name them.
+            Assert.Equal("pens & paper", Xml.Text(doc, "//cac:InvoiceLine[cbc:ID='1']/cac:Item/cbc:Name"));
+            Assert.Equal("22.00", Xml.Text(doc, "//cac:InvoiceLine[cbc:ID='1']/cbc:InvoicedQuantity"));
+            Assert.Equal("44.00", Xml.Text(doc, "//cac:InvoiceLine[cbc:ID='1']/cac:Price/cbc:PriceAmount"));
             Assert.Equal("item 2", Xml.Text(doc, "//cac:InvoiceLine[cbc:ID='2']/cac:Item/cbc:Name"));
             Assert.Equal("3.00", Xml.Text(doc, "//cac:InvoiceLine[cbc:ID='2']/cbc:InvoicedQuantity"));
             Assert.Equal("10.00", Xml.Text(doc, "//cac:InvoiceLine[cbc:ID='2']/cac:Price/cbc:PriceAmount"));
@@ -90,6 +100,22 @@ namespace RalteRex.Tests
             f.Chectottax.Checked = true;
             f.Button7_Click(null, null);
             Assert.Equal("1112.90", Xml.Text(Xml.Load(f.Patchuser.Text), "//cac:InvoiceLine[cbc:ID='1']/cac:TaxTotal/cbc:RoundingAmount"));
+
+            // Under a culture whose calendar is not the Gregorian one, the dates are still Gregorian.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
+            try
+            {
+                using (var thai = new invoiceXML())
+                {
+                    thai.Button7_Click(null, null);
+                    doc = Xml.Load(thai.Patchuser.Text);
+                }
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+            string today = DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            Assert.Equal(today, Xml.Text(doc, "/*/cbc:IssueDate"));
+            Assert.Equal(today, Xml.Text(doc, "//cbc:ActualDeliveryDate"));
         }
 
         [Fact]
@@ -213,10 +239,24 @@ namespace RalteRex.Tests
             Assert.Equal("43.85", f.TexcbcPayableAmountcurrencyIDSAR.Text);
             Assert.Equal("43.85", f.TextcbcTaxInclusiveAmountcurrencyIDSAR.Text);
 
+            // Without "Remove the discount from the total", and after an edit (which always takes it
+            // off the line), the discount is off column 3 once and not off the totals again.
+            f.Checkasm.Checked = false;
+            foreach (DataGridViewCellEventHandler handler in new DataGridViewCellEventHandler[] { f.Databarcood_CellClick, f.Databarcood_CellEndEdit })
+            {
+                handler(f.Databarcood, new DataGridViewCellEventArgs(2, 0));
+                Assert.Equal(19m, f.Databarcood.Rows[0].Cells[3].Value);
+                Assert.Equal("39.00", f.TexcbcTaxExclusiveAmountcurrencyIDSAR.Text);
+                Assert.Equal("44.85", f.TexcbcPayableAmountcurrencyIDSAR.Text);
+                Assert.Equal("44.85", f.TextcbcTaxInclusiveAmountcurrencyIDSAR.Text);
+            }
+            f.Button7_Click(null, null);
+            Assert.Equal("39", Xml.Text(Xml.Load(f.Patchuser.Text), "//cac:TaxSubtotal/cbc:TaxableAmount"));
+
             f.Databarcood.Rows[1].Cells[1].Value = "five";
             var notices = Ui.Answering(() => f.Databarcood_CellEndEdit(f.Databarcood, new DataGridViewCellEventArgs(1, 1)));
             Assert.Contains("Make sure not to enter literal values", notices[0]);
-            Assert.Equal("43.85", f.TexcbcPayableAmountcurrencyIDSAR.Text);
+            Assert.Equal("44.85", f.TexcbcPayableAmountcurrencyIDSAR.Text);
         }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using Xunit;
 using WindowsFormsApp1;
 
@@ -24,7 +26,7 @@ namespace RalteRex.Tests
             "1010101010", "300000000000003", "2024-05-01", "2024-05-02", "10", "0.00", "S", "15",
             "4.50", "30.00", "30.00", "34.50", "0.00", "34.50", new List<Cls_Invo_Xml_D>
             {
-                new Cls_Invo_Xml_D { counter = 1, Item_name = "pen", Quantity = 2, Unit_Price = 5, Taxable_Amount = 10, Tax_Rate = 15, Tax_Amount = 1.5m, Total_Amount_WithTax = 11.5m },
+                new Cls_Invo_Xml_D { counter = 1, Item_name = "pens & ink", Quantity = 2, Unit_Price = 5, Taxable_Amount = 10, Tax_Rate = 15, Tax_Amount = 1.5m, Total_Amount_WithTax = 11.5m },
                 new Cls_Invo_Xml_D { counter = 2, Item_name = "book", Quantity = 1, Unit_Price = 20, Taxable_Amount = 20, Tax_Rate = 15, Tax_Amount = 3, Total_Amount_WithTax = 23 },
             });
 
@@ -38,6 +40,7 @@ namespace RalteRex.Tests
             Assert.Equal("INV-7", Xml.Text(doc, "/*/cbc:ID"));
             Assert.Equal("09:30:00", Xml.Text(doc, "/*/cbc:IssueTime"));
             Assert.Equal(Xml.Pih("6"), Xml.Text(doc, "//cac:AdditionalDocumentReference[cbc:ID='PIH']//cbc:EmbeddedDocumentBinaryObject"));
+            Assert.Equal("pens & ink", Xml.Text(doc, "//cac:InvoiceLine[cbc:ID='1']/cac:Item/cbc:Name"));
             Assert.Equal("book", Xml.Text(doc, "//cac:InvoiceLine[cbc:ID='2']/cac:Item/cbc:Name"));
             Assert.Equal(1, doc.GetElementsByTagName("cbc:SignatureMethod").Count);
 
@@ -69,6 +72,29 @@ namespace RalteRex.Tests
             bool ok = true;
             Assert.Contains("X509 AND privateKey !!! Please complete value Compliance CSID (Certificate)", Ui.Answering(() => ok = x.Signing_E_Invoice()));
             Assert.False(ok);
+
+            // A certificate given as the key: signing fails, and so does the call.
+            File.WriteAllText(x.Patchuser = Keys.File_("older-unsigned.xml"), x.XML02);
+            x.privateKey = Keys.Body("a.crt");
+            ok = true;
+            Assert.Contains("XML Page Error Fatora empty  ! ", Ui.Answering(() => ok = x.Signing_E_Invoice()));
+            Assert.False(ok);
+        }
+
+        [Fact]
+        public void R10_the_issue_date_is_Gregorian_under_any_culture_and_a_missing_template_is_reported()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
+            try { Assert.Contains("<cbc:IssueDate>2024-05-01</cbc:IssueDate>", Invoice().XML02); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+
+            // Outside the program's folder InvoiceConfig is missing: its error reaches the caller.
+            Directory.SetCurrentDirectory(Keys.Dir);
+            Exception error = null;
+            try { Assert.Single(Ui.Answering(() => error = Record.Exception(() => Invoice()))); }
+            finally { Directory.SetCurrentDirectory(InvoiceWindowTests.Bin); }
+            Assert.IsAssignableFrom<IOException>(error);
         }
 
         [Fact]

@@ -6,6 +6,8 @@ using QRCoder;
 using System.Drawing;
 using System.Security.Cryptography;
 using System.Text;
+using System.Security;
+using System.Globalization;
 using RalteRex;
 
 namespace WindowsFormsApp1
@@ -253,8 +255,8 @@ namespace WindowsFormsApp1
             UUID = "<cbc:UUID>" + sGUID + "</cbc:UUID>";
 
             // The leading space is removed by the Trim applied when XML02 is assembled.
-            IssueDate = " <cbc:IssueDate>" + P_IssueDate.ToString("yyyy-MM-dd") + "</cbc:IssueDate>";
-            IssueTime = " <cbc:IssueTime>" + P_IssueDate.ToString("HH:mm:ss") + "</cbc:IssueTime>";
+            IssueDate = " <cbc:IssueDate>" + P_IssueDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "</cbc:IssueDate>";
+            IssueTime = " <cbc:IssueTime>" + P_IssueDate.ToString("HH:mm:ss", CultureInfo.InvariantCulture) + "</cbc:IssueTime>";
             // Key 3 holds only the opening tag and its attributes. The closing tag is written
             // here, so the settings value must not contain one.
             InvoiceTypeCode = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "3").Trim() + P_InvoiceTypeCode.Trim() + "</cbc:InvoiceTypeCode>";
@@ -319,7 +321,7 @@ namespace WindowsFormsApp1
                 cbcRoundingAmountcurrencyIDSAR = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "186").Trim() + Convert.ToString(xvv.Total_Amount_WithTax) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "187").Trim();
                 cacTaxTotalNEWD = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "188").Trim();
                 cacItem = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "189").Trim();
-                cbcName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "190").Trim() + Convert.ToString(xvv.Item_name) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "191").Trim();
+                cbcName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "190").Trim() + SecurityElement.Escape(Convert.ToString(xvv.Item_name)) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "191").Trim();
                 cacClassifiedTaxCategory = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "192").Trim();
                 // The line's tax category reuses the invoice-level tax type. This one is not
                 // trimmed, unlike the other places it is used.
@@ -533,7 +535,7 @@ namespace WindowsFormsApp1
         /// end on every call. Matching is case-insensitive and needs the exact identifier followed
         /// by "=", so asking for "1" never matches a line starting "10=". When several lines match,
         /// the last one wins. A missing key gives an empty string. A read failure shows a message
-        /// box and returns null.
+        /// box and is thrown on to the caller.
         /// </summary>
         public static string GetSettingItem(string File, string Identifier)
         {
@@ -565,7 +567,7 @@ namespace WindowsFormsApp1
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Critical", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                result = null;
+                throw;
             }
             return result;
         }
@@ -623,9 +625,8 @@ namespace WindowsFormsApp1
         /// <summary>
         /// Signs the saved XML at Patchuser with the certificate and key. It then asks for a path
         /// to save the signed copy, and points Patchuser at that copy. Afterwards it fills P_HASH,
-        /// P_TextQR and P_imgQR from the signed file. It returns false only when the certificate or
-        /// key is blank or the save dialog is cancelled. Every other path returns true, including a
-        /// short signing result, which only shows a message.
+        /// P_TextQR and P_imgQR from the signed file. It returns false when the certificate or key
+        /// is blank, when signing fails (after a message) or when the save dialog is cancelled.
         /// </summary>
         public bool Signing_E_Invoice()
         {
@@ -640,8 +641,8 @@ namespace WindowsFormsApp1
             else
             {
                 P_SignDocument = Signing.SignDocument(Patchuser.Trim(), certificateContent.Trim(), privateKey.Trim()).ResultedValue;
-                // A result of 10 characters or fewer is treated as a failed signature.
-                if (P_SignDocument.Length > 10)
+                // A result of 10 characters or fewer, or none, is treated as a failed signature.
+                if (Convert.ToString(P_SignDocument).Length > 10)
                 {
                     string xmlinv = P_SignDocument.Trim();
                     SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -677,6 +678,7 @@ namespace WindowsFormsApp1
                     // Signing runs a second time here only to get its error message for the
                     // caption.
                     MessageBox.Show("XML Page Error Fatora empty  ! ", "Critical " + Signing.SignDocument(this.Patchuser.Trim(), certificateContent.Trim(), privateKey.Trim()).ErrorMessage, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return false;
                 }
 
                 return true;
