@@ -90,7 +90,7 @@ namespace RalteRex
                     Crn = Convert.ToString(dt.Rows[0]["Crn"]);
                     BuildingNumber = Convert.ToString(dt.Rows[0]["BuildingNumber"]);
                     // Convert.ToInt32 throws on a DBNull value, which aborts the rest of the load
-                    // through the outer catch; fields set before it keep new values, later ones
+                    // and reaches the caller; fields set before it keep new values, later ones
                     // keep old.
                     Cop_ID_App = Convert.ToInt32(dt.Rows[0]["Cop_ID_App"]);
                     // Own try so a null or non-boolean value falls back to false instead of
@@ -147,6 +147,7 @@ namespace RalteRex
             }
             catch (Exception ex)
             {
+                throw;
             }
 
         }

@@ -216,7 +216,7 @@ namespace RalteRex
             adapter = new SqlDataAdapter(sql, con);
             DataTable dt = new DataTable();
             // Closed first so Open does not throw on a connection that is already open; the
-            // connection is left closed on success.
+            // connection is left closed.
             if (con.State == ConnectionState.Open) con.Close();
             try
             {
@@ -228,6 +228,8 @@ namespace RalteRex
             }
             catch (Exception ex)
             {
+                con.Close();
+                adapter.Dispose();
                 return dt;
 
             }
@@ -254,6 +256,8 @@ namespace RalteRex
             }
             catch (Exception)
             {
+                con.Close();
+                adapter.Dispose();
                 return dt;
             }
         }
@@ -358,7 +362,7 @@ namespace RalteRex
 
             if (All == false)
             {
-                Is_User = Is_User + " and T_GDHEAD.gdGDate >= '" + DateTime.Now.ToString("yyyy/MM/dd") + "'   and T_GDHEAD.gdGDate <= '" + DateTime.Now.ToString("yyyy/MM/dd") + "' ";
+                Is_User = Is_User + " and T_GDHEAD.gdGDate >= '" + DateTime.Now.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture) + "'   and T_GDHEAD.gdGDate <= '" + DateTime.Now.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture) + "' ";
 
             }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -88,6 +89,19 @@ namespace RalteRex.Tests
             Assert.Equal(30, Local_Cls_Functions.Get_Acc_Balance("1033"));
             Assert.Equal(10, Local_Cls_Functions.Get_Acc_Balance("1033", 5));
             Assert.Equal(0, Local_Cls_Functions.Get_Acc_Balance("no-such-account", 0, true));
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("ar-SA"); // Hijri calendar
+            try { Assert.Equal(30, Local_Cls_Functions.Get_Acc_Balance("1033")); }
+            finally { CultureInfo.CurrentCulture = culture; }
+        }
+
+        [Fact]
+        public void R14_a_company_row_that_cannot_be_read_and_a_failed_command_reach_the_caller()
+        {
+            Company();
+            Sql("update T_Company set OTP = null");
+            Assert.Throws<InvalidCastException>(() => Cls_T_Company.Fill_Comp());
+            Assert.ThrowsAny<SqlException>(() => new Cls_DBCon().OprationDB("insert into T_Items (Itm_No) values ('I1')"));
         }
 
         [Fact]
@@ -152,6 +166,8 @@ namespace RalteRex.Tests
             Assert.True(c.Remov_PK_intty(con));
             Assert.Contains(c.dt_PK_intty.Rows.Cast<System.Data.DataRow>(), r => (string)r["TABLE_NAME"] == "T_AccDef" && (string)r["COLUMN_NAME"] == "AccDef_No");
             Assert.True(c.ADD_PK_intty(con));
+            con.Close();
+            Assert.False(c.Remov_PK_intty(con)); // the switches fail on a closed connection
         }
 
         [Theory]

@@ -21,14 +21,22 @@ namespace RalteRex.Tests
         const string TrackedUnits = "Branch_no = 5 and Unit_ID in (select Id_PK_1 from Barnsh_Melrono_TAble where Table_Name = 'T_Unit' and Branch_No = 5)";
         readonly Cloud_SqlServer cloud = new Cloud_SqlServer();
         readonly SqlConnection local = new SqlConnection(SharedSV.BranchCS);
+        readonly SqlConnection unreachable = new SqlConnection(SharedSV.BranchCS.Replace("MINEMEX_default_1", "MINEMEX_missing") + ";Connect Timeout=1");
+        static readonly Local_Main_SqlServer main = new Local_Main_SqlServer();
+        static readonly DataTable tables;
 
         static BranchSyncTests()
         {
-            // the key and identity maps, filled once from the branch database as the program does
+            // the key and identity maps, filled once from the branch database as the program does;
+            // T_CATEGORY is a shared table, with no branch column on either side
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
-            var main = new Local_Main_SqlServer();
+            const string category = "create table if not exists T_CATEGORY (CAT_ID int not null primary key, Arb_Des nvarchar(100) null)";
+            Sql(category);
+            var cloud = new Cloud_SqlServer();
+            cloud.ConnectionSqlServer();
+            cloud.dbExcutNunQury(category);
             main.ConnectionSqlServer();
-            DataTable tables = main.Fill_DataTable("select TABLE_NAME from INFORMATION_SCHEMA.TABLES");
+            tables = main.Fill_DataTable("select TABLE_NAME from INFORMATION_SCHEMA.TABLES");
             Melrono_Tabuls.Get_PK_Col(main);
             Melrono_Tabuls.Get_Idntty_Col(tables, main);
             Client_Melrono_Tabuls.Get_PK_Col(main);
@@ -93,6 +101,44 @@ namespace RalteRex.Tests
         }
 
         [Fact]
+        public void R16_a_pull_condition_may_begin_with_and_and_an_unreachable_branch_leaves_the_cloud_as_it_was()
+        {
+            var tabuls = new Melrono_Tabuls();
+            Assert.True(tabuls.Melrono_Type_Set(local, cloud.con, "T_Unit", "", "5", Melrono_Type.Set, op_Type.ALL));
+            // the branch database cannot be reached: the push fails before it clears the cloud
+            Assert.ThrowsAny<SqlException>(() => tabuls.Melrono_Type_Set(unreachable, cloud.con, "T_Unit", "", "5", Melrono_Type.Set, op_Type.ALL));
+            Assert.Equal("1,bag,6; 1,piece,5; 2,box,5; 3,crate,5", Cloud("select * from T_Unit"));
+
+            Sql("delete from T_Unit");
+            Assert.True(tabuls.Melrono_Type_Get(cloud.con, local, "T_Unit", "and " + TrackedUnits, "5", Melrono_Type.Get, op_Type.Add, is_branch: false));
+            Assert.Equal("1,piece; 2,box; 3,crate", Local("select * from T_Unit"));
+
+            // no branch number in the registry: no rows
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\CYNODOR\ZalnoZo", false);
+            Assert.Empty(new Cls_MelronoFrmoBranch().Get_Info_Melrono().Rows);
+        }
+
+        [Fact]
+        public void R16_a_table_without_a_branch_column_is_pushed_by_its_key()
+        {
+            cloud.dbExcutNunQury("delete from T_CATEGORY; delete from Barnsh_Melrono_TAble where Table_Name = 'T_CATEGORY'; insert into T_CATEGORY values (1, 'tools'), (2, 'paint')");
+            Sql("delete from T_CATEGORY");
+            Sql("insert into T_CATEGORY values (1, 'tools'), (2, 'garden'), (3, 'wood')");
+            Assert.True(new Melrono_Tabuls().Melrono_Type_Set(local, cloud.con, "T_CATEGORY", "CAT_ID > 1", "5", Melrono_Type.Set, op_Type.Edt, is_branch: false));
+            Assert.Equal("1,tools; 2,garden; 3,wood", Cloud("select * from T_CATEGORY"));
+
+            // the client's push with no branch number
+            Sql("update T_CATEGORY set Arb_Des = 'timber' where CAT_ID = 3");
+            Sql("delete from T_Triger_pk1 where Table_name = 'T_CATEGORY'");
+            Sql("insert into T_Triger_pk1 (Table_name, id_pk1, Op_Type) values ('T_CATEGORY', '3', 'Edt')");
+            Assert.True(new Client_Melrono_Tabuls().Melrono_Type_Set(local, cloud.con, "T_CATEGORY",
+                "CAT_ID in (select id_pk1 from T_Triger_pk1 where Table_name = 'T_CATEGORY')", "", Melrono_Type.Set, op_Type.Edt));
+            Assert.Equal("1,tools; 2,garden; 3,timber", Cloud("select * from T_CATEGORY"));
+            Assert.Equal("T_CATEGORY,3,,Edt", Cloud("select * from Barnsh_Melrono_TAble where Table_Name = 'T_CATEGORY' and Branch_No is null"));
+            Assert.Equal("", Local("select * from T_Triger_pk1 where Table_name = 'T_CATEGORY'"));
+        }
+
+        [Fact]
         public void R16_client_push_sends_the_triggered_rows_tracks_them_and_clears_their_triggers()
         {
             Assert.Equal("Itm_No", Client_Melrono_Tabuls.ht_PK["T_Items"]);
@@ -119,6 +165,22 @@ namespace RalteRex.Tests
             cloud.dbExcutNunQury("update T_Items set Vat_Types_Symbol = 'O' where Itm_No = 'S-2'");
             Assert.True(client.Melrono_Type_Get(cloud.con, local, "T_Items", "Branch_no = 5", "", Melrono_Type.Get, op_Type.Edt, "Itm_No"));
             Assert.Equal("S-1,S; S-2,O", Local("select * from T_Items where Itm_No like 'S-%'"));
+        }
+
+        [Fact]
+        public void R16_client_edit_pull_finds_rows_by_an_identity_key_and_an_unreachable_branch_is_reported()
+        {
+            cloud.dbExcutNunQury("insert into T_Unit values (1, 'one', 5), (2, 'two', 5)");
+            var client = new Client_Melrono_Tabuls();
+            Assert.True(client.Melrono_Type_Get(cloud.con, local, "T_Unit", "Branch_no = 5", "", Melrono_Type.Get, op_Type.Edt, "Unit_ID"));
+            Assert.Equal("1,one; 2,two; 3,crate", Local("select * from T_Unit"));
+
+            Assert.ThrowsAny<SqlException>(() => client.Melrono_Type_Set(unreachable, cloud.con, "T_Items", "", "5", Melrono_Type.Set, op_Type.Add));
+
+            // the maps read again
+            Assert.Empty(Ui.Answering(() => Client_Melrono_Tabuls.Get_PK_Col(main)));
+            Melrono_Tabuls.Get_Idntty_Col(tables, main);
+            Assert.Equal("Unit_ID", Client_Melrono_Tabuls.ht_PK["T_Unit"]);
         }
     }
 }

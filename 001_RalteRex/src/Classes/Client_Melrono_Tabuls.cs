@@ -116,7 +116,7 @@ namespace RalteRex.Classes
                     {
 
                         foreach (DataRow dr in dt_To.Rows) {
-                            sql = sql + "delete from " + Tbl_name + " where Branch_no=" + P_Branch_no + " and " + Convert.ToString(ht_PK[Tbl_name]) + "= '" + Convert.ToString(dr[Convert.ToString(ht_PK[Tbl_name])]).Replace("'", "''") + "';";
+                            sql = sql + "delete from " + Tbl_name + " where " + (P_Branch_no.Trim().Length > 0 ? "Branch_no=" + P_Branch_no + " and " : "") + Convert.ToString(ht_PK[Tbl_name]) + "= '" + Convert.ToString(dr[Convert.ToString(ht_PK[Tbl_name])]).Replace("'", "''") + "';";
                             cout_ro_feected++;
                         }
                         if (cout_ro_feected > 0) {
@@ -174,7 +174,7 @@ namespace RalteRex.Classes
                                     DataRow dr_if = dt_COM.NewRow();
                                     dr_if["Table_Name"] = Tbl_name;
                                     dr_if["Id_PK_1"] = dr[Convert.ToString(pra[0].ItemArray[0])];
-                                    dr_if["Branch_No"] = P_Branch_no;
+                                    dr_if["Branch_No"] = P_Branch_no.Trim().Length > 0 ? (object)P_Branch_no : DBNull.Value;
                                     dr_if["IS_ALL"] = op_Type1.ToString();
 
                                     dt_COM.Rows.Add(dr_if);
@@ -217,7 +217,7 @@ namespace RalteRex.Classes
                                     DataRow dr_if = dt_COM.NewRow();
                                     dr_if["Table_Name"] = Tbl_name;
                                     dr_if["Id_PK_1"] = dr[Convert.ToString(pra[0].ItemArray[0])];
-                                    dr_if["Branch_No"] = P_Branch_no;
+                                    dr_if["Branch_No"] = P_Branch_no.Trim().Length > 0 ? (object)P_Branch_no : DBNull.Value;
                                     dr_if["IS_ALL"] = op_Type1.ToString();
 
                                     dt_COM.Rows.Add(dr_if);
@@ -227,6 +227,7 @@ namespace RalteRex.Classes
                             catch (Exception ex)
                             {
                                 SharedSV.DebLog.writeLog("SetData:", ex, true);
+                                throw;
                             }
 
                         }
@@ -368,6 +369,7 @@ namespace RalteRex.Classes
 
             foreach (DataRow dr in dt_From.Rows)
             {
+                cmd_Melrono.CommandText = P_sql_Itntty;
                 cmd_Melrono.Parameters.Clear();
                 foreach (DataRow dr_To in dt_CullName.Rows)
                 {
@@ -376,7 +378,7 @@ namespace RalteRex.Classes
                         if (op_Type1 == op_Type.Edt)
                         {
                             if (Convert.ToString(ht[Tbl_name]) == Convert.ToString(dr_To["COLUMN_NAME"])
-                                 && Convert.ToString(ht[Tbl_name]) != "InvHed_ID")
+                                 && Convert.ToString(ht[Tbl_name]) != "InvHed_ID" && Convert.ToString(ht[Tbl_name]) != pk_Tname)
                                 continue;
                         }
                         cmd_Melrono.Parameters.Add("@" + dr_To["COLUMN_NAME"], DataType(Convert.ToString(dr_To["DATA_TYPE"]))).Value = dr[Convert.ToString(dr_To["COLUMN_NAME"])];
@@ -431,6 +433,7 @@ namespace RalteRex.Classes
             {
 
                 SharedSV.DebLog.writeLog("SetData:", ex, true);
+                throw;
             }
             return DataTable;
         }
@@ -577,7 +580,8 @@ namespace RalteRex.Classes
                 foreach (DataRow dr in dt.Rows)
                 {
 
-                    ht_PK.Add(dr["TABLE_NAME"], dr["COLUMN_NAME"]);
+                    if (ht_PK.ContainsKey(dr["TABLE_NAME"]) == false)
+                        ht_PK.Add(dr["TABLE_NAME"], dr["COLUMN_NAME"]);
 
                 }
             }

@@ -11,9 +11,12 @@ namespace RalteRex.Classes
 
         public System.Data.DataTable Get_Info_Melrono() {
             Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\CYNODOR\\ZalnoZo", true);
-            object value1 = key.GetValue("vBranchNo");
+            object value1 = key?.GetValue("vBranchNo");
 
-            DBInfo_Melrono = Cloud.Fill_DataTable("select * from Barnsh_Melrono_TAble where branch_no="+value1?.ToString());
+            System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter("select * from Barnsh_Melrono_TAble where branch_no=@branch_no", Cloud.con);
+            da.SelectCommand.Parameters.AddWithValue("@branch_no", value1 ?? System.DBNull.Value);
+            DBInfo_Melrono = new System.Data.DataTable();
+            da.Fill(DBInfo_Melrono);
             return DBInfo_Melrono;
         
         }

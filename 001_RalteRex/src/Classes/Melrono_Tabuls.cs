@@ -134,7 +134,12 @@ namespace RalteRex.Classes
                 dt = Fill_DataTable($@"select *  from {Tbl_name} where 1=1 {P_Cond}", con_From);
 
 
-            int i = dbExcutNunQury($@"delete from {Tbl_name} where Branch_no=@p0", con_To, new object[] { P_Branch_no });
+            int i = 0;
+            if (is_branch)
+                i = dbExcutNunQury($@"delete from {Tbl_name} where Branch_no=@p0", con_To, new object[] { P_Branch_no });
+            else
+                foreach (DataRow dr in dt.Rows)
+                    i += dbExcutNunQury($@"delete from {Tbl_name} where {PK[0].ItemArray[0]}=@p0", con_To, new object[] { dr[Convert.ToString(PK[0].ItemArray[0])] });
 
 
             using (SqlBulkCopy sbc = new SqlBulkCopy(con_To))
@@ -146,6 +151,7 @@ namespace RalteRex.Classes
                 }
                 catch (Exception ex)
                 {
+                    throw;
                 }
             }
 
@@ -249,7 +255,7 @@ namespace RalteRex.Classes
                 string faeg = (P_Cond.Trim().Substring(0, 3));
                 string ORs = (P_Cond.Trim().Substring(0, 2));
 
-                if (faeg.ToLower() != "and" || ORs.ToLower() != "or")
+                if (faeg.ToLower() != "and" && ORs.ToLower() != "or")
                 {
                     P_Cond = " And  " + P_Cond;
                 }
@@ -288,6 +294,7 @@ namespace RalteRex.Classes
                     if (con_To.State == ConnectionState.Closed) con_To.Open();
                     foreach (DataRow ch in dt.Rows)
                     {
+                        scd.CommandText = P_sql_Itntty;
                         scd.Parameters.Clear();
                         foreach (DataRow dr in dt_CullName.Rows)
                         {
@@ -323,6 +330,7 @@ namespace RalteRex.Classes
                             }
                             catch (Exception err)
                             {
+                                throw;
                             }
 
                         }
@@ -470,7 +478,7 @@ namespace RalteRex.Classes
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
             return DataTable;
@@ -589,7 +597,7 @@ namespace RalteRex.Classes
                     DataTable data1 = local_Main.Fill_DataTable($@"select  COLUMNPROPERTY(object_id('{dr["TABLE_NAME"]}'), '{dr1["COLUMN_NAME"]}', 'IsIdentity') from information_schema.key_column_usage c ORDER BY   c.column_name");
                     if (Convert.ToInt32(data1.Rows[0].ItemArray[0]) >= 1)
                     {
-                        ht.Add(dr["TABLE_NAME"], dr1["COLUMN_NAME"]);
+                        ht[dr["TABLE_NAME"]] = dr1["COLUMN_NAME"];
                         break;
                     }
                 }

@@ -230,8 +230,8 @@ namespace RalteRex.DbClasses.New_Classes
             return DataTable;
         }
         /// <summary>
-        /// The connection must already be open; errors and a null connection both return 0 rows
-        /// affected.
+        /// The connection must already be open; errors reach the caller, and a null connection
+        /// returns 0 rows affected.
         /// </summary>
         public int dbExcutNunQury(String sql, SqlConnection db_con, SqlTransaction tr = null)
         {
@@ -254,7 +254,7 @@ namespace RalteRex.DbClasses.New_Classes
             }
             catch (Exception )
             {
-                x = 0;
+                throw;
             }
             return x;
         }
@@ -276,8 +276,8 @@ namespace RalteRex.DbClasses.New_Classes
                     foreach (DataRow dr in dt_PK_intty.Rows)
                     {
                         // SQL Server allows IDENTITY_INSERT ON for one table per session at a
-                        // time, and tables without an identity column fail; both errors are
-                        // swallowed, so true is returned regardless.
+                        // time, and tables without an identity column fail; the first such error
+                        // ends the loop and false is returned.
                         sql = @"SET IDENTITY_INSERT[dbo].[" + dr["TABLE_NAME"]?.ToString() + @"] ON
      ";
                         this.dbExcutNunQury(sql, con, null);
@@ -290,6 +290,8 @@ namespace RalteRex.DbClasses.New_Classes
                     // times.
                     sql = @"select a.TABLE_NAME,a.COLUMN_NAME,a.CONSTRAINT_NAME from INFORMATION_SCHEMA.KEY_COLUMN_USAGE a ";
                     dt_PK_intty = this.Fill_DataTable(sql, con);
+                    // Fill_DataTable leaves the connection closed; the switches below need it open.
+                    con.Open();
                     foreach (DataRow dr in dt_PK_intty.Rows)
                     {
                         sql = @"SET IDENTITY_INSERT[dbo].[" + dr["TABLE_NAME"]?.ToString() + @"] ON

@@ -87,7 +87,7 @@ namespace RalteRex.DbClasses.New_Classes
             }
             catch (Exception )
             {
-                x = 0;
+                throw;
             }
             return x;
         }
