@@ -175,6 +175,7 @@ public class RsdIntegrationHelperTests
     [InlineData("01062811000001071727123110L7721S9")]
     [InlineData("01062811000001071727123110L77\u001d21S9")]
     [InlineData("010628110000010717271231" + "21S9\u001d10L77")]
+    [InlineData("\u001d010628110000010717271231\u001d10L77\u001d21S9")]
     public void QrReader_ReadsGs1Text_WithAndWithoutSeparators(string text)
     {
         var spec = QrReader.GetCodeSpec(text);

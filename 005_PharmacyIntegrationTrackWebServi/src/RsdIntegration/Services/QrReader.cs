@@ -82,10 +82,10 @@ namespace RsdIntegration.Services
             }
 
             //n2 pozitionon a 17-es van keresem a következő 2 sorban verziózó szeret
-            string sub = code.Length == n2 + 2 + 6 ? "" : code.Substring(n2 + 2 + 6, 2);
-            // A genuine 17 field must be followed, after its six digits, by 10 or 21, or end the
-            // code; otherwise search again past this match.
-            if (sub != "" && sub != "10" && sub != "21")
+            string sub = code.Substring(n2 + 2 + 6).TrimStart('\u001d');
+            // A genuine 17 field must be followed, after its six digits and any group separator,
+            // by 10 or 21, or end the code; otherwise search again past this match.
+            if (sub != "" && !sub.StartsWith("10") && !sub.StartsWith("21"))
             {
                 //if there was no number 10 or 21 probably invalid 17 was
                 startIndex = n2 + 2;
