@@ -22,9 +22,9 @@ namespace Framework.Data
         /// <summary>
         /// The argument is used directly as the connection string, not looked up in configuration.
         /// </summary>
-        public static IDatabase GetDatabase(string ConnectionName)
+        public static IDatabase GetDatabase(string ConnectionString)
         {
-            IDatabase Ibase = new SqlDb(ConnectionName);
+            IDatabase Ibase = new SqlDb(ConnectionString);
             return Ibase;
         }
         /// <summary>

@@ -37,16 +37,16 @@ namespace Framework.Data
         /// <summary>
         /// A null Value is sent as a database null of the given type, so it keeps its position.
         /// </summary>
-        public void AddParameter(string Name, DbType OleDbType, object Value)
+        public void AddParameter(string Name, DbType dbType, object Value)
         {
-            command.Parameters.AddWithValue(Name, Value ?? DBNull.Value).DbType = OleDbType;
+            command.Parameters.AddWithValue(Name, Value ?? DBNull.Value).DbType = dbType;
         }
 
         /// <summary>
         /// Adds nothing, so GetParameterValue for such a name fails when the collection is
         /// searched.
         /// </summary>
-        public void AddOutParameter(string Name, DbType OleDbType)
+        public void AddOutParameter(string Name, DbType dbType)
         {
         }
 

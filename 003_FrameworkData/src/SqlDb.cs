@@ -24,11 +24,11 @@ namespace Framework.Data
             command.Connection = connection;
         }
         
-        public SqlDb(string ConnectionName)
+        public SqlDb(string ConnectionString)
         {
             command = new SqlCommand();
             
-            connection = new SqlConnection(ConnectionName);
+            connection = new SqlConnection(ConnectionString);
             command.Connection = connection;
         }
         public SqlDb(string ConnectionName,string DbName)
@@ -53,24 +53,24 @@ namespace Framework.Data
 
         #region Param
 
-        public void AddParameter(string Name, DbType SqlDbType, object Value)
+        public void AddParameter(string Name, DbType dbType, object Value)
         {
             // Callers pass the name without "@". The prefix is added here, and GetParameterValue
             // adds it again to find the parameter. A null Value is sent as a database null of the
             // given type.
-            command.Parameters.AddWithValue("@"+Name, Value ?? DBNull.Value).DbType = SqlDbType;
+            command.Parameters.AddWithValue("@"+Name, Value ?? DBNull.Value).DbType = dbType;
         }
         public void ClearParameters()
         {            
             command.Parameters.Clear();
         }
        
-        public void AddOutParameter(string Name, DbType SqlDbType)
+        public void AddOutParameter(string Name, DbType dbType)
         {
             // The prefix rule matches AddParameter, so the value is read back with
             // GetParameterValue using the bare name. Size -1 lets a string or binary output take
             // any length.
-            command.Parameters.Add(new SqlParameter { ParameterName = "@" + Name, DbType = SqlDbType, Size = -1, Direction = ParameterDirection.Output });
+            command.Parameters.Add(new SqlParameter { ParameterName = "@" + Name, DbType = dbType, Size = -1, Direction = ParameterDirection.Output });
         }
         #endregion
 
