@@ -24,8 +24,7 @@ namespace Framework.Data
         /// </summary>
         public static IDatabase GetDatabase(string ConnectionString)
         {
-            IDatabase Ibase = new SqlDb(ConnectionString);
-            return Ibase;
+            return new SqlDb(ConnectionString);
         }
         /// <summary>
         /// Only the default instance's type picks the provider. ConnectionName and DbName are used
@@ -38,14 +37,12 @@ namespace Framework.Data
             string type = database.Type;
             if (type == "MSSQL")
             {
-                IDatabase IBase = new SqlDb(ConnectionName, DbName);
-                return IBase;
+                return new SqlDb(ConnectionName, DbName);
 
             }
             // Any type other than "MSSQL" gives the OLE DB provider, which reads the
             // "FrameworkOLEDB" entry.
-            IDatabase IBase1 = new OleDb();
-            return IBase1;
+            return new OleDb();
         }
         /// <summary>
         /// The instance only picks the provider. The connection string comes from the fixed
@@ -56,11 +53,9 @@ namespace Framework.Data
             string type = database.Type;
             if (type == "MSSQL")
             {
-                IDatabase IBase = new SqlDb();
-                return IBase;
+                return new SqlDb();
             }
-            IDatabase IBase1 = new OleDb();
-            return IBase1;
+            return new OleDb();
         }
 
     }

@@ -19,8 +19,7 @@ namespace Framework.Data
         {
             command = new SqlCommand();
             // This always reads the "FrameworkMSSQL" configuration entry.
-            string str =FrameworkSettings.Settings.Database.GetDatabase("FrameworkMSSQL").ConnectionString;
-            connection = new SqlConnection(str);
+            connection = new SqlConnection(FrameworkSettings.Settings.Database.GetDatabase("FrameworkMSSQL").ConnectionString);
             command.Connection = connection;
         }
         
