@@ -40,7 +40,7 @@ namespace Framework.Security.Library {
         }
 
         /// <summary>
-        /// Matching uses the role key as text, so any role with the same key counts as equal and is
+        /// Matching uses the role key, so any role with the same key counts as equal and is
         /// removed.
         /// </summary>
         public void Remove(Role role) {
