@@ -160,21 +160,16 @@ namespace Framework.Security
             Password = EncodeString(Password);
 
 
-            byte[] Berypt;
-            Berypt = System.Text.Encoding.Unicode.GetBytes(Password);
-
-            return Berypt;
+            return System.Text.Encoding.Unicode.GetBytes(Password);
         }
 
         public string Decrypt(byte[] EncryptedString)
         {
             string mm = "";
-            List<byte> list = new List<byte>();
-            bool stop = true;
             int index = 0;
             for (int i = EncryptedString.Length - 1; i > 0; i--)
             {
-                if (EncryptedString[i] != 0 && stop)
+                if (EncryptedString[i] != 0)
                 {
 
                     index = i + 2;
