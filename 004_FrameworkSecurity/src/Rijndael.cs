@@ -165,7 +165,7 @@ namespace Framework.Security
 
         public string Decrypt(byte[] EncryptedString)
         {
-            string mm = "";
+            string text = "";
             int index = 0;
             for (int i = EncryptedString.Length - 1; i > 0; i--)
             {
@@ -177,12 +177,12 @@ namespace Framework.Security
 
                 }
             }
-            mm = System.Text.Encoding.Unicode.GetString(EncryptedString, 0, index);
+            text = System.Text.Encoding.Unicode.GetString(EncryptedString, 0, index);
 
-            mm = DecodeString(mm);
-            mm = DecryptString(mm);
+            text = DecodeString(text);
+            text = DecryptString(text);
 
-            return mm;
+            return text;
         }
 
         #endregion
