@@ -160,21 +160,16 @@ namespace Framework.Security
             Password = EncodeString(Password);
 
 
-            byte[] Berypt;
-            Berypt = System.Text.Encoding.Unicode.GetBytes(Password);
-
-            return Berypt;
+            return System.Text.Encoding.Unicode.GetBytes(Password);
         }
 
         public string Decrypt(byte[] EncryptedString)
         {
-            string mm = "";
-            List<byte> list = new List<byte>();
-            bool stop = true;
+            string text = "";
             int index = 0;
             for (int i = EncryptedString.Length - 1; i > 0; i--)
             {
-                if (EncryptedString[i] != 0 && stop)
+                if (EncryptedString[i] != 0)
                 {
 
                     index = i + 2;
@@ -182,12 +177,12 @@ namespace Framework.Security
 
                 }
             }
-            mm = System.Text.Encoding.Unicode.GetString(EncryptedString, 0, index);
+            text = System.Text.Encoding.Unicode.GetString(EncryptedString, 0, index);
 
-            mm = DecodeString(mm);
-            mm = DecryptString(mm);
+            text = DecodeString(text);
+            text = DecryptString(text);
 
-            return mm;
+            return text;
         }
 
         #endregion
