@@ -10,7 +10,7 @@ using Xunit;
 
 namespace DBManager.Tests
 {
-    /// <summary>D1 to D6 against the SQL Server stand-in started by stubs/start.sh
+    /// <summary>DBManager's classes against the SQL Server stand-in started by stubs/start.sh
     /// (databases from 002_DBManager/db/002_DBManager.sql). One class, so the key jobs never overlap.</summary>
     public class SqlServerTests
     {
