@@ -25,8 +25,7 @@ namespace DBManager.melrono
         public int Is_Open_Server()
         {
             // Reads the flag row written by Open_Server or Close_Server.
-            int Is_Open = db_Cloud.Get_One_VAl("select Is_Open from melrono_T_Server");
-            return Is_Open;
+            return db_Cloud.Get_One_VAl("select Is_Open from melrono_T_Server");
 
         }
 
