@@ -40,12 +40,12 @@ namespace DBManager
                     if (!(item is string) && IsNumeric(item.ToString()))
 
                     {
-                        val = val + "," + (item != null ? item.ToString() : null);
+                        val = val + "," + item.ToString();
                     }
 
                     else
                     {
-                        val = val + "," + "'" + (item != null ? item.ToString().Replace("'", "''") : null) + "' ";
+                        val = val + "," + "'" + item.ToString().Replace("'", "''") + "' ";
                     }
 
                 }
@@ -122,7 +122,7 @@ namespace DBManager
             try
             {
 
-                string pingurl = string.Format("www.google.com");
+                string pingurl = "www.google.com";
 
                 Ping ping = new Ping();
                 PingReply reply = ping.Send(pingurl);
