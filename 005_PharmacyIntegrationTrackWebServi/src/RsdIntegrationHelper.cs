@@ -662,13 +662,11 @@ namespace PharmacyIntegrationTrack.WebServices
             httpClient.ClientCredentials.UserName.Password = Password;
             var response = (await httpClient.getCountryListAsync(new RsdIntegrationCountryList.countryListServiceRequest())).CountryListServiceResponse;
 
-            var countries = response.COUNTRYLIST.Select(r => new Models.Country
+            return response.COUNTRYLIST.Select(r => new Models.Country
             {
                 CountryCode = r.COUNTRYCODE,
                 CountryName = r.COUNTRYNAME
             }).ToList();
-
-            return countries;
         }
 
         /// <summary>
