@@ -1192,26 +1192,26 @@ namespace PharmacyIntegrationTrack.WebServices
         /// the dictionary indexer throws KeyNotFoundException, which no caller catches. An empty
         /// input list gives an empty array, so the service is then sent a request with no products.
         /// </summary>
-        private static Product[] getProducts(List<ProductModel> qrCodes)
+        private static Product[] getProducts(List<ProductModel> items)
         {
             List<Product> products = new List<Product>();
-            foreach (var qr_code in qrCodes)
+            foreach (var item in items)
             {
-                var isHasQr = !string.IsNullOrEmpty(qr_code.QrCode);
+                var isHasQr = !string.IsNullOrEmpty(item.QrCode);
                 var product = new Product();
                 // An empty dictionary is only a placeholder. It is never read when there is no QR
                 // code, because every field below checks isHasQr first.
-                var codeSpecs = isHasQr ? QrReader.GetCodeSpec(qr_code.QrCode) : new Dictionary<string, string>();
-                product.GTIN = isHasQr ? codeSpecs["01"] : qr_code.GTIN;
+                var codeSpecs = isHasQr ? QrReader.GetCodeSpec(item.QrCode) : new Dictionary<string, string>();
+                product.GTIN = isHasQr ? codeSpecs["01"] : item.GTIN;
                 // The expiry value inside the code is not in the form the service field uses, so
                 // it goes through QrReader.FormatXD instead of being copied as is.
-                product.XD = isHasQr ? QrReader.FormatXD(codeSpecs["17"]) : qr_code.XD;
-                product.BN = isHasQr ? codeSpecs["10"] : qr_code.BN;
-                product.SN = isHasQr ? codeSpecs["21"] : qr_code.SN;
+                product.XD = isHasQr ? QrReader.FormatXD(codeSpecs["17"]) : item.XD;
+                product.BN = isHasQr ? codeSpecs["10"] : item.BN;
+                product.SN = isHasQr ? codeSpecs["21"] : item.SN;
                 // The original QR text is kept on the product, even when it is null. The result
                 // mapping reads it back to show each service response line against the barcode the
                 // user scanned.
-                product.QrCode = qr_code.QrCode;
+                product.QrCode = item.QrCode;
                 products.Add(product);
             }
             return products.ToArray();
