@@ -9,7 +9,7 @@ using PharmacyIntegrationTrack.WebServices.Models;
 using RsdIntegration.Services;
 using Xunit;
 
-// Jobs P1-P6 through RsdIntegrationHelper against the stand-in stubs/RsdServices (started by stubs/start.sh).
+// RsdIntegrationHelper against the stand-in stubs/RsdServices (started by stubs/start.sh).
 public class RsdIntegrationHelperTests
 {
     const string Gtin = "06281100000107", Pharmacy = "6281100000014", Pharmacy2 = "6281100000021", Warehouse = "6281100000038", Insurer = "6281100000069";
