@@ -16,7 +16,7 @@ using static RalteRex.Tests.DbTestData;
 namespace RalteRex.Tests
 {
     /// <summary>
-    /// R9, R14, R15: the program's database side against the SQL Server stand-in.
+    /// The program's database side against the SQL Server stand-in.
     /// </summary>
     public class BranchDatabaseTests
     {
@@ -42,7 +42,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R14_company_invoice_data_version_and_settings_come_from_the_database()
+        public void Company_invoice_data_version_and_settings_come_from_the_database()
         {
             Company();
             Cls_T_Company.Fill_Comp();
@@ -76,7 +76,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R14_balance_sums_unlocked_lines_each_rounded_by_user_and_day()
+        public void Balance_sums_unlocked_lines_each_rounded_by_user_and_day()
         {
             Sql("delete from T_GDDET where AccNo = '1033'");
             string today = DateTime.Now.ToString("yyyy/MM/dd");
@@ -96,7 +96,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R14_a_company_row_that_cannot_be_read_and_a_failed_command_reach_the_caller()
+        public void A_company_row_that_cannot_be_read_and_a_failed_command_reach_the_caller()
         {
             Company();
             Sql("update T_Company set OTP = null");
@@ -113,7 +113,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R14_search_box_fills_the_picked_account()
+        public void Search_box_fills_the_picked_account()
         {
             Company();
             SharedSV.SSSTyp = 0;
@@ -142,7 +142,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R15_customers_are_numbered_stored_and_found_by_name()
+        public void Customers_are_numbered_stored_and_found_by_name()
         {
             Sql("delete from T_AccDef where ParAcc = '1022'");
             int next = Convert.ToInt32(Sql("select coalesce(max(AccDef_ID), 0) + 1 from T_AccDef"));
@@ -173,7 +173,7 @@ namespace RalteRex.Tests
         [Theory]
         [InlineData(1, "Inv/T9001.xml", "388")]
         [InlineData(3, "Inv_r/T9003_r.xml", "381")]
-        public void R9_invoice_from_the_database_is_built_saved_signed_and_reported(int invTyp, string file, string typeCode)
+        public void Invoice_from_the_database_is_built_saved_signed_and_reported(int invTyp, string file, string typeCode)
         {
             Company();
             string invNo = "T900" + invTyp;
@@ -228,7 +228,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R9_a_midpoint_line_discount_has_one_allowance_amount_throughout()
+        public void A_midpoint_line_discount_has_one_allowance_amount_throughout()
         {
             Company();
             Cls_T_Company.Fill_Comp();
@@ -254,7 +254,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R9_an_unhandled_invoice_type_is_neither_saved_nor_cleared()
+        public void An_unhandled_invoice_type_is_neither_saved_nor_cleared()
         {
             Company();
             int id = Invoice("T9002", 2, "1022100", 115, 100, 15, new object[] { "I1", "Item one", 1, 100, 115, 15 });

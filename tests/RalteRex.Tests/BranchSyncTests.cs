@@ -13,7 +13,7 @@ using static RalteRex.Tests.DbTestData;
 namespace RalteRex.Tests
 {
     /// <summary>
-    /// R16: the branch sync between the branch database (MINEMEX_default_1) and the cloud
+    /// The branch sync between the branch database (MINEMEX_default_1) and the cloud
     /// (MINEMEX_Cloud, WebSqlPath.xml) for branch 5, through the SQL Server stand-in.
     /// </summary>
     public class BranchSyncTests
@@ -68,7 +68,7 @@ namespace RalteRex.Tests
         string Cloud(string sql) => Rows(cloud.Fill_DataTable(sql));
 
         [Fact]
-        public void R16_push_sends_the_branch_rows_with_tracking_and_pull_replaces_the_table_and_cleans_the_cloud()
+        public void Push_sends_the_branch_rows_with_tracking_and_pull_replaces_the_table_and_cleans_the_cloud()
         {
             Assert.Equal("Unit_ID", Melrono_Tabuls.ht_PK["T_Unit"]);
             Assert.Equal("Unit_ID", Melrono_Tabuls.ht["T_Unit"]);
@@ -88,7 +88,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R16_an_edit_pushed_and_pulled_replaces_the_row_by_its_identity()
+        public void An_edit_pushed_and_pulled_replaces_the_row_by_its_identity()
         {
             var tabuls = new Melrono_Tabuls();
             Assert.True(tabuls.Melrono_Type_Set(local, cloud.con, "T_Unit", "Unit_ID = 2", "5", Melrono_Type.Set, op_Type.Edt));
@@ -101,7 +101,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R16_a_pull_condition_may_begin_with_and_and_an_unreachable_branch_leaves_the_cloud_as_it_was()
+        public void A_pull_condition_may_begin_with_and_and_an_unreachable_branch_leaves_the_cloud_as_it_was()
         {
             var tabuls = new Melrono_Tabuls();
             Assert.True(tabuls.Melrono_Type_Set(local, cloud.con, "T_Unit", "", "5", Melrono_Type.Set, op_Type.ALL));
@@ -119,7 +119,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R16_a_table_without_a_branch_column_is_pushed_by_its_key()
+        public void A_table_without_a_branch_column_is_pushed_by_its_key()
         {
             cloud.dbExcutNunQury("delete from T_CATEGORY; delete from Barnsh_Melrono_TAble where Table_Name = 'T_CATEGORY'; insert into T_CATEGORY values (1, 'tools'), (2, 'paint')");
             Sql("delete from T_CATEGORY");
@@ -139,7 +139,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R16_client_push_sends_the_triggered_rows_tracks_them_and_clears_their_triggers()
+        public void Client_push_sends_the_triggered_rows_tracks_them_and_clears_their_triggers()
         {
             Assert.Equal("Itm_No", Client_Melrono_Tabuls.ht_PK["T_Items"]);
             Assert.Equal("InvHed_ID", Client_Melrono_Tabuls.ht["T_INVHED"]);
@@ -155,7 +155,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R16_client_pull_adds_the_branch_rows_then_an_edit_updates_them_by_key()
+        public void Client_pull_adds_the_branch_rows_then_an_edit_updates_them_by_key()
         {
             cloud.dbExcutNunQury("insert into T_Items values ('S-1', 'S', 5), ('S-2', 'Z', 5), ('S-3', 'E', 6)");
             var client = new Client_Melrono_Tabuls();
@@ -168,7 +168,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R16_client_edit_pull_finds_rows_by_an_identity_key_and_an_unreachable_branch_is_reported()
+        public void Client_edit_pull_finds_rows_by_an_identity_key_and_an_unreachable_branch_is_reported()
         {
             cloud.dbExcutNunQury("insert into T_Unit values (1, 'one', 5), (2, 'two', 5)");
             var client = new Client_Melrono_Tabuls();

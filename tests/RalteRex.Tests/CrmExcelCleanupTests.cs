@@ -13,12 +13,12 @@ using static RalteRex.Tests.DbTestData;
 namespace RalteRex.Tests
 {
     /// <summary>
-    /// R11 Excel export, R12 folder clean-up, R13 the CRM client against stubs/Crm and the SQL Server stand-in.
+    /// Excel export, folder clean-up and the CRM client against stubs/Crm and the SQL Server stand-in.
     /// </summary>
     public class CrmExcelCleanupTests
     {
         [Fact]
-        public void R11_ExportExcel_writes_the_table_to_the_file_the_dialog_names()
+        public void ExportExcel_writes_the_table_to_the_file_the_dialog_names()
         {
             var table = new DataTable();
             table.Columns.Add("Item");
@@ -39,7 +39,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public async Task R12_CleanUpFilesAsync_keeps_the_newest_file_of_each_month()
+        public async Task CleanUpFilesAsync_keeps_the_newest_file_of_each_month()
         {
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "r12-" + Guid.NewGuid().ToString("N"))).FullName;
             var made = new Dictionary<string, DateTime>
@@ -62,7 +62,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public async Task R13_ApiClient_adds_gets_and_updates_the_customer_and_keeps_its_id()
+        public async Task ApiClient_adds_gets_and_updates_the_customer_and_keeps_its_id()
         {
             Sql("delete from T_Company");
             Sql("insert into T_Company (Cop_ID, CopNam, Tax_no, Crn, Adder, Symbl, Eamil, Mobl, Tel1, Cop_ID_App, Is_Tax2_Actev, Type_Conection, OTP) " +
