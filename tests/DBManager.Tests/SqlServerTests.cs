@@ -30,7 +30,7 @@ namespace DBManager.Tests
 
         static string Columns(DataTable dt) => string.Join(" ", dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
 
-        /// <summary>A list shaped like Cls_Constanrt_Setting's: string columns A, B, C...</summary>
+        /// <summary>A list shaped like Cls_Constraint_Setting's: string columns A, B, C...</summary>
         static DataTable List(params string[] rows)
         {
             var dt = new DataTable();

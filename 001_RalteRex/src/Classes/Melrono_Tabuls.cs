@@ -668,9 +668,9 @@ namespace RalteRex.Classes
             OleDB_Adap.Dispose();
 
 
-            Cls_Constanrt_Setting.dt_PK_CONSTRAINT_Temp = new DataTable();
+            Cls_Constraint_Setting.dt_PK_CONSTRAINT_Temp = new DataTable();
 
-            Cls_Constanrt_Setting.dt_PK_CONSTRAINT_Temp = ChildTables_DS.Tables["[Sheet1$]"];
+            Cls_Constraint_Setting.dt_PK_CONSTRAINT_Temp = ChildTables_DS.Tables["[Sheet1$]"];
 
             ChildTables_DS = new DataSet();
             path_Z = Application.StartupPath + "\\Templet_Exil\\FK.xlsx";
@@ -687,9 +687,9 @@ namespace RalteRex.Classes
             OleDB_Adap.Dispose();
 
 
-            Cls_Constanrt_Setting.dt_FK_CONSTRAINT_Temp = new DataTable();
+            Cls_Constraint_Setting.dt_FK_CONSTRAINT_Temp = new DataTable();
 
-            Cls_Constanrt_Setting.dt_FK_CONSTRAINT_Temp = ChildTables_DS.Tables["[Sheet1$]"];
+            Cls_Constraint_Setting.dt_FK_CONSTRAINT_Temp = ChildTables_DS.Tables["[Sheet1$]"];
         }
 
 

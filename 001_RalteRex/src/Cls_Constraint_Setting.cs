@@ -9,7 +9,7 @@ namespace RalteRex
     /// list. Every value is a plain string naming a table, a column or a constraint. Nothing here
     /// connects to a database, so both lists describe the expected schema, not the live one.
     /// </summary>
-    internal class Cls_Constanrt_Setting
+    internal class Cls_Constraint_Setting
     {
         /// <summary>
         /// Primary-key list: A is the table, B is its single key column and C is the constraint
