@@ -45,7 +45,7 @@ namespace RalteRex
 
         public static string SellerName;
         public static string VatNo;
-        public static DateTime Timespan;
+        public static DateTime Timestamp;
 
         public static string TotalInvoice;
         public static string TotalTaxAmount;
@@ -195,7 +195,7 @@ namespace RalteRex
             Inv_Data = Fill_DataTabl(sql, con, new SqlParameter("@InvHed_ID", (object)inv_id ?? DBNull.Value));
             SellerName = Comp_Nmae;
             VatNo = Convert.ToString(Inv_Data.Rows[0][0]);
-            Timespan = Convert.ToDateTime(Inv_Data.Rows[0][1]);
+            Timestamp = Convert.ToDateTime(Inv_Data.Rows[0][1]);
             TotalInvoice = Convert.ToString(Inv_Data.Rows[0][2]);
             TotalTaxAmount = Convert.ToString(Inv_Data.Rows[0][3]);
 

@@ -56,7 +56,7 @@ namespace RalteRex.Tests
             SqlConnection con = new SqlConnection(SharedSV.BranchCS);
             Assert.True(Local_Cls_Functions.Get_datainv(id.ToString(), "Test Company", con));
             Assert.Equal("311111111111113", Local_Cls_Functions.VatNo);
-            Assert.Equal(new DateTime(2024, 3, 5, 13, 45, 10), Local_Cls_Functions.Timespan);
+            Assert.Equal(new DateTime(2024, 3, 5, 13, 45, 10), Local_Cls_Functions.Timestamp);
             Assert.Equal("100", Local_Cls_Functions.TotalInvoice);
             Assert.Equal("0", Local_Cls_Functions.TotalTaxAmount);
             Sql("update T_INVHED set IsTaxLines = 1 where InvHed_ID = @p0", id);
