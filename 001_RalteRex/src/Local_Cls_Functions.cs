@@ -81,7 +81,7 @@ namespace RalteRex
         /// </summary>
         public static double RoundToDoubleplaces(double number, int Rate)
         {
-            return Convert.ToDouble (Math.Round(number, Rate, MidpointRounding.AwayFromZero));
+            return Math.Round(number, Rate, MidpointRounding.AwayFromZero);
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace RalteRex
                 {
                     T_AccDef Acc = db.StockAccDefs(Int32.Parse(SFormSearch.Serach_No));
                     Bpx_No = Acc.AccDef_No;
-                    if (SharedSV.CurrentLang.ToString() == "0" || SharedSV.CurrentLang.ToString() == string.Empty)
+                    if (SharedSV.CurrentLang == "0" || SharedSV.CurrentLang == string.Empty)
                     {
                         Bpx_Name = Acc.Arb_Des;
 

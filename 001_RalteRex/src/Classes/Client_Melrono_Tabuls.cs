@@ -72,11 +72,11 @@ namespace RalteRex.Classes
                     Cul_Name += ",Branch_no" ;
                     Cul_Value += ",@Branch_no" ;
                 }
-                if (Convert.ToString(Cul_Name).Length > 0)
+                if (Cul_Name.Length > 0)
                 {
                     Cul_Name = Cul_Name.Substring(1);
                 }
-                if (Convert.ToString(Cul_Value).Length > 0)
+                if (Cul_Value.Length > 0)
                 {
                     Cul_Value = Cul_Value.Substring(1);
                 }
@@ -309,7 +309,7 @@ namespace RalteRex.Classes
                 {
                     Cul_Name += ",Branch_no=@Branch_no";
                 }
-                if (Convert.ToString(Cul_Name).Length > 0)
+                if (Cul_Name.Length > 0)
                 {
                     Cul_Name = Cul_Name.Substring(1);
                     Cul_Name = Cul_Name + " where " + pk_Tname + "=@" + pk_Tname;
@@ -327,11 +327,11 @@ namespace RalteRex.Classes
                     Cul_Name += ",Branch_no";
                     Cul_Value += ",@Branch_no";
                 }
-                if (Convert.ToString(Cul_Name).Length > 0)
+                if (Cul_Name.Length > 0)
                 {
                     Cul_Name = Cul_Name.Substring(1);
                 }
-                if (Convert.ToString(Cul_Value).Length > 0)
+                if (Cul_Value.Length > 0)
                 {
                     Cul_Value = Cul_Value.Substring(1);
                 }

@@ -113,11 +113,11 @@ namespace RalteRex.Classes
                 Cul_Value += ",@Branch_no";
             }
 
-            if (Convert.ToString(Cul_Name).Length > 0)
+            if (Cul_Name.Length > 0)
             {
                 Cul_Name = Cul_Name.Substring(1);
             }
-            if (Convert.ToString(Cul_Value).Length > 0)
+            if (Cul_Value.Length > 0)
             {
                 Cul_Value = Cul_Value.Substring(1);
             }
@@ -240,11 +240,11 @@ namespace RalteRex.Classes
                 Cul_Value += ",@Branch_no";
             }
 
-            if (Convert.ToString(Cul_Name).Length > 0)
+            if (Cul_Name.Length > 0)
             {
                 Cul_Name = Cul_Name.Substring(1);
             }
-            if (Convert.ToString(Cul_Value).Length > 0)
+            if (Cul_Value.Length > 0)
             {
                 Cul_Value = Cul_Value.Substring(1);
             }

@@ -183,7 +183,7 @@ namespace RalteRex.DbClasses.New_Classes
 
                     // ExecuteQuery passes the name as a SQL parameter, and First throws when no
                     // row matches, which the catch turns into "".
-                    _Cust_no = Convert.ToString(db.ExecuteQuery<string>("select t.AccDef_no from T_AccDef t where t.Arb_Des = {0}", Cust_Name).First());
+                    _Cust_no = db.ExecuteQuery<string>("select t.AccDef_no from T_AccDef t where t.Arb_Des = {0}", Cust_Name).First();
                 }
                 catch
                 {
