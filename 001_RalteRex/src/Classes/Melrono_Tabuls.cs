@@ -21,12 +21,6 @@ namespace RalteRex.Classes
         public DataTable dt_CullName;
         public static SqlDataAdapter da1;
         private User_DataDataContext dbInstance;
-        /// <summary>
-        /// Shared across the whole process through a static field; Hashtable allows concurrent
-        /// reads but needs external locking for writes.
-        /// </summary>
-        public static System.Collections.Hashtable ht = new System.Collections.Hashtable();
-        public static System.Collections.Hashtable ht_PK = new System.Collections.Hashtable();
         string sql = "";
         string Cul_Name = "";
         string Cul_NameWithoutBranch = "";
