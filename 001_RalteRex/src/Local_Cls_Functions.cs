@@ -119,7 +119,6 @@ namespace RalteRex
             // The dictionary is static and Add throws on an existing key, so it must be emptied
             // before refilling.
             columns_Names_visible.Clear();
-            columns_Names_visible.Clear();
             columns_Names_visible.Add("AccDef_No", new Local_Cls_Functions.ColumnDictinary("الرقم ", " No", true, string.Empty));
             columns_Names_visible.Add("Arb_Des", new Local_Cls_Functions.ColumnDictinary("الاسم عربي", "Arabic Name", true, string.Empty));
             columns_Names_visible.Add("Eng_Des", new Local_Cls_Functions.ColumnDictinary("الاسم الانجليزي", "English Name", true, string.Empty));
