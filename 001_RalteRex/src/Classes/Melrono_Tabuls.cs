@@ -246,10 +246,10 @@ namespace RalteRex.Classes
 
             if (P_Cond.Length > 0)
             {
-                string faeg = (P_Cond.Trim().Substring(0, 3));
+                string ANDs = (P_Cond.Trim().Substring(0, 3));
                 string ORs = (P_Cond.Trim().Substring(0, 2));
 
-                if (faeg.ToLower() != "and" && ORs.ToLower() != "or")
+                if (ANDs.ToLower() != "and" && ORs.ToLower() != "or")
                 {
                     P_Cond = " And  " + P_Cond;
                 }
