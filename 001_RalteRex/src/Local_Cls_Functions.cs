@@ -45,7 +45,7 @@ namespace RalteRex
 
         public static string SellerName;
         public static string VatNo;
-        public static DateTime Timespan;
+        public static DateTime Timestamp;
 
         public static string TotalInvoice;
         public static string TotalTaxAmount;
@@ -81,7 +81,7 @@ namespace RalteRex
         /// </summary>
         public static double RoundToDoubleplaces(double number, int Rate)
         {
-            return Convert.ToDouble (Math.Round(number, Rate, MidpointRounding.AwayFromZero));
+            return Math.Round(number, Rate, MidpointRounding.AwayFromZero);
         }
 
         /// <summary>
@@ -118,7 +118,6 @@ namespace RalteRex
         {
             // The dictionary is static and Add throws on an existing key, so it must be emptied
             // before refilling.
-            columns_Names_visible.Clear();
             columns_Names_visible.Clear();
             columns_Names_visible.Add("AccDef_No", new Local_Cls_Functions.ColumnDictinary("الرقم ", " No", true, string.Empty));
             columns_Names_visible.Add("Arb_Des", new Local_Cls_Functions.ColumnDictinary("الاسم عربي", "Arabic Name", true, string.Empty));
@@ -157,7 +156,7 @@ namespace RalteRex
                 {
                     T_AccDef Acc = db.StockAccDefs(Int32.Parse(SFormSearch.Serach_No));
                     Bpx_No = Acc.AccDef_No;
-                    if (SharedSV.CurrentLang.ToString() == "0" || SharedSV.CurrentLang.ToString() == string.Empty)
+                    if (SharedSV.CurrentLang == "0" || SharedSV.CurrentLang == string.Empty)
                     {
                         Bpx_Name = Acc.Arb_Des;
 
@@ -195,7 +194,7 @@ namespace RalteRex
             Inv_Data = Fill_DataTabl(sql, con, new SqlParameter("@InvHed_ID", (object)inv_id ?? DBNull.Value));
             SellerName = Comp_Nmae;
             VatNo = Convert.ToString(Inv_Data.Rows[0][0]);
-            Timespan = Convert.ToDateTime(Inv_Data.Rows[0][1]);
+            Timestamp = Convert.ToDateTime(Inv_Data.Rows[0][1]);
             TotalInvoice = Convert.ToString(Inv_Data.Rows[0][2]);
             TotalTaxAmount = Convert.ToString(Inv_Data.Rows[0][3]);
 

@@ -21,12 +21,6 @@ namespace RalteRex.Classes
         public DataTable dt_CullName;
         public static SqlDataAdapter da1;
         private User_DataDataContext dbInstance;
-        /// <summary>
-        /// Shared across the whole process through a static field; Hashtable allows concurrent
-        /// reads but needs external locking for writes.
-        /// </summary>
-        public static System.Collections.Hashtable ht = new System.Collections.Hashtable();
-        public static System.Collections.Hashtable ht_PK = new System.Collections.Hashtable();
         string sql = "";
         string Cul_Name = "";
         string Cul_NameWithoutBranch = "";
@@ -113,11 +107,11 @@ namespace RalteRex.Classes
                 Cul_Value += ",@Branch_no";
             }
 
-            if (Convert.ToString(Cul_Name).Length > 0)
+            if (Cul_Name.Length > 0)
             {
                 Cul_Name = Cul_Name.Substring(1);
             }
-            if (Convert.ToString(Cul_Value).Length > 0)
+            if (Cul_Value.Length > 0)
             {
                 Cul_Value = Cul_Value.Substring(1);
             }
@@ -240,11 +234,11 @@ namespace RalteRex.Classes
                 Cul_Value += ",@Branch_no";
             }
 
-            if (Convert.ToString(Cul_Name).Length > 0)
+            if (Cul_Name.Length > 0)
             {
                 Cul_Name = Cul_Name.Substring(1);
             }
-            if (Convert.ToString(Cul_Value).Length > 0)
+            if (Cul_Value.Length > 0)
             {
                 Cul_Value = Cul_Value.Substring(1);
             }
@@ -252,10 +246,10 @@ namespace RalteRex.Classes
 
             if (P_Cond.Length > 0)
             {
-                string faeg = (P_Cond.Trim().Substring(0, 3));
+                string ANDs = (P_Cond.Trim().Substring(0, 3));
                 string ORs = (P_Cond.Trim().Substring(0, 2));
 
-                if (faeg.ToLower() != "and" && ORs.ToLower() != "or")
+                if (ANDs.ToLower() != "and" && ORs.ToLower() != "or")
                 {
                     P_Cond = " And  " + P_Cond;
                 }
@@ -668,9 +662,9 @@ namespace RalteRex.Classes
             OleDB_Adap.Dispose();
 
 
-            Cls_Constanrt_Setting.dt_PK_CONSTRAINT_Temp = new DataTable();
+            Cls_Constraint_Setting.dt_PK_CONSTRAINT_Temp = new DataTable();
 
-            Cls_Constanrt_Setting.dt_PK_CONSTRAINT_Temp = ChildTables_DS.Tables["[Sheet1$]"];
+            Cls_Constraint_Setting.dt_PK_CONSTRAINT_Temp = ChildTables_DS.Tables["[Sheet1$]"];
 
             ChildTables_DS = new DataSet();
             path_Z = Application.StartupPath + "\\Templet_Exil\\FK.xlsx";
@@ -687,9 +681,9 @@ namespace RalteRex.Classes
             OleDB_Adap.Dispose();
 
 
-            Cls_Constanrt_Setting.dt_FK_CONSTRAINT_Temp = new DataTable();
+            Cls_Constraint_Setting.dt_FK_CONSTRAINT_Temp = new DataTable();
 
-            Cls_Constanrt_Setting.dt_FK_CONSTRAINT_Temp = ChildTables_DS.Tables["[Sheet1$]"];
+            Cls_Constraint_Setting.dt_FK_CONSTRAINT_Temp = ChildTables_DS.Tables["[Sheet1$]"];
         }
 
 
