@@ -9,7 +9,7 @@ namespace RalteRex
         /// Takes Base64, trimmed first, and returns the UTF-8 text it holds. Invalid input returns
         /// the error string instead of throwing.
         /// </summary>
-        public static string Encode_to_Base64_format(string Txt_Data)
+        public static string Decode_from_Base64_format(string Txt_Data)
         {
             try
             {
@@ -29,7 +29,7 @@ namespace RalteRex
         /// Returns the Base64 of the trimmed text's UTF-8 bytes, e.g. "abc" gives "YWJj". Null
         /// input returns the error string.
         /// </summary>
-        public static string Decode_to_Base64_format(string Txt_Data)
+        public static string Encode_to_Base64_format(string Txt_Data)
         {
             try
             {

@@ -1643,7 +1643,7 @@ namespace RalteRex
 
             string invoice_UUID = "";
             string invoice = "";
-            string invoiceHash = "";
+            string invoiceBase64 = "";
             string CSID_A = "";
 
 
@@ -1674,7 +1674,7 @@ namespace RalteRex
 
                 invoice = frm.textBox1.Text;
 
-                invoiceHash = Cls_Encodeing.Decode_to_Base64_format(invoice).Trim();
+                invoiceBase64 = Cls_Encodeing.Encode_to_Base64_format(invoice).Trim();
 
                 XmlDocument xmlDocument = new XmlDocument();
                 xmlDocument.Load(Path_invoice);
@@ -1704,7 +1704,7 @@ namespace RalteRex
                     Form1 frm_R = new Form1();
 
                     frm_R.Authorization.Text = CSID_A.Trim();
-                    frm_R.CLEARED.Text = invoiceHash;
+                    frm_R.CLEARED.Text = invoiceBase64;
                     frm_R.invoiceHash_CLR.Text = P_HASH;
                     frm_R.uuid_CLR.Text = invoice_UUID;
                     frm_R.Button5_Click(null, null);
@@ -1716,7 +1716,7 @@ namespace RalteRex
                     Form1 frm_R = new Form1();
 
                     frm_R.Authorization.Text = CSID_A.Trim();
-                    frm_R.invoice.Text = invoiceHash;
+                    frm_R.invoice.Text = invoiceBase64;
                     frm_R.invoiceHash.Text = P_HASH;
                     frm_R.uuid.Text = invoice_UUID;
                     frm_R.ButtV2_Click(null, null);
