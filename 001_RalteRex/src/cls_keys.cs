@@ -18,7 +18,7 @@ namespace RalteRex
     {
         Cls_URL URl = new Cls_URL();
         public string OTP2;
-        public string VVV2;
+        public string Accept_Version;
         public string RequestID;
         public string P_secret;
         public string cst2 = "";
@@ -126,10 +126,10 @@ namespace RalteRex
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Headers.Add("OTP", OTP2.Trim());
-                // Adds the version header only when CheckBoVV is set; VVV2 must be non-null then,
+                // Adds the version header only when CheckBoVV is set; Accept_Version must be non-null then,
                 // as must OTP2 always.
                 if (CheckBoVV)
-                    httpWebRequest.Headers.Add("Accept-Version", VVV2.Trim());
+                    httpWebRequest.Headers.Add("Accept-Version", Accept_Version.Trim());
                
 
                 var data = "{\n  \"csr\":\"" + cst2.Trim() + "\"\n}";
@@ -171,7 +171,7 @@ namespace RalteRex
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Headers.Add("OTP", OTP2.Trim());
                 if (CheckBoVV)
-                    httpWebRequest.Headers.Add("Accept-Version", VVV2.Trim());
+                    httpWebRequest.Headers.Add("Accept-Version", Accept_Version.Trim());
                
 
                 // Sends the OTP both as a header and inside the JSON body.
@@ -279,14 +279,14 @@ namespace RalteRex
         /// Parses a single JSON object (not an array) and wraps it in a one-item list; on failure
         /// shows a message box and returns null.
         /// </summary>
-        public List<Output_End> Compliance_CSID_DataTable_End(string Txt_sql)
+        public List<Output_End> Compliance_CSID_DataTable_End(string Txt_R)
         {
             string result2 = "";
             try
             {
 
 
-                result2 = Txt_sql;
+                result2 = Txt_R;
                 // 1.Deserialize JSON > C#
                 Output_End data2 = JsonConvert.DeserializeObject<Output_End>(result2);
                 List <Output_End> list = new List<Output_End>();

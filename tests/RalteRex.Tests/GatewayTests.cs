@@ -42,7 +42,7 @@ namespace RalteRex.Tests
         {
             foreach (string old in Directory.GetFiles("64", "*.*")) if (!old.EndsWith("openssl.exe")) File.Delete(old);
             new Csr_Config { Tax_no = "399999999900003", EmailAddress = "it@example.com", Owner_Name = "Riyadh Branch", Comp_Name = "Example Trading Company", CN = "EGS1-886431145" }.WriteFile(2);
-            var keys = new Cls_Keys { OTP2 = "123345", VVV2 = "V2" };
+            var keys = new Cls_Keys { OTP2 = "123345", Accept_Version = "V2" };
             Assert.True(keys.Create_PrivetKey() && keys.Create_CSR() && keys.Create_CSRbase64Encoded4());
             string answer = keys.Compliance_CSID(2);
             keys.cst2 = keys.Compliance_CSID_DataTable("[" + answer + "]"); // now the CSID (binarySecurityToken)
