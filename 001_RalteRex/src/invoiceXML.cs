@@ -211,14 +211,14 @@ namespace RalteRex {
                 // Button7. The signed output replaces that path, so signing twice signs the
                 // already signed file.
                 Paths = Signing.SignDocument(Patchuser.Text.Trim(), certificateContent.Text.Trim(), privateKey.Text.Trim());
-                TextBox1.Text = (string)Paths.ResultedValue;
+                TextBox1.Text = Paths.ResultedValue;
                 // Results of 10 characters or fewer count as failure; the error text from the
                 // signer is shown instead.
                 if (TextBox1.Text.Length > 10) {
 
                     var invoice = TextBox1.Text.Trim();
                     var Filepath = Application.StartupPath + @"\Xml_File\Smulation" ;
-                    var Newfilename = DateTime.Now.ToString("yyyy-MM-dd-hhmmss'-Signed'").ToString();
+                    var Newfilename = DateTime.Now.ToString("yyyy-MM-dd-hhmmss'-Signed'");
                     Newfilename = Newfilename + ".xml";
                     if (!Directory.Exists(Filepath)) {
                         Directory.CreateDirectory(Filepath);
@@ -292,7 +292,7 @@ namespace RalteRex {
             // GenerateEInvoiceQRCode is called up to twice per click, once for the check and once
             // for the value or message.
             if (QR.GenerateEInvoiceQRCode(Patchuser.Text.Trim()).IsValid == true) {
-                TextQR.Text = (string)QR.GenerateEInvoiceQRCode(Patchuser.Text.Trim()).ResultedValue;
+                TextQR.Text = QR.GenerateEInvoiceQRCode(Patchuser.Text.Trim()).ResultedValue;
             }
             else {
                 TextQR.Text = QR.GenerateEInvoiceQRCode(Patchuser.Text.Trim()).ErrorMessage;
@@ -310,7 +310,7 @@ namespace RalteRex {
             // on hashing itself. Each outcome reruns generation, so the file is processed twice
             // per click.
             if (QR.GenerateEInvoiceQRCode(Patchuser.Text.Trim()).IsValid == true) {
-                TextH.Text = (string)HASH.GenerateEInvoiceHashing(Patchuser.Text.Trim()).ResultedValue;
+                TextH.Text = HASH.GenerateEInvoiceHashing(Patchuser.Text.Trim()).ResultedValue;
             }
             else {
                 TextH.Text = HASH.GenerateEInvoiceHashing(Patchuser.Text.Trim()).ErrorMessage;
@@ -577,8 +577,8 @@ namespace RalteRex {
                     string I_90_2 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "177").Trim() + Convert.ToString(lineNo) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "178").Trim();
                     // The InvoicedQuantity element takes column 2 ("Quantity"); column 1 ("unit
                     // price") goes to PriceAmount.
-                    var I_93_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "179").Trim() + Convert.ToString(Databarcood[2, Convert.ToInt32(All)].Value) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "180").Trim(); //"<cbc:InvoicedQuantity unitCode="PCE">2.00</cbc:InvoicedQuantity>" Not to be changed & unitCode="PCE" no change
-                    var I_94_1 = Convert.ToDouble(Databarcood[3, Convert.ToInt32(All)].Value);
+                    var I_93_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "179").Trim() + Convert.ToString(Databarcood[2, All].Value) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "180").Trim(); //"<cbc:InvoicedQuantity unitCode="PCE">2.00</cbc:InvoicedQuantity>" Not to be changed & unitCode="PCE" no change
+                    var I_94_1 = Convert.ToDouble(Databarcood[3, All].Value);
                     var I_94_2 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "181").Trim() + I_94_1.ToString("0.00") + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "182").Trim();//<cbc:LineExtensionAmount currencyID="SAR">22.90</cbc:LineExtensionAmount>" Not to be changed
                     var I_95_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "183").Trim();
                     if (Cheline.Checked) {
@@ -586,43 +586,43 @@ namespace RalteRex {
                         // TextPercent applies to every line here, ignoring each row's own rate in
                         // column 5. Example: taxable 968 at 15 gives tax 145.20.
                         PRISV = Convert.ToDouble(TextPercent.Text);
-                        ValueTax = Convert.ToDouble(Databarcood[3, Convert.ToInt32(All)].Value) * PRISV / 100;
+                        ValueTax = Convert.ToDouble(Databarcood[3, All].Value) * PRISV / 100;
                         cbcTaxAmountcurrencyIDSARNEW = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "184").Trim() + ValueTax.ToString("0.00") + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "185").Trim(); // '<cbc:TaxAmount currencyID="SAR">144.90</cbc:TaxAmount>" Not to be changed
                     }
                     else {
-                        ValueTax = Convert.ToDouble(Databarcood[6, Convert.ToInt32(All)].Value);
-                        cbcTaxAmountcurrencyIDSARNEW = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "184").Trim() + Databarcood[6, Convert.ToInt32(All)].Value + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "185").Trim();   // '<cbc:TaxAmount currencyID="SAR">144.90</cbc:TaxAmount>" Not to be changed
+                        ValueTax = Convert.ToDouble(Databarcood[6, All].Value);
+                        cbcTaxAmountcurrencyIDSARNEW = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "184").Trim() + Databarcood[6, All].Value + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "185").Trim();   // '<cbc:TaxAmount currencyID="SAR">144.90</cbc:TaxAmount>" Not to be changed
                     }
 
                     // ValueTax is the line's tax, from TextPercent with Cheline, else from column 6.
                     // Example: 968 + 145.20 = 1113.20.
                     if (Chectottax.Checked) {
-                        ValueTaxandTotal = Convert.ToDouble(Convert.ToDouble(Databarcood[3, Convert.ToInt32(All)].Value) + ValueTax);
+                        ValueTaxandTotal = Convert.ToDouble(Databarcood[3, All].Value) + ValueTax;
                         cbcRoundingAmountcurrencyIDSAR = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "186").Trim() + ValueTaxandTotal.ToString("0.00") + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "187").Trim();
                     }
                     else {
                         // Column 7 is copied as text, so whatever format the grid holds goes into
                         // the XML unchanged.
-                        cbcRoundingAmountcurrencyIDSAR = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "186").Trim() + Convert.ToString(Databarcood[7, Convert.ToInt32(All)].Value) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "187").Trim();
+                        cbcRoundingAmountcurrencyIDSAR = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "186").Trim() + Convert.ToString(Databarcood[7, All].Value) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "187").Trim();
                     }
 
                     var I_96_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "188").Trim();
                     var I_96_2 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "189").Trim();
-                    var I_96_3 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "190").Trim() + SecurityElement.Escape(Convert.ToString(Databarcood[0, Convert.ToInt32(All)].Value)) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "191").Trim(); //"<cbc:Name>product</cbc:Name> Not to be changed
+                    var I_96_3 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "190").Trim() + SecurityElement.Escape(Convert.ToString(Databarcood[0, All].Value)) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "191").Trim(); //"<cbc:Name>product</cbc:Name> Not to be changed
                     var I_96_4 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "192").Trim(); //"<cac:ClassifiedTaxCategory>" Not to be changed
                     var I_96_5 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "193").Trim() + CombTAXRE.Text.Trim() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "194").Trim();//"<cbc:ID>S</cbc:ID>" Not to be changed
-                    var I_97_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "195").Trim() + Convert.ToString(Databarcood[5, Convert.ToInt32(All)].Value) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "196").Trim();//"<cbc:Percent>15</cbc:Percent>" Not to be changed
+                    var I_97_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "195").Trim() + Convert.ToString(Databarcood[5, All].Value) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "196").Trim();//"<cbc:Percent>15</cbc:Percent>" Not to be changed
                     var I_97_2 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "197").Trim();//"<cac:TaxScheme>" Not to be changed
                     var I_98_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "198").Trim() + "VAT" + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "199").Trim(); //"<cbc:ID>VAT</cbc:ID>" Not to be changed
                     var I_98_2 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "200").Trim();//"</cac:TaxScheme>" Not to be changed
                     var I_99_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "201").Trim();//"</cac:ClassifiedTaxCategory>" Not to be changed
                     var I_99_2 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "202").Trim();//"</cac:Item>" Not to be changed
                     var I_99_3 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "203").Trim();
-                    var I_99_4 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "204").Trim() + Convert.ToString(Databarcood[1, Convert.ToInt32(All)].Value) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "205").Trim();
+                    var I_99_4 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "204").Trim() + Convert.ToString(Databarcood[1, All].Value) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "205").Trim();
                     var I_100_1 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "206").Trim();
                     var I_100_2 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "207").Trim() + "false" + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "208").Trim();//"<cbc:ChargeIndicator>false</cbc:ChargeIndicator>" Not to be changed
                     var I_100_3 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "209").Trim() + "discount" + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "210").Trim(); //"<cbc:AllowanceChargeReason>discount</cbc:AllowanceChargeReason>" Not to be changed
-                    var I_100_4 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "211").Trim() + Convert.ToString(Databarcood[4, Convert.ToInt32(All)].Value) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "212").Trim();
+                    var I_100_4 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "211").Trim() + Convert.ToString(Databarcood[4, All].Value) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "212").Trim();
                     var I_100_5 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "213").Trim();
                     var I_100_6 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "214").Trim();
                     var I_100_7 = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "215").Trim();
@@ -862,7 +862,7 @@ namespace RalteRex {
                 }
 
                 var Z1 = Checkasm.Checked ? double.Parse(TexcbcAllowanceTotalAmountcurrencyIDSAR.Text) : 0d;
-                TextcbcTaxInclusiveAmountcurrencyIDSAR.Text = Convert.ToString((SumTotalAmount2 - Z1).ToString("0.00"));
+                TextcbcTaxInclusiveAmountcurrencyIDSAR.Text = (SumTotalAmount2 - Z1).ToString("0.00");
             }
             catch (Exception ex) {
                 MessageBox.Show("تأكد عدم ادخال قيم حرفية أو العبث بطرق الادخال كالفواصل المعكوفة , استخدم النقطة. للفصل بين الهلل غير مقبول ادخال عمليات غير منطقية " + Environment.NewLine + " Make sure not to enter literal values or tamper with input methods. It is not acceptable to enter illogical operations ", "تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -928,7 +928,7 @@ namespace RalteRex {
                 }
 
                 var Z1 = 0d;
-                TextcbcTaxInclusiveAmountcurrencyIDSAR.Text = Convert.ToString((SumTotalAmount2 - Z1).ToString("0.00"));
+                TextcbcTaxInclusiveAmountcurrencyIDSAR.Text = (SumTotalAmount2 - Z1).ToString("0.00");
             }
             catch (Exception ex) {
                 MessageBox.Show("تأكد عدم ادخال قيم حرفية أو العبث بطرق الادخال كالفواصل المعكوفة , استخدم النقطة. للفصل بين الهلل غير مقبول ادخال عمليات غير منطقية " + Environment.NewLine + " Make sure not to enter literal values or tamper with input methods. It is not acceptable to enter illogical operations ", "تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1000,7 +1000,7 @@ namespace RalteRex {
                 }
 
                 var Z1 = 0d;
-                TextcbcTaxInclusiveAmountcurrencyIDSAR.Text = Convert.ToString((SumTotalAmount2 - Z1).ToString("0.00"));
+                TextcbcTaxInclusiveAmountcurrencyIDSAR.Text = (SumTotalAmount2 - Z1).ToString("0.00");
             }
             catch (Exception ex) {
                 MessageBox.Show("تأكد عدم ادخال قيم حرفية أو العبث بطرق الادخال كالفواصل المعكوفة , استخدم النقطة. للفصل بين الهلل غير مقبول ادخال عمليات غير منطقية " + Environment.NewLine + " Make sure not to enter literal values or tamper with input methods. It is not acceptable to enter illogical operations ", "تنبيه", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
