@@ -13,14 +13,12 @@ namespace RalteRex
         {
             try
             {
-                string Text_Bytes_Formated = Encoding.UTF8.GetString(Convert.FromBase64String(Txt_Data.Trim()));
-                return Text_Bytes_Formated;
+                return Encoding.UTF8.GetString(Convert.FromBase64String(Txt_Data.Trim()));
 
             }
             catch (Exception )
             {
-                string Text_Bytes_Formated = "Erorr :  Encode_to_Base64_format ";
-                return Text_Bytes_Formated;
+                return "Erorr :  Encode_to_Base64_format ";
             }
         }
 
@@ -33,14 +31,12 @@ namespace RalteRex
         {
             try
             {
-                string Text_Bytes_Formated = Convert.ToBase64String(Encoding.UTF8.GetBytes(Txt_Data.Trim()));
-                return Text_Bytes_Formated;
+                return Convert.ToBase64String(Encoding.UTF8.GetBytes(Txt_Data.Trim()));
 
             }
             catch (Exception )
             {
-                string Text_Bytes_Formated = "Erorr :  Encode_to_Base64_format ";
-                return Text_Bytes_Formated;
+                return "Erorr :  Encode_to_Base64_format ";
             }
         }
     }

@@ -283,9 +283,7 @@ namespace RalteRex
         /// </summary>
         static string Get_HeaderXml()
         {
-            string _A = "";
-
-            _A = GetSettingItem("InvoiceConfig/HeaderConfig.ini", "1").Trim() + Environment.NewLine +
+            return GetSettingItem("InvoiceConfig/HeaderConfig.ini", "1").Trim() + Environment.NewLine +
          GetSettingItem("InvoiceConfig/HeaderConfig.ini", "2").Trim() + Environment.NewLine +
         GetSettingItem("InvoiceConfig/HeaderConfig.ini", "3").Trim() + Environment.NewLine +
         GetSettingItem("InvoiceConfig/HeaderConfig.ini", "4").Trim() + Environment.NewLine +
@@ -350,8 +348,6 @@ namespace RalteRex
         GetSettingItem("InvoiceConfig/HeaderConfig.ini", "63").Trim() + Environment.NewLine +
         GetSettingItem("InvoiceConfig/HeaderConfig.ini", "64").Trim() + Environment.NewLine +
         GetSettingItem("InvoiceConfig/HeaderConfig.ini", "65").Trim() + Environment.NewLine + GetSettingItem("InvoiceConfig/HeaderConfig.ini", "66").Trim() + Environment.NewLine;
-
-            return _A;
         }
         public Cls_Invo_Xml_H(DbClasses.linqC.T_INVHED data_this, List<Cls_Invo_Xml_D> P_Cls_Invo_Xml_D, string P_InvoiceTypeCode,
                string P_PIHC, string P_TextQRbas64,
@@ -443,7 +439,7 @@ namespace RalteRex
             // P_PIHC is hashed with SHA-256 as ASCII, giving 64 lowercase hex characters, and
             // those characters are then Base64-encoded. 64 bytes always encode to an 88-character
             // Base64 string. Non-ASCII characters in P_PIHC become '?' before hashing.
-            PIHC = Convert.ToString(ComputeHash(Convert.ToString(P_PIHC)));
+            PIHC = Convert.ToString(ComputeHash(P_PIHC));
             base64Encoded = Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(PIHC));
 
             AdditionalDocumentReferenceStart = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "10").Trim();
@@ -501,12 +497,12 @@ namespace RalteRex
             cacPartyIdentificationDONE = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "33").Trim();
             cacPostalAddress = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "34").Trim();
 
-            cbcStreetName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "35").Trim() + Convert.ToString(Cls_T_Company.Adder) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "36").Trim();
-            cbcBuildingNumber = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "37").Trim() + Convert.ToString(Cls_T_Company.BuildingNumber) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "38").Trim();
+            cbcStreetName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "35").Trim() + Cls_T_Company.Adder + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "36").Trim();
+            cbcBuildingNumber = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "37").Trim() + Cls_T_Company.BuildingNumber + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "38").Trim();
             cbcPlotIdentification = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "39").Trim() + "8896" + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "40").Trim();
             cbcCitySubdivisionName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "41").Trim() + "الرياض" + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "42").Trim();
-            cbcCityName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "43").Trim() + Convert.ToString(Cls_T_Company.Adder) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "44").Trim();
-            cbcPostalZone = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "45").Trim() + Convert.ToString(Cls_T_Company.Symbl) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "46").Trim();
+            cbcCityName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "43").Trim() + Cls_T_Company.Adder + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "44").Trim();
+            cbcPostalZone = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "45").Trim() + Cls_T_Company.Symbl + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "46").Trim();
             cbcCountrySubentity = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "47").Trim() + "Test" + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "48").Trim();
             cacCountry = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "49").Trim();
             cbcIdentificationCode = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "50").Trim() + "SA" + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "51").Trim();
@@ -519,7 +515,7 @@ namespace RalteRex
             cacTaxSchemeDone = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "60").Trim();
             cacPartyTaxSchemedonw = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "61").Trim();
             cacPartyLegalEntity = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "62").Trim();
-            cbcRegistrationName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "63").Trim() + SecurityElement.Escape(Convert.ToString(Cls_T_Company.CopNam)) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "64").Trim();
+            cbcRegistrationName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "63").Trim() + SecurityElement.Escape(Cls_T_Company.CopNam) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "64").Trim();
             cacPartyLegalEntityDone = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "65").Trim();
             cacPartyDone = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "66").Trim();
             cacAccountingSupplierPartyDone = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "67").Trim();
@@ -693,7 +689,7 @@ namespace RalteRex
                 if (item.Item_name.Trim() != string.Empty)
                 {
                     cacInvoiceLine = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "176").Trim();
-                    cbcIDNEWN = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "177").Trim() + Convert.ToString(item.Item_no) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "178").Trim();
+                    cbcIDNEWN = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "177").Trim() + item.Item_no + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "178").Trim();
                     // The quantity is always written with two decimals, so 3 becomes "3.00".
                     cbcInvoicedQuantityunitCodePCE = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "179").Trim() + item.Quantity.ToString("0.00") + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "180").Trim();
 
@@ -718,12 +714,12 @@ namespace RalteRex
 
                     cacTaxTotalNEWD = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "188").Trim();
                     cacItem = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "189").Trim();
-                    cbcName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "190").Trim() + SecurityElement.Escape(Convert.ToString(item.Item_name)) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "191").Trim();
+                    cbcName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "190").Trim() + SecurityElement.Escape(item.Item_name) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "191").Trim();
                     cacClassifiedTaxCategory = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "192").Trim();
 
                     Symbol_Quantit_Sale_Discount = item.Vat_Types_Symbol;
                     cbcIDnews = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "193").Trim() + Symbol_Quantit_Sale_Discount + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "194").Trim();
-                    cbcPercentnew = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "195").Trim() + Convert.ToDecimal(item.Tax_Rate).ToString("0.00") + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "196").Trim();
+                    cbcPercentnew = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "195").Trim() + item.Tax_Rate.ToString("0.00") + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "196").Trim();
 
                     cacTaxSchemenewss = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "197").Trim();
                     cbcIDnewtag = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "198").Trim() + "VAT" + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "199").Trim();
@@ -733,7 +729,7 @@ namespace RalteRex
                     cacPrice = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "203").Trim();
                     // The unit price is written with no format string, so its digits follow the
                     // stored value's scale.
-                    cbcPriceAmountcurrencyIDSAR = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "204").Trim() + Convert.ToDecimal(item.Unit_Price).ToString() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "205").Trim();
+                    cbcPriceAmountcurrencyIDSAR = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "204").Trim() + item.Unit_Price.ToString() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "205").Trim();
                     cacPricenew = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "214").Trim();
                     cacInvoiceLinenew = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "215").Trim();
 
@@ -904,7 +900,7 @@ namespace RalteRex
 
 
             cacTaxTotalN = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "158").Trim();
-            cbcTaxAmountcurrencyIDSARN = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "159").Trim() + Convert.ToString(Local_Cls_Functions.RoundToDecimalplaces(System.Convert.ToDecimal(netTaxTotal), 2)).Trim() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "160").Trim();
+            cbcTaxAmountcurrencyIDSARN = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "159").Trim() + Convert.ToString(Local_Cls_Functions.RoundToDecimalplaces(netTaxTotal, 2)).Trim() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "160").Trim();
             cacTaxTotalD = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "161").Trim();
 
             cacLegalMonetaryTotal = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "162").Trim();
@@ -1117,7 +1113,7 @@ namespace RalteRex
             // processed. Suppose the first category is E, Z or O and no S lines exist: that call
             // emits the TaxAmount with its own subtotal, and later E/Z/O calls emit an empty
             // string. An S category always emits one.
-            if (!is_cbcTaxAmountcurrencyIDSAR && Convert.ToString(cbcTaxAmountcurrencyIDSAR).Length == 0)
+            if (!is_cbcTaxAmountcurrencyIDSAR && cbcTaxAmountcurrencyIDSAR.Length == 0)
             {
                 cbcTaxAmountcurrencyIDSAR = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "139").Trim() + Convert.ToString(subTaxTotal).Trim() + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "140").Trim();
                 is_cbcTaxAmountcurrencyIDSAR = true;
@@ -1417,7 +1413,7 @@ namespace RalteRex
 
 
 
-                if (Convert.ToString(P_SignDocument).Length > 10)
+                if (P_SignDocument.Length > 10)
                 {
                     string data = P_SignDocument.Trim();
 
@@ -1502,7 +1498,7 @@ namespace RalteRex
                 P_SignDocument = Signing.SignDocument(Patchuser.Trim(), certificateContent.Trim(), privateKey.Trim()).ResultedValue;
 
 
-                if (Convert.ToString(P_SignDocument).Length > 10)
+                if (P_SignDocument.Length > 10)
                 {
                     string data = P_SignDocument.Trim();
 

@@ -66,11 +66,11 @@ namespace RalteRex
             {
                 // Appends the time of day so each request gets a different serial, e.g. "ABC123"
                 // at 14:05:09 becomes "ABC123140509".
-                serialNumber2 = serialNumber2 + Convert.ToString(DateTime.Now.ToString("HHmmss"));
+                serialNumber2 = serialNumber2 + DateTime.Now.ToString("HHmmss");
             }
             else
             {
-                serialNumber2 = Convert.ToString(DateTime.Now.ToString("HHmmss"));
+                serialNumber2 = DateTime.Now.ToString("HHmmss");
                 
             }
             

@@ -321,7 +321,7 @@ namespace WindowsFormsApp1
                 cbcRoundingAmountcurrencyIDSAR = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "186").Trim() + Convert.ToString(xvv.Total_Amount_WithTax) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "187").Trim();
                 cacTaxTotalNEWD = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "188").Trim();
                 cacItem = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "189").Trim();
-                cbcName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "190").Trim() + SecurityElement.Escape(Convert.ToString(xvv.Item_name)) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "191").Trim();
+                cbcName = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "190").Trim() + SecurityElement.Escape(xvv.Item_name) + GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "191").Trim();
                 cacClassifiedTaxCategory = GetSettingItem("InvoiceConfig/InvoiceConfig.ini", "192").Trim();
                 // The line's tax category reuses the invoice-level tax type. This one is not
                 // trimmed, unlike the other places it is used.
@@ -642,7 +642,7 @@ namespace WindowsFormsApp1
             {
                 P_SignDocument = Signing.SignDocument(Patchuser.Trim(), certificateContent.Trim(), privateKey.Trim()).ResultedValue;
                 // A result of 10 characters or fewer, or none, is treated as a failed signature.
-                if (Convert.ToString(P_SignDocument).Length > 10)
+                if (P_SignDocument.Length > 10)
                 {
                     string xmlinv = P_SignDocument.Trim();
                     SaveFileDialog saveFileDialog = new SaveFileDialog();
