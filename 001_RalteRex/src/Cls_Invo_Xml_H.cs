@@ -737,7 +737,7 @@ namespace RalteRex
 
 
                     // This running sum of rounded line taxes feeds only the inclusive-amount
-                    // branch at 814.
+                    // branch without Desc_After_Tax below.
                     RoundingAmountcurrencyIDSAR = RoundingAmountcurrencyIDSAR + Local_Cls_Functions.RoundToDecimalplaces(item.Tax_Amount, 2);
 
                     P_Amount_AFterDesc_BeforTax = P_Amount_AFterDesc_BeforTax + Local_Cls_Functions.RoundToDecimalplaces(item.Amount_AFterDesc_BeforTax, 2);

@@ -164,7 +164,7 @@ namespace RalteRex.DbClasses.Zatca
 
                                 v_Cls_Invo_Xml_D.Amount_AFterDesc_BeforTax = v_Cls_Invo_Xml_D.Amount_BeforDesc_BeforTax - _v_AmountDesc_AFterTax  ;
 
-                                // Tax is computed on the net rounded to 2 places. Lines 151 to 154
+                                // Tax is computed on the net rounded to 2 places. The lines below
                                 // then rebuild the net and the unit price backwards from the
                                 // stored Amount. For example, an Amount of 23 with a tax of 3
                                 // gives a net of 20 and, for quantity 2, a unit price of 10.
@@ -177,7 +177,7 @@ namespace RalteRex.DbClasses.Zatca
                                 v_Cls_Invo_Xml_D.Amount_BeforDesc_BeforTax = v_Cls_Invo_Xml_D.Amount_AFterDesc_BeforTax - _v_AmountDesc_AFterTax;
 
                                 // The quantity is an absolute value, so a zero quantity would
-                                // divide by zero here and at 193 and 217.
+                                // divide by zero here and in both header-discount branches.
                                 v_Cls_Invo_Xml_D.Unit_Price = v_Cls_Invo_Xml_D.Amount_AFterDesc_BeforTax / v_Cls_Invo_Xml_D.Quantity;
                                 v_Cls_Invo_Xml_D.Unit_Price_OutDesc = v_Cls_Invo_Xml_D.Unit_Price;
 
@@ -316,7 +316,7 @@ namespace RalteRex.DbClasses.Zatca
 					if (V_data_this.Is_debt == true)
 					{
 						// "383" is used for debt invoices, "388" for ordinary sales and "381"
-						// (line 300) for refunds. Only the debt and refund documents carry RefNo
+						// (below) for refunds. Only the debt and refund documents carry RefNo
 						// and Remark; the ordinary sale passes "NONE".
 						v_Cls_Invo_Xml_H = new Cls_Invo_Xml_H(V_data_this, List_Cls_Invo_Xml_D, "383", V_data_this.InvNo, "", P_Paytype_Id, "S",
 					"15", V_data_this.RefNo, V_data_this.Remark);
