@@ -12,7 +12,7 @@ using Xunit;
 namespace RalteRex.Tests
 {
     /// <summary>
-    /// Onboarding (R8), the sends through Form1 (R7) and the report of a database invoice (R9), against
+    /// Onboarding, the sends through Form1 and the report of a database invoice, against
     /// the gateway stand-in that App.config names.
     /// </summary>
     public class GatewayTests : IDisposable
@@ -69,7 +69,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R8_onboarding_issues_a_CSID_over_the_CSR_key_and_the_production_CSID_parses()
+        public void Onboarding_issues_a_CSID_over_the_CSR_key_and_the_production_CSID_parses()
         {
             Cls_Keys keys = Onboarded.Value;
             File.WriteAllText(@"64/csid.pem", "-----BEGIN CERTIFICATE-----\n" + Certificate(keys.cst2) + "\n-----END CERTIFICATE-----\n");
@@ -92,7 +92,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R7_a_signed_invoice_passes_compliance_through_Form1()
+        public void A_signed_invoice_passes_compliance_through_Form1()
         {
             BuildAndSign();
             f.Bsher_Click(null, null);
@@ -102,7 +102,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R7_reporting_and_clearance_hand_the_invoice_to_Form1_and_the_program_runs_on()
+        public void Reporting_and_clearance_hand_the_invoice_to_Form1_and_the_program_runs_on()
         {
             foreach (bool clearance in new[] { true, false })
             {
@@ -163,7 +163,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R7_a_hash_that_does_not_match_and_a_wrong_authorization_are_refused()
+        public void A_hash_that_does_not_match_and_a_wrong_authorization_are_refused()
         {
             BuildAndSign();
             string hash = f.TextH.Text;
@@ -180,7 +180,7 @@ namespace RalteRex.Tests
         }
     
         [Fact]
-        public void R9_a_database_invoice_is_reported_with_its_own_UUID_and_one_that_fails_to_sign_is_not()
+        public void A_database_invoice_is_reported_with_its_own_UUID_and_one_that_fails_to_sign_is_not()
         {
             // The company as Fill_Comp leaves it, with the onboarded certificate, key and CSID.
             Cls_Keys keys = Onboarded.Value;
@@ -191,9 +191,9 @@ namespace RalteRex.Tests
             Cls_T_Company.Certificate = Certificate(keys.cst2);
             Cls_T_Company.privet_Key = File.ReadAllText(@"64/privatekey.pem");
             CSID_Certificate.CSID_Authorization = Basic(keys.cst2, keys.P_secret).Substring(6);
-            DbTestData.Sql("delete from T_Items where Itm_No = 'R9'");
-            DbTestData.Sql("insert into T_Items (Itm_No, Vat_Types_Symbol) values ('R9', 'S')");
-            object[] line = { "R9", "pens & paper", 1, 100, 115, 15 };
+            DbTestData.Sql("delete from T_Items where Itm_No = 'P1'");
+            DbTestData.Sql("insert into T_Items (Itm_No, Vat_Types_Symbol) values ('P1', 'S')");
+            object[] line = { "P1", "pens & paper", 1, 100, 115, 15 };
             int id = DbTestData.Invoice("T9101", 1, "", 115, 100, 15, line);
             Form1.Default = null;
 

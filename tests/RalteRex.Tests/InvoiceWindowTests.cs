@@ -8,7 +8,7 @@ using Xunit;
 
 namespace RalteRex.Tests
 {
-    /// <summary>The invoiceXML window (jobs R1 to R6), driven through its own handlers.</summary>
+    /// <summary>The invoiceXML window, driven through its own handlers.</summary>
     public class InvoiceWindowTests : IDisposable
     {
         // The test folder (not xunit's shadow copy), where the program and InvoiceConfig are.
@@ -48,7 +48,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R1_start_command_runs_and_the_window_shows_title_and_seeded_line()
+        public void Start_command_runs_and_the_window_shows_title_and_seeded_line()
         {
             var app = Process.Start(new ProcessStartInfo("mono", "RalteRex.exe") { WorkingDirectory = Bin, UseShellExecute = false });
             bool stillUp = !app.WaitForExit(5000);
@@ -65,7 +65,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R2_Button7_writes_the_invoice_of_the_grid_and_fields()
+        public void Button7_writes_the_invoice_of_the_grid_and_fields()
         {
             f.Teidtax.Text = "311111111100003";
             // Text with an ampersand stays text.
@@ -119,7 +119,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R3_Button6_signs_then_hash_QR_text_and_image_follow_and_the_image_saves()
+        public void Button6_signs_then_hash_QR_text_and_image_follow_and_the_image_saves()
         {
             Build();
             Sign();
@@ -153,7 +153,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R4_Buttons_3_4_5_pass_a_signed_invoice_and_fail_a_tampered_copy()
+        public void Buttons_3_4_5_pass_a_signed_invoice_and_fail_a_tampered_copy()
         {
             Build();
             Sign();
@@ -176,7 +176,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R4_Button5_fails_a_wrong_certificate_key_or_previous_invoice_hash()
+        public void Button5_fails_a_wrong_certificate_key_or_previous_invoice_hash()
         {
             Build("1");
             Sign("a.crt", "b.key");
@@ -192,7 +192,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R5_Buttons_8_9_10_load_the_files_and_Label29_shows_its_notice()
+        public void Buttons_8_9_10_load_the_files_and_Label29_shows_its_notice()
         {
             Build();
             string built = f.Patchuser.Text;
@@ -219,7 +219,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R6_cell_events_recalculate_lines_and_totals_and_reject_letters()
+        public void Cell_events_recalculate_lines_and_totals_and_reject_letters()
         {
             f.Databarcood.Rows.Clear();
             f.Databarcood.Rows.Add(new[] { "a", "10.00", "2.00", "0", "1.00", "15.00", "0", "0" });

@@ -8,7 +8,7 @@ using WindowsFormsApp1;
 
 namespace RalteRex.Tests
 {
-    /// <summary>The older builder WindowsFormsApp1.Cls_Invo_Xml (R10) and Create_QR (R17).</summary>
+    /// <summary>The older builder WindowsFormsApp1.Cls_Invo_Xml and Create_QR.</summary>
     public class OlderBuilderTests : IDisposable
     {
         readonly IDisposable guard = Ui.Guard();
@@ -31,7 +31,7 @@ namespace RalteRex.Tests
             });
 
         [Fact]
-        public void R10_builds_saves_signs_hashes_and_QR_codes_an_invoice()
+        public void Builds_saves_signs_hashes_and_QR_codes_an_invoice()
         {
             var x = Invoice();
             string saved = Keys.File_("older.xml"), signed = Keys.File_("older-signed.xml");
@@ -64,7 +64,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R10_signing_without_a_key_shows_the_notice_and_returns_false()
+        public void Signing_without_a_key_shows_the_notice_and_returns_false()
         {
             var x = Invoice();
             x.certificateContent = Keys.Body("a.crt");
@@ -82,7 +82,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R10_the_issue_date_is_Gregorian_under_any_culture_and_a_missing_template_is_reported()
+        public void The_issue_date_is_Gregorian_under_any_culture_and_a_missing_template_is_reported()
         {
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
@@ -98,7 +98,7 @@ namespace RalteRex.Tests
         }
 
         [Fact]
-        public void R17_Create_QR_draws_the_text_at_the_asked_scale()
+        public void Create_QR_draws_the_text_at_the_asked_scale()
         {
             string text = "Seller شركة 300000000000003 34.50";
             var image = Create_QR.GenerarQR_Click(0, text);
