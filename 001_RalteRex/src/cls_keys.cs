@@ -137,11 +137,9 @@ namespace RalteRex
 
                 httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 var streamReader = new StreamReader(httpResponse.GetResponseStream());
-                var result = "";
-                result = streamReader.ReadToEnd();
                 // The raw response body is returned as is; callers tell failure apart only by the
                 // "Error" prefix.
-                return result;
+                return streamReader.ReadToEnd();
             }
             catch (System.Exception ex)
             {
@@ -181,8 +179,7 @@ namespace RalteRex
 
                 httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 var streamReader = new StreamReader(httpResponse.GetResponseStream());
-                var result = "";
-                result = streamReader.ReadToEnd();
+                var result = streamReader.ReadToEnd();
 
               
                 // Wraps the single response object in brackets so it parses as a one-element list.
@@ -231,15 +228,13 @@ namespace RalteRex
         /// </summary>
         public string Compliance_CSID_DataTable(string Txt_R)
         {
-            string result2 = "";
             try
             {
                
 
-                 result2 = Txt_R;
                 // 1.Deserialize JSON > C#
                 List<Output> data2 =
-    JsonConvert.DeserializeObject<List<Output>>(result2);
+    JsonConvert.DeserializeObject<List<Output>>(Txt_R);
 
                 // 2.DeSerialize C# > Data Table
                 System.Data.DataTable myDataTavle = new System.Data.DataTable();
@@ -281,14 +276,12 @@ namespace RalteRex
         /// </summary>
         public List<Output_End> Compliance_CSID_DataTable_End(string Txt_R)
         {
-            string result2 = "";
             try
             {
 
 
-                result2 = Txt_R;
                 // 1.Deserialize JSON > C#
-                Output_End data2 = JsonConvert.DeserializeObject<Output_End>(result2);
+                Output_End data2 = JsonConvert.DeserializeObject<Output_End>(Txt_R);
                 List <Output_End> list = new List<Output_End>();
                 list.Add(data2);
 

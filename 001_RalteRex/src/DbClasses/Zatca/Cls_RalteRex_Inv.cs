@@ -99,12 +99,12 @@ namespace RalteRex.DbClasses.Zatca
 				{
                     // Detail rows with blank item numbers are skipped. The counter keeps the
                     // original row index, so the counters in the list can have gaps.
-                    if (Convert.ToString(V_data_this.T_INVDETs[i].ItmNo).Trim() != "")
+                    if (V_data_this.T_INVDETs[i].ItmNo.Trim() != "")
                     {
                         v_Cls_Invo_Xml_D = new Cls_Invo_Xml_D();
 
                         v_Cls_Invo_Xml_D.counter = i;
-                        if (Convert.ToString(V_data_this.T_INVDETs[i].ItmNo).Trim().Length > 6)
+                        if (V_data_this.T_INVDETs[i].ItmNo.Trim().Length > 6)
                         {
                             // Item numbers longer than 6 characters are replaced by the 1-based
                             // row position.
@@ -112,9 +112,9 @@ namespace RalteRex.DbClasses.Zatca
                         }
                         else
                         {
-                            v_Cls_Invo_Xml_D.Item_no = Convert.ToString(V_data_this.T_INVDETs[i].ItmNo);
+                            v_Cls_Invo_Xml_D.Item_no = V_data_this.T_INVDETs[i].ItmNo;
                         }
-                        v_Cls_Invo_Xml_D.Item_name = Convert.ToString(V_data_this.T_INVDETs[i].ItmDes);
+                        v_Cls_Invo_Xml_D.Item_name = V_data_this.T_INVDETs[i].ItmDes;
                         // Math.Abs turns refund lines with negative quantities positive, because
                         // the invoice type code already marks the document as a refund.
                         v_Cls_Invo_Xml_D.Quantity = Convert.ToDecimal(SharedSV.TString.TEmpty(Convert.ToString(Math.Abs(V_data_this.T_INVDETs[i].Qty.Value))));
@@ -270,13 +270,13 @@ namespace RalteRex.DbClasses.Zatca
 
                 if (V_data_this.CusVenNo != null)
                 {
-                    if (Convert.ToString(V_data_this.CusVenNo).Trim().Length > 0)
+                    if (V_data_this.CusVenNo.Trim().Length > 0)
                     {
                         SqlConnection sqlcon = new SqlConnection(SharedSV.BranchCS);
                         SqlDataAdapter da = new SqlDataAdapter();
                         string _SQL = " SELECT a.TaxNo  FROM T_AccDef a where a.AccDef_no=@AccDef_no ";
                         da = new SqlDataAdapter(_SQL, sqlcon);
-                        da.SelectCommand.Parameters.AddWithValue("@AccDef_no", Convert.ToString(V_data_this.CusVenNo));
+                        da.SelectCommand.Parameters.AddWithValue("@AccDef_no", V_data_this.CusVenNo);
                         DataTable dt = new DataTable();
                         if (sqlcon.State == ConnectionState.Open) sqlcon.Close();
                         try
@@ -307,7 +307,7 @@ namespace RalteRex.DbClasses.Zatca
 
                 // A customer without a tax number flags the invoice as a personal one. The flag is
                 // static, so it holds until the next invoice sets it.
-                Local_Cls_Functions.Is_Percon_Inv = (Convert.ToString(Cus_Tax).Trim().Length > 0) ? false : true;
+                Local_Cls_Functions.Is_Percon_Inv = (Cus_Tax.Trim().Length > 0) ? false : true;
 
                 // Create Zatca XML Model , Regular
                 if (V_data_this.InvTyp == 1)
