@@ -204,14 +204,14 @@ namespace RalteRex {
                 MessageBox.Show("X509 AND privateKey !!! Please complete value Compliance CSID (Certificate)", "Alert");
             }
             else {
-                Result Paths = default;
+                Result SignResult = default;
 
 
                 // Patchuser must point at an unsigned XML file, normally the one written by
                 // Button7. The signed output replaces that path, so signing twice signs the
                 // already signed file.
-                Paths = Signing.SignDocument(Patchuser.Text.Trim(), certificateContent.Text.Trim(), privateKey.Text.Trim());
-                TextBox1.Text = Paths.ResultedValue;
+                SignResult = Signing.SignDocument(Patchuser.Text.Trim(), certificateContent.Text.Trim(), privateKey.Text.Trim());
+                TextBox1.Text = SignResult.ResultedValue;
                 // Results of 10 characters or fewer count as failure; the error text from the
                 // signer is shown instead.
                 if (TextBox1.Text.Length > 10) {
@@ -237,7 +237,7 @@ namespace RalteRex {
                     }
                 }
                 else {
-                    Microsoft.VisualBasic.Interaction.MsgBox("XML Page Error Fatora empty  !  " + Paths.ErrorMessage, Microsoft.VisualBasic.MsgBoxStyle.Critical, "XML");
+                    Microsoft.VisualBasic.Interaction.MsgBox("XML Page Error Fatora empty  !  " + SignResult.ErrorMessage, Microsoft.VisualBasic.MsgBoxStyle.Critical, "XML");
                 }
             }
         }
