@@ -18,7 +18,7 @@ namespace RalteRex
     {
         Cls_URL URl = new Cls_URL();
         public string OTP2;
-        public string VVV2;
+        public string Accept_Version;
         public string RequestID;
         public string P_secret;
         public string cst2 = "";
@@ -126,10 +126,10 @@ namespace RalteRex
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Headers.Add("OTP", OTP2.Trim());
-                // Adds the version header only when CheckBoVV is set; VVV2 must be non-null then,
+                // Adds the version header only when CheckBoVV is set; Accept_Version must be non-null then,
                 // as must OTP2 always.
                 if (CheckBoVV)
-                    httpWebRequest.Headers.Add("Accept-Version", VVV2.Trim());
+                    httpWebRequest.Headers.Add("Accept-Version", Accept_Version.Trim());
                
 
                 var data = "{\n  \"csr\":\"" + cst2.Trim() + "\"\n}";
@@ -137,11 +137,9 @@ namespace RalteRex
 
                 httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 var streamReader = new StreamReader(httpResponse.GetResponseStream());
-                var result = "";
-                result = streamReader.ReadToEnd();
                 // The raw response body is returned as is; callers tell failure apart only by the
                 // "Error" prefix.
-                return result;
+                return streamReader.ReadToEnd();
             }
             catch (System.Exception ex)
             {
@@ -171,7 +169,7 @@ namespace RalteRex
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Headers.Add("OTP", OTP2.Trim());
                 if (CheckBoVV)
-                    httpWebRequest.Headers.Add("Accept-Version", VVV2.Trim());
+                    httpWebRequest.Headers.Add("Accept-Version", Accept_Version.Trim());
                
 
                 // Sends the OTP both as a header and inside the JSON body.
@@ -181,8 +179,7 @@ namespace RalteRex
 
                 httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 var streamReader = new StreamReader(httpResponse.GetResponseStream());
-                var result = "";
-                result = streamReader.ReadToEnd();
+                var result = streamReader.ReadToEnd();
 
               
                 // Wraps the single response object in brackets so it parses as a one-element list.
@@ -231,15 +228,13 @@ namespace RalteRex
         /// </summary>
         public string Compliance_CSID_DataTable(string Txt_R)
         {
-            string result2 = "";
             try
             {
                
 
-                 result2 = Txt_R;
                 // 1.Deserialize JSON > C#
                 List<Output> data2 =
-    JsonConvert.DeserializeObject<List<Output>>(result2);
+    JsonConvert.DeserializeObject<List<Output>>(Txt_R);
 
                 // 2.DeSerialize C# > Data Table
                 System.Data.DataTable myDataTavle = new System.Data.DataTable();
@@ -279,16 +274,14 @@ namespace RalteRex
         /// Parses a single JSON object (not an array) and wraps it in a one-item list; on failure
         /// shows a message box and returns null.
         /// </summary>
-        public List<Output_End> Compliance_CSID_DataTable_End(string Txt_sql)
+        public List<Output_End> Compliance_CSID_DataTable_End(string Txt_R)
         {
-            string result2 = "";
             try
             {
 
 
-                result2 = Txt_sql;
                 // 1.Deserialize JSON > C#
-                Output_End data2 = JsonConvert.DeserializeObject<Output_End>(result2);
+                Output_End data2 = JsonConvert.DeserializeObject<Output_End>(Txt_R);
                 List <Output_End> list = new List<Output_End>();
                 list.Add(data2);
 
