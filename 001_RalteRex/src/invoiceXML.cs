@@ -211,7 +211,7 @@ namespace RalteRex {
                 // Button7. The signed output replaces that path, so signing twice signs the
                 // already signed file.
                 SignResult = Signing.SignDocument(Patchuser.Text.Trim(), certificateContent.Text.Trim(), privateKey.Text.Trim());
-                TextBox1.Text = SignResult.ResultedValue;
+                TextBox1.Text = (string)SignResult.ResultedValue;
                 // Results of 10 characters or fewer count as failure; the error text from the
                 // signer is shown instead.
                 if (TextBox1.Text.Length > 10) {
@@ -292,7 +292,7 @@ namespace RalteRex {
             // GenerateEInvoiceQRCode is called up to twice per click, once for the check and once
             // for the value or message.
             if (QR.GenerateEInvoiceQRCode(Patchuser.Text.Trim()).IsValid == true) {
-                TextQR.Text = QR.GenerateEInvoiceQRCode(Patchuser.Text.Trim()).ResultedValue;
+                TextQR.Text = (string)QR.GenerateEInvoiceQRCode(Patchuser.Text.Trim()).ResultedValue;
             }
             else {
                 TextQR.Text = QR.GenerateEInvoiceQRCode(Patchuser.Text.Trim()).ErrorMessage;
@@ -310,7 +310,7 @@ namespace RalteRex {
             // on hashing itself. Each outcome reruns generation, so the file is processed twice
             // per click.
             if (QR.GenerateEInvoiceQRCode(Patchuser.Text.Trim()).IsValid == true) {
-                TextH.Text = HASH.GenerateEInvoiceHashing(Patchuser.Text.Trim()).ResultedValue;
+                TextH.Text = (string)HASH.GenerateEInvoiceHashing(Patchuser.Text.Trim()).ResultedValue;
             }
             else {
                 TextH.Text = HASH.GenerateEInvoiceHashing(Patchuser.Text.Trim()).ErrorMessage;

@@ -19,7 +19,7 @@ namespace RsdIntegration.Services
 
                     // Year is "20" plus the first two digits; a zero month or day becomes 1, so
                     // "250000" gives 2025-01-01.
-                    return new DateTime(Convert.ToInt32("20" + xd.Substring(0, 2)),  m == 0 ? 1 : m, d == 0 ? 1: d);
+                    return new DateTime(Convert.ToInt32((2.ToString() + 0.ToString()) + xd.Substring(0, 2)),  m == 0 ? 1 : m, d == 0 ? 1: d);
                 }
                 else
                     return new DateTime();
