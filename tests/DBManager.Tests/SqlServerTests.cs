@@ -66,15 +66,15 @@ namespace DBManager.Tests
         {
             var main = new Local_Main_SqlServer();
             main.ConnectionSqlServer();
-            main.OprationDB("delete T_DBInfo where DB_Name like 'D2%'");
-            Assert.Equal(2, main.OprationDB("insert into T_DBInfo (DB_Name, Is_Open) values (N'D2 one', 1), (N'D2 two', 0)"));
-            Assert.Equal(2, main.OprationDB("update T_DBInfo set Is_Open = 'true' where DB_Name like 'D2%'"));
+            main.OprationDB("delete T_DBInfo where DB_Name like 'Sql%'");
+            Assert.Equal(2, main.OprationDB("insert into T_DBInfo (DB_Name, Is_Open) values (N'Sql one', 1), (N'Sql two', 0)"));
+            Assert.Equal(2, main.OprationDB("update T_DBInfo set Is_Open = 'true' where DB_Name like 'Sql%'"));
             Assert.ThrowsAny<SqlException>(() => main.OprationDB("insert into T_No_Such_Table values (1)"));
             Assert.Empty(main.Fill_DataTable("select * from T_No_Such_Table").Columns);
-            var rows = main.Fill_DataTable("select top 1 DB_Name, Is_Open from dbo.T_DBInfo where DB_Name like 'D2%' order by Id desc");
-            Assert.Equal("D2 two", Name(rows));
+            var rows = main.Fill_DataTable("select top 1 DB_Name, Is_Open from dbo.T_DBInfo where DB_Name like 'Sql%' order by Id desc");
+            Assert.Equal("Sql two", Name(rows));
             Assert.Equal(true, rows.Rows[0]["Is_Open"]);
-            Assert.Equal(2, main.OprationDB("delete T_DBInfo where DB_Name like 'D2%'"));
+            Assert.Equal(2, main.OprationDB("delete T_DBInfo where DB_Name like 'Sql%'"));
 
             var local = new Local_SqlServer();
             local.ConnectionSqlServer();

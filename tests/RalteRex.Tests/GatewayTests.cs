@@ -191,9 +191,9 @@ namespace RalteRex.Tests
             Cls_T_Company.Certificate = Certificate(keys.cst2);
             Cls_T_Company.privet_Key = File.ReadAllText(@"64/privatekey.pem");
             CSID_Certificate.CSID_Authorization = Basic(keys.cst2, keys.P_secret).Substring(6);
-            DbTestData.Sql("delete from T_Items where Itm_No = 'P1'");
-            DbTestData.Sql("insert into T_Items (Itm_No, Vat_Types_Symbol) values ('P1', 'S')");
-            object[] line = { "P1", "pens & paper", 1, 100, 115, 15 };
+            DbTestData.Sql("delete from T_Items where Itm_No = 'PEN1'");
+            DbTestData.Sql("insert into T_Items (Itm_No, Vat_Types_Symbol) values ('PEN1', 'S')");
+            object[] line = { "PEN1", "pens & paper", 1, 100, 115, 15 };
             int id = DbTestData.Invoice("T9101", 1, "", 115, 100, 15, line);
             Form1.Default = null;
 
