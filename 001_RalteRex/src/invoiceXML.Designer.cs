@@ -110,7 +110,7 @@ namespace RalteRex {
         internal System.Windows.Forms.Button Buttcle;
         internal System.Windows.Forms.Button Bsher;
         public System.Windows.Forms.TextBox TextH;
-        internal System.Windows.Forms.TextBox Textтһеу;
+        internal System.Windows.Forms.TextBox TextSharedTypeCodes;
         internal System.Windows.Forms.CheckBox Checopen;
         internal System.Windows.Forms.TextBox TexASKZEROR;
 
@@ -216,7 +216,7 @@ namespace RalteRex {
             OpenFileDialog2 = new System.Windows.Forms.OpenFileDialog();
             Buttcle = new System.Windows.Forms.Button();
             Bsher = new System.Windows.Forms.Button();
-            Textтһеу = new System.Windows.Forms.TextBox();
+            TextSharedTypeCodes = new System.Windows.Forms.TextBox();
             Checopen = new System.Windows.Forms.CheckBox();
             TexASKZEROR = new System.Windows.Forms.TextBox();
             ((System.ComponentModel.ISupportInitialize)imgQR).BeginInit();
@@ -1311,22 +1311,22 @@ namespace RalteRex {
             Bsher.UseVisualStyleBackColor = true;
             Bsher.Click += new System.EventHandler(Bsher_Click);
             // 
-            // Textтһеу
+            // TextSharedTypeCodes
             // 
-            Textтһеу.BackColor = System.Drawing.Color.White;
-            Textтһеу.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            Textтһеу.Font = new System.Drawing.Font("Arial Narrow", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
-            Textтһеу.ForeColor = System.Drawing.Color.Green;
-            Textтһеу.Location = new System.Drawing.Point(465, 12);
-            Textтһеу.MaxLength = 99;
-            Textтһеу.Multiline = true;
-            Textтһеу.Name = "Textтһеу";
-            Textтһеу.ReadOnly = true;
-            Textтһеу.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            Textтһеу.Size = new System.Drawing.Size(47, 163);
-            Textтһеу.TabIndex = 1268;
-            Textтһеу.TabStop = false;
-            Textтһеу.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            TextSharedTypeCodes.BackColor = System.Drawing.Color.White;
+            TextSharedTypeCodes.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            TextSharedTypeCodes.Font = new System.Drawing.Font("Arial Narrow", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+            TextSharedTypeCodes.ForeColor = System.Drawing.Color.Green;
+            TextSharedTypeCodes.Location = new System.Drawing.Point(465, 12);
+            TextSharedTypeCodes.MaxLength = 99;
+            TextSharedTypeCodes.Multiline = true;
+            TextSharedTypeCodes.Name = "TextSharedTypeCodes";
+            TextSharedTypeCodes.ReadOnly = true;
+            TextSharedTypeCodes.RightToLeft = System.Windows.Forms.RightToLeft.No;
+            TextSharedTypeCodes.Size = new System.Drawing.Size(47, 163);
+            TextSharedTypeCodes.TabIndex = 1268;
+            TextSharedTypeCodes.TabStop = false;
+            TextSharedTypeCodes.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
             // Checopen
             // 
@@ -1364,7 +1364,7 @@ namespace RalteRex {
             this.ClientSize = new System.Drawing.Size(1403, 742);
             this.Controls.Add(TexASKZEROR);
             this.Controls.Add(Checopen);
-            this.Controls.Add(Textтһеу);
+            this.Controls.Add(TextSharedTypeCodes);
             this.Controls.Add(Bsher);
             this.Controls.Add(Buttcle);
             this.Controls.Add(Button10);

@@ -1150,7 +1150,7 @@ namespace RalteRex {
                 Form1.Default.Button4.PerformClick();
                 // The share path keeps this form open and appends each type code shared, so the
                 // side box lists what has been sent in this session.
-                Textтһеу.Text += InvoiceTypeCodeCOM.Text + '\r' + '\n';
+                TextSharedTypeCodes.Text += InvoiceTypeCodeCOM.Text + '\r' + '\n';
             }
         }
 
